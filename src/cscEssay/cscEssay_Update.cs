@@ -1,0 +1,19 @@
+namespace WelraLix.cscEssay
+{
+    using System.Windows.Forms;
+    using WelraLix.cscCommon;
+    using WelraLix.cscDB;
+    using WelraLix.cscInterface;
+
+    /// <summary>
+    /// Has fields but no methods.
+    /// </summary>
+    class cscEssay_Update
+    {
+        cscLogin login = new cscLogin();
+        cscMallID mallid = new cscMallID();
+        cscMsgBox msgbox = new cscMsgBox();
+        cscDB db = new cscDB();
+
+    }
+}

@@ -1,0 +1,17 @@
+using System.Data.OleDb;
+using CefSharp;
+using mshtml;
+using System.Net.Http;
+using System.Net.Http.Headers;
+
+
+
+namespace WelraLix.cscExcelUD.cscExcelDL
+{
+    /// <summary>
+    /// An empty class with no members.
+    /// </summary>
+    class cscExcelDL_0Common_Desc
+    {
+    }
+}

@@ -1,0 +1,14 @@
+using System.Security.Cryptography;
+
+using WelraLix.cscCommon;
+using WelraLix.cscClass;
+using WelraLix.cscGlobal;
+using WelraLix.cscTakeCommon;
+
+namespace WelraLix.cscReplace
+{
+    class cscReplace
+    {
+        cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
+    }
+}

@@ -1,0 +1,23 @@
+using System.Windows.Forms;
+using System.Data.OleDb;
+using mshtml;
+using System.Drawing.Drawing2D;
+using CefSharp;
+using CefSharp.WinForms;
+namespace WelraLix.cscSolveRel
+{
+    /// <summary>
+    /// These setting classes have no members yet.
+    /// </summary>
+    class cscSolveRel_Main_GoodsNameEN_Setting
+    {
+    }
+
+    class cscSolveRel_Main_StockUseYN_Setting
+    {
+    }
+
+    class cscSolveRel_Main_StatusTxt_Setting
+    {
+    }
+}

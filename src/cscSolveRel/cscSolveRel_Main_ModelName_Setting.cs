@@ -1,0 +1,16 @@
+using System.Windows.Forms;
+using WelraLix.cscCommon;
+using WelraLix.cscEtc;
+using Ini;
+
+using WelraLix.cscCommonFile;
+
+namespace WelraLix.cscSolveRel
+{
+    /// <summary>
+    /// Holds no members in this file.
+    /// </summary>
+    class cscSolveRel_Main_ModelName_Setting
+    {
+    }
+}

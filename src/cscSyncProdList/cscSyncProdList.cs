@@ -1,0 +1,9 @@
+using System.Windows.Forms;
+
+
+namespace WelraLix.cscSyncProdList
+{
+    class cscSyncProdList
+    {
+    }
+}

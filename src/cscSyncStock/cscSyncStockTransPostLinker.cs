@@ -1,0 +1,9 @@
+namespace WelraLix.cscSyncStock
+{
+    /// <summary>
+    /// This type has no members.
+    /// </summary>
+    class cscSyncStockTransPostLinker
+    {
+    }
+}

@@ -1,0 +1,11 @@
+using System.Windows.Forms;
+
+namespace WelraLix.garvanexPelnoNix.garvanexTLImgEdit
+{
+    class garvanexTLImgEdit_Trans
+    {
+        public garvanexTLImgEdit_Trans()
+        {
+        }
+    }
+}

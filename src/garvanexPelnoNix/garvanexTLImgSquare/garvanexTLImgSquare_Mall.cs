@@ -1,0 +1,8 @@
+using WelraLix.garvanexVari;
+
+namespace WelraLix.garvanexPelnoNix.garvanexTLImgSquare
+{
+    class garvanexTLImgSquare_Mall
+    {
+    }
+}

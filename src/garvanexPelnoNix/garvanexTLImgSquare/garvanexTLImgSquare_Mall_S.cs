@@ -1,0 +1,6 @@
+namespace WelraLix.garvanexPelnoNix.garvanexTLImgSquare
+{
+    class garvanexTLImgSquare_Mall_S
+    {
+    }
+}
