@@ -4,8 +4,6 @@ using System.Text;
 using System.Windows.Forms;
 using System.Collections.Generic;
 
-using CefSharp;
-using CefSharp.WinForms;
 
 using WelraLix.cpy0Version;
 using WelraLix.cscDataLab;

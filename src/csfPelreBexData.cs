@@ -5,7 +5,6 @@ using System.Windows.Forms;
 
 using Microsoft.Win32;
 using System.IO.Compression;
-using mshtml;
 
 
 using System.Management;

@@ -3,14 +3,10 @@ using System.Text;
 using System.Windows.Forms;
 using WindowsFormsApp = System.Windows.Forms;
 using WelraLix.cscCommon;
-using WelraLix.Properties;
 using WelraLix.cscTakeCommon;
 using System.Diagnostics;
 using System.IO;
 using System.Drawing.Imaging;
-using DicoTrans;
-using Microsoft.Scripting.Hosting;
-using IronPython.Hosting;
 using System.Web;
 using System.Net.Http;
 

@@ -5,7 +5,6 @@ namespace WelraLix.cscConfig
     using System.Windows.Forms;
     using WelraLix.cscCommon;
     using WelraLix.cscDB;
-    using WelraLix.cscInterface;
     using WelraLix.cscVari;
     using WelraLix.cscTakeCommon;
 

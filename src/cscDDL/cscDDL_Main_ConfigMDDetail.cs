@@ -4,7 +4,6 @@ namespace WelraLix.cscDDL
     using System.Windows.Forms;
     using WelraLix.cscData;
     using WelraLix.cscDB;
-    using WelraLix.cscInterface;
     using WelraLix.cscDivide;
     using WelraLix.cscMall;
     using WelraLix.cscSetting;

@@ -5,7 +5,6 @@ namespace WelraLix.cscEssay
     using System.Windows.Forms;
     using WelraLix.cscCommon;
     using WelraLix.cscDB;
-    using WelraLix.cscInterface;
 
     class cscEssay_Main
     {

@@ -4,7 +4,6 @@ namespace WelraLix.cscEssay
     using System.Windows.Forms;
 
     using WelraLix.cscCommon;
-    using WelraLix.cscInterface;
     using WelraLix.cscTakeCommon;
 
 

@@ -3,7 +3,6 @@ namespace WelraLix.cscEssay
     using System.Windows.Forms;
     using WelraLix.cscCommon;
     using WelraLix.cscDB;
-    using WelraLix.cscInterface;
 
     /// <summary>
     /// Has fields but no methods.

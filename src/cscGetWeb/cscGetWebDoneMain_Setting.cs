@@ -2,7 +2,6 @@ using System.Drawing;
 using System;
 using System.Text;
 using System.Windows.Forms;
-using mshtml;
 
 namespace WelraLix.cscGetWeb
 {

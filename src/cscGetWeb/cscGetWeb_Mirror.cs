@@ -1,13 +1,8 @@
 using System.Windows.Forms;
 
-using IronPython;
-using IronPython.Hosting;
-using IronPython.Compiler;
-using IronPython.Modules;
 
 using System.Management;
 
-using WelraLix.cscSupport_Gami.LightImplikCmmnr.Groupform;
 
 namespace WelraLix.cscGetWeb
 {

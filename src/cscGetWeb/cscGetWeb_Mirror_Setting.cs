@@ -1,6 +1,5 @@
 using System.Windows.Forms;
 
-using WelraLix.cscSupport_Gami.LightImplikCmmnr.Groupform;
 
 namespace WelraLix.cscGetWeb
 {

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using System.Web;
-using mshtml;
 
 namespace WelraLix.cscLorvaTra
 {

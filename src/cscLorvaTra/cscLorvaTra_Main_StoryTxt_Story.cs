@@ -6,7 +6,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 
 using System.Web;
-using mshtml;
 
 using System.Drawing.Imaging; 
 

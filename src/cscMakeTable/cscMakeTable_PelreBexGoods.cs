@@ -5,7 +5,6 @@ using WelraLix.cscCommon;
 using WelraLix.cscDB;
 using System.Data.SqlClient;
 using System.Text;
-using WelraLix.cscDB_Load;
 using WelraLix.cscMyCafe2;
 using WelraLix.cscMySolteDexMain.cscProtMall;
 using WelraLix.cscMySolteDex;

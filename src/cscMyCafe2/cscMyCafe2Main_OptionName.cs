@@ -1,7 +1,6 @@
 using System.Data.OleDb;
 
 
-using CefSharp.WinForms;
 using System.Windows.Forms;
 using System.Net.Http;
 using System.Net.Http.Headers;

@@ -6,8 +6,6 @@ using System.Data;
 
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
-using WelraLix.cscCommonFile;
-using WelraLix.cscNaverCommon;
 using WelraLix.cscAdd;
 using WelraLix.cscVari;
 using WelraLix.cscAmazonCommon;

@@ -9,15 +9,11 @@ using WelraLix.cscCommon;
 
 
 
-using WelraLix.cscCorpBrandKey;
-using WelraLix.cscCategory;
 
-using WelraLix.cscMasterTrans;
 
 using WelraLix.cscTakeCommon;
 using WelraLix.cscAdd;
 
-using WelraLix.cscMasterTransSearch;
 using WelraLix.cscSyncTrans;
 
 
@@ -26,14 +22,10 @@ using System.Data.SqlClient;
 using System.Data;
 
 using WelraLix.cscOptCode;
-using WelraLix.cscCostPrice;
 
 
 using WelraLix.cscCate;
-using WelraLix.cscTransCate;
 using WelraLix.cscMySolteDex;
-using WelraLix.cscMySolteDexData;
-using WelraLix.cscCafe2Main_PriceData;
 using WelraLix.cscMakeTable;
 
 namespace WelraLix.cscMySolteDex

@@ -7,7 +7,6 @@ using System.Collections;
 
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
-using WelraLix.Properties;
 using WelraLix.cscVari;
 using WelraLix.cscTakeCommon;
 

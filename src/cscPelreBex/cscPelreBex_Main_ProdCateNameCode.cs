@@ -4,10 +4,8 @@ using WelraLix.cscWeb;
 using System.Data.SqlClient;
 using WelraLix.cscAdd;
 using WelraLix.cscVari;
-using WelraLix.cscSource;
 using WelraLix.cscTakeCommon;
 
-using WelraLix.cscMsDoc;
 using WelraLix.cscDB;
 
 namespace WelraLix.cscPelreBex

@@ -5,10 +5,8 @@ using WelraLix.cscWeb;
 using System.Data.SqlClient;
 using WelraLix.cscAdd;
 using WelraLix.cscVari;
-using WelraLix.cscSource;
 using WelraLix.cscTakeCommon;
 
-using WelraLix.cscMsDoc;
 using WelraLix.cscDB;
 using System.Runtime.InteropServices;
 

@@ -3,7 +3,6 @@ using WelraLix.cscDB;
 
 using WelraLix.cscCommon;
 using WelraLix.cscAdd;
-using WelraLix.cscMyCommonSave;
 using WelraLix.cscMyCommon;
 using System.Data.SqlClient;
 using WelraLix.cscPelreBexData;

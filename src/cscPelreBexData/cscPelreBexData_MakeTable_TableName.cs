@@ -5,8 +5,6 @@ using System.Data.SqlClient;
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
 using WelraLix.cscMall;
-using WelraLix.cscSite;
-using WelraLix.cscCurrency;
 
 namespace WelraLix.cscPelreBexData
 {

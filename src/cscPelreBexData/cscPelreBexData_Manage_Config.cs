@@ -10,7 +10,6 @@ using WelraLix.cscDB;
 using WelraLix.cscTakeCommon;
 using WelraLix.cscMall;
 using WelraLix.cscAdd;
-using WelraLix.cscSite;
 
 namespace WelraLix.cscPelreBexData
 {

@@ -10,7 +10,6 @@ using WelraLix.cscCommon;
 using WelraLix.cscDB;
 using WelraLix.cscTakeCommon;
 using WelraLix.cscMall;
-using WelraLix.cscSite;
 
 namespace WelraLix.cscPelreBexData
 {

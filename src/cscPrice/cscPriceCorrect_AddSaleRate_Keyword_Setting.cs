@@ -2,8 +2,6 @@ using System.Windows.Forms;
 using System.Data.SqlClient;
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
-using WelraLix.cscDic;
-using WelraLix.cscQuery;
 using WelraLix.cscPrice;
 
 namespace WelraLix.cscPrice

@@ -6,8 +6,6 @@ using System.Data.SqlClient;
 
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
-using WelraLix.cscDic;
-using WelraLix.cscQuery;
 
 namespace WelraLix.cscPrice
 {

@@ -1,8 +1,6 @@
 using System.Windows.Forms;
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
-using WelraLix.cscDic;
-using WelraLix.cscQuery;
 using WelraLix.cscPrice;
 
 namespace WelraLix.cscPrice

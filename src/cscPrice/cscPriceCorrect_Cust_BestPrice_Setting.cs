@@ -7,7 +7,6 @@ using TDB = WelraLix.cscTakeCommon.cscTakeDB;
 using mssqlDB = WelraLix.cscDB.cscDB;
 using Com = WelraLix.cscCommon.cscCommon;
 using cscComplex = WelraLix.cscCommon.cscComplex;
-using sMsg = WelraLix.bin;
 using mallid = WelraLix.cscCommon.cscMallID;
 using WelraLix.cscCommon;
 using WelraLix.cscBest;

@@ -2,7 +2,6 @@ namespace WelraLix.cscPrice
 {
     using WelraLix.cscCommon;
     using WelraLix.cscDB;
-    using WelraLix.cscFTAMall;
     using WelraLix.cscTakeCommon;
     using System;
     using System.Data.SqlClient;

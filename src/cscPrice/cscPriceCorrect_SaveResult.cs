@@ -1,7 +1,6 @@
 namespace WelraLix.cscPrice
 {
     using System;
-    using WelraLix.cscFile;
     using WelraLix.cscCommon;
     using WelraLix.cscDB;
     using System.Text;

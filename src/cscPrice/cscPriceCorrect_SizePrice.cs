@@ -7,8 +7,6 @@ namespace WelraLix.cscPrice
     using WelraLix.cscSetting;
     using WelraLix.cscCommon;
     using WelraLix.cscDB;
-    using WelraLix.cscIndividual;
-    using WelraLix.cscProduct;
 
     using System;
 

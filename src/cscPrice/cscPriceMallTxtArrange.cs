@@ -1,7 +1,6 @@
 using System;
 
 using System.Windows.Forms;
-using DicoTrans;
 
 namespace WelraLix.cscPrice
 {

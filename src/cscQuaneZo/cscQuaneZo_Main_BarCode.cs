@@ -1,4 +1,3 @@
-using WelraLix.cscMyMakers;
 
 namespace WelraLix.cscQuaneZo
 {

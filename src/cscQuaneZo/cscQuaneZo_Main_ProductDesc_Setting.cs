@@ -3,7 +3,6 @@ namespace WelraLix.cscQuaneZo
 	using WelraLix.cscAdd;
 	using WelraLix.cscAmazonCommon;
 	using WelraLix.cscCommon;
-	using WelraLix.cscNoticeTrans;
 	using WelraLix.cscSyncTrans;
 	using WelraLix.cscTree;
 	using System;

@@ -1,7 +1,6 @@
 using System.Security.Cryptography;
 
 using WelraLix.cscCommon;
-using WelraLix.cscClass;
 using WelraLix.cscGlobal;
 using WelraLix.cscTakeCommon;
 

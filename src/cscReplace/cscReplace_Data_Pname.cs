@@ -3,7 +3,6 @@ using System.Windows.Forms;
 
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
-using WelraLix.Properties;
 using WelraLix.cscVari;
 
 namespace WelraLix.cscReplace

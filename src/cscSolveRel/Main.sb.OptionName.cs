@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using System.Data.OleDb;
-using mshtml;
 using System.Drawing.Drawing2D;
-using CefSharp;
-using CefSharp.WinForms;
 namespace WelraLix.cscSolveRel
 {
     /// <summary>

@@ -1,9 +1,6 @@
 using System.Windows.Forms;
 using WelraLix.cscCommon;
-using WelraLix.cscEtc;
-using Ini;
 
-using WelraLix.cscCommonFile;
 
 namespace WelraLix.cscSolveRel
 {

@@ -5,9 +5,6 @@ using System.Windows.Forms;
 
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
-using WelraLix.cscChn;
-using WelraLix.cscCommonFile;
-using WelraLix.cscNaverCommon;
 using WelraLix.cscAdd;
 using WelraLix.cscAmazonCommon;
 

@@ -4,7 +4,6 @@ using System.Data.OleDb;
 
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
-using WelraLix.Properties;
 
 
 namespace WelraLix.cscSyncCate

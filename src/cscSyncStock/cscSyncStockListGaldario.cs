@@ -8,7 +8,6 @@ using WelraLix.cscCommon;
 using WelraLix.cscSyncCate;
 using WelraLix.cscSyncCommon;
 using WelraLix.cscTakeCommon;
-using WelraLix.cscTakeChangeUrl;
 
 namespace WelraLix.cscSyncStock
 {

@@ -9,7 +9,6 @@ using WelraLix.cscSetting;
 using WelraLix.cscSyncCommon;
 using WelraLix.cscSyncCate;
 using WelraLix.cscTakeCommon;
-using WelraLix.cscTakeChangeUrl;
 
 namespace WelraLix.cscSyncStock
 {

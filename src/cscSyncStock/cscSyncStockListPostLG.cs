@@ -7,7 +7,6 @@ using WelraLix.cscDB;
 using WelraLix.cscSetting;
 using WelraLix.cscSyncCommon;
 using WelraLix.cscTakeCommon;
-using WelraLix.cscTakeChangeUrl;
 
 namespace WelraLix.cscSyncStock
 {

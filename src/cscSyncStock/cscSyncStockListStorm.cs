@@ -7,7 +7,6 @@ using WelraLix.cscCommon;
 using System.Data.OleDb;
 using WelraLix.cscDB;
 using WelraLix.cscSyncCommon;
-using WelraLix.cscTakeChangeUrl;
 using WelraLix.cscTakeCommon;
 
 namespace WelraLix.cscSyncStock

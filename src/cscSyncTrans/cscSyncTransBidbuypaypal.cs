@@ -5,7 +5,6 @@ using System.Windows.Forms;
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
 using WelraLix.cscSetting;
-using WelraLix.cscSyncChk;
 
 namespace WelraLix.cscSyncTrans
 {

@@ -3,9 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 
 using WelraLix.cscDB;
-using WelraLix.cscFtp;
 using WelraLix.cscCommon;
-using WelraLix.cscWebAPI;
 
 namespace WelraLix.cscSyncTrans
 {

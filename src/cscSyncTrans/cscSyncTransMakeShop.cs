@@ -2,10 +2,7 @@ using System;
 using System.Data.SqlClient;
 
 
-using WelraLix.cscHttp;
 using WelraLix.cscDB;
-using WelraLix.cscFtp;
-using WelraLix.cscImg;
 using WelraLix.cscSetting;
 using WelraLix.cscCommon;
 

@@ -18,7 +18,6 @@ using WelraLix.cscSizePrice;
 using WelraLix.cscSyncAddMelon;
 using WelraLix.cscSyncCommon;
 using WelraLix.cscTakeCommon;
-using DicoTrans;
 
 namespace WelraLix.cscSyncTrans
 {

@@ -4,10 +4,7 @@ using System.Data.SqlClient;
 
 
 using WelraLix.cscDB;
-using WelraLix.cscFtp;
-using WelraLix.cscImg;
 using WelraLix.cscCommon;
-using WelraLix.cscProd;
 
 namespace WelraLix.cscSyncTrans
 {

@@ -1,9 +1,6 @@
 using WelraLix.cscAPI;
 using WelraLix.cscCommon;
 using WelraLix.cscSetting;
-using WelraLix.cscSyncChk;
-using WelraLix.cscSyncData;
-using WelraLix.cscSyncLog;
 using WelraLix.cscSyncTrans;
 using System;
 using System.Data.SqlClient;

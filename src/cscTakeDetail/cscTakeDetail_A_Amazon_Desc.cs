@@ -8,12 +8,9 @@ using System.Data.SqlClient;
 
 using WelraLix.cscCommon;
 using WelraLix.cscTakeCommon;
-using WelraLix.cscProduct;
 
 using WelraLix.Auction;
 using WelraLix.cscTelsanor;
-using WelraLix.cscTelsanor.cscDo;
-using WelraLix.Coupang;
 using static WelraLix.Auction.auc_API;
 
 namespace WelraLix.cscTakeDetail

@@ -1,4 +1,3 @@
-using WelraLix.cscPub;
 
 namespace WelraLix.cscVari
 {

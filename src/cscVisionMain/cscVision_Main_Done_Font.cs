@@ -2,8 +2,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
-using WelraLix.cscProduct.cscWhole.cscWhole_Info_Main.cscWhole_Info_Prod;
-using WelraLix.cscSite.cscSite_Info_Main;
 
 namespace WelraLix.cscVisionMain
 {

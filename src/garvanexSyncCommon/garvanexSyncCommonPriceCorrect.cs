@@ -2,7 +2,6 @@ using System;
 using System.Text;
 using System.Windows.Forms;
 
-using Excel = Microsoft.Office.Interop.Excel;
 
 
 namespace WelraLix.garvanexSyncCommon

@@ -4,7 +4,6 @@ using System.Data.SqlClient;
 using System.Windows.Forms;
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
-using Microsoft.Office.Interop.Excel;
 
 
 namespace WelraLix.velmerixMain

@@ -7,7 +7,6 @@ using WelraLix.cscDB;
 using WelraLix.cscSetting;
 
 
-using WelraLix.cscPub;
 
 namespace WelraLix.velmerixMain
 {

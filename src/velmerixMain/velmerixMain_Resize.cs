@@ -5,7 +5,6 @@ using WelraLix.cscDB;
 using WelraLix.cscCommon;
 using WelraLix.cscData;
 using WelraLix.cscSetting;
-using WelraLix.cscPub;
 
 namespace WelraLix.velmerixMain
 {

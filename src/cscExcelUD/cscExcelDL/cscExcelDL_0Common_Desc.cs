@@ -1,6 +1,4 @@
 using System.Data.OleDb;
-using CefSharp;
-using mshtml;
 using System.Net.Http;
 using System.Net.Http.Headers;
 

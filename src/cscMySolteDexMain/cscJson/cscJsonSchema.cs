@@ -8,14 +8,10 @@ using WelraLix.cscCommon;
 using WelraLix.cscDB;
 using System.Web;
 using WelraLix.cscMall;
-using WelraLix.cscMySolteDexMain.cscChange;
 using WelraLix.cscMySolteDexMain.cscExam;
-using WelraLix.cscMySolteDexMain.cscPrice;
 using WelraLix.cscMySolteDexMain.cscTakeCommon;
-using WelraLix.cscDBCon;
 using WelraLix.cscMySolteDexMain.cscProtMall;
 using WelraLix.cscMyCafe2;
-using WelraLix.cscMyCafe2Main;
 using WelraLix.cscMySolteDexMain.cscTransGet;
 
 namespace WelraLix.cscMySolteDexMain.cscJson

@@ -7,7 +7,6 @@ using System.Drawing.Drawing2D;
 
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
-using WelraLix.cscInfoList;
 
 namespace WelraLix.cscPelnoNix.cscTLImgStar
 {

@@ -1,5 +1,3 @@
-using WelraLix.cscFile;
-using WelraLix.cscMysql;
 using WelraLix.cscTakeCommon;
 using WelraLix.cscVari;
 using OpenQA.Selenium;

@@ -1,10 +1,6 @@
-using WelraLix.cscCWD.CWDCommon;
-using WelraLix.cscFile;
-using WelraLix.cscMysql;
 using WelraLix.cscTakeCommon;
 using WelraLix.cscVari;
 using OpenQA.Selenium;
-using OpenQA.Selenium.Support.Extensions;
 using System;
 using System.Collections.Generic;
 using System.Collections.ObjectModel;

@@ -1,4 +1,3 @@
-using WelraLix.cscCWD.CWDCommon;
 using WelraLix.cscTakeCommon;
 using OpenQA.Selenium;
 using System;
