@@ -9,7 +9,7 @@ namespace WelraLix
     /// The start: signs in as the account of App.config, builds the tables, then opens the window
     /// that the first argument names.
     /// </summary>
-    static class Program
+    public static class Program
     {
         [STAThread]
         static void Main(string[] args)
