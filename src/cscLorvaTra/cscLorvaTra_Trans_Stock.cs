@@ -59,7 +59,7 @@ namespace WelraLix.cscLorvaTra
         cscSyncCommonOptionList synccommonoptionlist = new cscSyncCommonOptionList();
         cscSyncCommonPostGodo5 synccommonpostgodo5 = new cscSyncCommonPostGodo5();
         cscSyncCommonPostGodo5Setting synccommonpostgodo5setting = new cscSyncCommonPostGodo5Setting();
-        cscPriceCorrect pricecorrect = new cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         cscLorvaTra_Main_StoryTxt lorvatra_main_storytxt = new cscLorvaTra_Main_StoryTxt();
         cscLorvaTra_Trans_Stock_TV lorvatra_trans_stock_tv = new cscLorvaTra_Trans_Stock_TV();
         cscSyncCommonImgSimpleSetting synccommonimgsimplesetting = new cscSyncCommonImgSimpleSetting();

@@ -14,7 +14,7 @@ namespace WelraLix.cscMakeTable
     /// </summary>
     class cscMakeTable_MyTree_Init
     {
-        cscCommon common = new cscCommon();
+        cscCommon.cscCommon common = new cscCommon.cscCommon();
         cscMsgBox msgbox = new cscMsgBox();
         cscLogin login = new cscLogin();
         cscMallID mallid = new cscMallID();
@@ -25,7 +25,7 @@ namespace WelraLix.cscMakeTable
         cscAddCommon addcommon = new cscAddCommon();
         cscAddNum addnum = new cscAddNum();
         cscMakeTable_MyTree maketable_mytree = new cscMakeTable_MyTree();
-        cscDB db = new cscDB();
+        cscDB.cscDB db = new cscDB.cscDB();
 
         /// <summary>
         /// iColMallKind and iColMallID are sub-item column indexes in lvwMall; an index past the

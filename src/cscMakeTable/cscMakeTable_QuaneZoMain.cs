@@ -19,7 +19,7 @@ namespace WelraLix.cscMakeTable
         #region private객체
 
         cscAddCommon addcommon = new cscAddCommon();
-        cscCommon common = new cscCommon();
+        cscCommon.cscCommon common = new cscCommon.cscCommon();
         cscField field = new cscField();
         cscLogin login = new cscLogin();
         cscMallID mallid = new cscMallID();

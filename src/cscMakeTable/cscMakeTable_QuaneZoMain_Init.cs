@@ -17,7 +17,7 @@ namespace WelraLix.cscMakeTable
 
         cscAddCommon addcommon = new cscAddCommon();
         cscAddNum addnum = new cscAddNum();
-        cscCommon common = new cscCommon();
+        cscCommon.cscCommon common = new cscCommon.cscCommon();
         cscDB.cscDB db = new cscDB.cscDB();
         cscLogin login = new cscLogin();
         cscMsgBox msgbox = new cscMsgBox();

@@ -17,7 +17,7 @@ namespace WelraLix.cscMakeTable
     {
         #region Private객체
 
-        cscCommon common = new cscCommon();
+        cscCommon.cscCommon common = new cscCommon.cscCommon();
         cscDB.cscDB db = new cscDB.cscDB();
         cscField field = new cscField();
         cscLogin login = new cscLogin();

@@ -24,7 +24,6 @@ using System.Data;
 using WelraLix.cscOptCode;
 
 
-using WelraLix.cscCate;
 using WelraLix.cscMySolteDex;
 using WelraLix.cscMakeTable;
 

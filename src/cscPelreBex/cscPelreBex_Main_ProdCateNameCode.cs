@@ -1,6 +1,5 @@
 using WelraLix.cscCommon;
 using WelraLix.cscCustSet;
-using WelraLix.cscWeb;
 using System.Data.SqlClient;
 using WelraLix.cscAdd;
 using WelraLix.cscVari;

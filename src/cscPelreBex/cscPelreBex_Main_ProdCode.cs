@@ -1,7 +1,6 @@
 using System;
 using WelraLix.cscCommon;
 using WelraLix.cscCustSet;
-using WelraLix.cscWeb;
 using System.Data.SqlClient;
 using WelraLix.cscAdd;
 using WelraLix.cscVari;

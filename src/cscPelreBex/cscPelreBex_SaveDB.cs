@@ -24,7 +24,7 @@ namespace WelraLix.cscPelreBex
 
         cscLogin login = new cscLogin();
         cscMsgBox msgbox = new cscMsgBox();
-        cscDB db = new cscDB();
+        cscDB.cscDB db = new cscDB.cscDB();
 
         cscMyCommon_ImgYesByImgSrc mycommon_imgyesbyimgsrc = new cscMyCommon_ImgYesByImgSrc();
         cscMyCommon_PimgTypeSetting mycommon_pimgtypesetting = new cscMyCommon_PimgTypeSetting();

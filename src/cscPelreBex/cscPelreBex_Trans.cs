@@ -63,7 +63,7 @@ namespace WelraLix.cscPelreBex
         cscSettingYes settingyes = new cscSettingYes();
         cscSizePrice.cscSizePrice sizeprice = new cscSizePrice.cscSizePrice();
         cscSyncCommon.cscSyncCommon synccommon = new cscSyncCommon.cscSyncCommon();
-        cscPriceCorrect.cscPriceCorrect pricecorrect = new cscPriceCorrect.cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         cscSyncCommonSizePrice synccommonsizeprice = new cscSyncCommonSizePrice();
         cscSyncAddMelon_Trans syncaddmelon_trans = new cscSyncAddMelon_Trans();
         cscSyncTransCommon synctranscommon = new cscSyncTransCommon();

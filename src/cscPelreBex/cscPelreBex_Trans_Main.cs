@@ -46,7 +46,7 @@ namespace WelraLix.cscPelreBex
         private cscPelreBexData_Cust_NHID_Setting mynhdata_cust_nhid_setting = new cscPelreBexData_Cust_NHID_Setting();
         private cscPelreBexData_MakeTable_ExistTable mynhdata_maketable_existtable = new cscPelreBexData_MakeTable_ExistTable();
         private cscPelreBexData_MakeTable_NHCom mynhdata_maketable_nhcom = new cscPelreBexData_MakeTable_NHCom();
-        private cscPriceCorrect.cscPriceCorrect pricecorrect = new cscPriceCorrect.cscPriceCorrect();
+        private cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         private cscReplace_Get replace_Get = new cscReplace_Get();
         private cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
 

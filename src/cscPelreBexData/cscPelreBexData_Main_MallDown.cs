@@ -22,7 +22,7 @@ namespace WelraLix.cscPelreBexData
         private cscMallID mallid = new cscMallID();
         private cscMallID_Setting mallid_setting = new cscMallID_Setting();
         private cscMsgBox msgbox = new cscMsgBox();
-        private cscDB.cscDB db = new cscDB.cscDB();
+        private cscDB db = new cscDB();
         private cscPelreBex_Main_SiteTransPrice pelrebex_main_sitetransprice = new cscPelreBex_Main_SiteTransPrice();
         private cscPelreBexData_Cust_NHID_Setting mynhdata_cust_nhid_setting = new cscPelreBexData_Cust_NHID_Setting();
         private cscVersion version = new cscVersion();

@@ -50,7 +50,7 @@ namespace WelraLix.cscQuaneZo
         cscSetting.cscSettingBridge settingbridge = new cscSetting.cscSettingBridge();
 
         cscSyncCommon.cscSyncCommonSizePrice synccommonsizeprice = new cscSyncCommon.cscSyncCommonSizePrice();
-        cscPriceCorrect.cscPriceCorrect pricecorrect = new cscPriceCorrect.cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
 
         cscEuro.cscEuroChange eurochange = new cscEuro.cscEuroChange();
         cscEuro.cscEuroChangeSetting eurochangesetting = new cscEuro.cscEuroChangeSetting();

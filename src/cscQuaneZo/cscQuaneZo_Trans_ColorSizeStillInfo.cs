@@ -28,19 +28,19 @@ namespace WelraLix.cscQuaneZo
     class cscQuaneZo_Trans_ColorSizeStillInfo
     {
         cscAmazonWeb_ASIN_Trans amazonweb_asin_trans = new cscAmazonWeb_ASIN_Trans();
-        cscCommon common = new cscCommon();
+        cscCommon.cscCommon common = new cscCommon.cscCommon();
         cscLogin login = new cscLogin();
         cscMallID mallid = new cscMallID();
         cscMsgBox msgbox = new cscMsgBox();
         cscDataValid_Still datavalidstill = new cscDataValid_Still();
-        cscDB db = new cscDB();
+        cscDB.cscDB db = new cscDB.cscDB();
         cscImgDown_ImgCapture imgDown_ImgCapture = new cscImgDown_ImgCapture();
-        cscOptCode optcode = new cscOptCode();
+        cscOptCode.cscOptCode optcode = new cscOptCode.cscOptCode();
         cscOptCode_Setting optcode_setting = new cscOptCode_Setting();
         cscQueryMall_SavePrice_Prod querymall_saveprice_prod = new cscQueryMall_SavePrice_Prod();
         cscQueryStock_SavePrice_Prod querystock_saveprice_prod = new cscQueryStock_SavePrice_Prod();
         cscSettingQuery settingquery = new cscSettingQuery();
-        cscPriceCorrect pricecorrect = new cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         cscTakePriceLpriceSpriceSetting takepricelpricespricesetting = new cscTakePriceLpriceSpriceSetting();
         cscTreeMain_Setting treeMain_Setting = new cscTreeMain_Setting();
 

@@ -85,7 +85,7 @@ namespace WelraLix.cscQuaneZo
 
         cscTakePriceLpriceSpriceSetting takepricelpricespricesetting = new cscTakePriceLpriceSpriceSetting();
 
-        cscPriceCorrect.cscPriceCorrect pricecorrect = new cscPriceCorrect.cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
 
         /// <summary>
         /// sAddNum of "0" or empty skips every price, colour and size step, so the caller's

@@ -42,7 +42,7 @@ namespace WelraLix.cscSyncStock
         cscSetting.cscSettingYes settingyes = new cscSetting.cscSettingYes();
         cscSizePrice.cscSizePrice sizeprice = new cscSizePrice.cscSizePrice();
         cscSyncCommon.cscSyncCommon synccommon = new cscSyncCommon.cscSyncCommon();
-        cscPriceCorrect.cscPriceCorrect pricecorrect = new cscPriceCorrect.cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         cscSyncCommon.cscSyncCommonSizePrice synccommonsizeprice = new cscSyncCommon.cscSyncCommonSizePrice();
         cscSyncAddMelon.cscSyncAddMelon_Trans syncaddmelon_trans = new cscSyncAddMelon.cscSyncAddMelon_Trans();
         cscSolveRel.cscSolveRel_Trans_DoubleBloc solverel_trans_doublebloc = new cscSolveRel.cscSolveRel_Trans_DoubleBloc();

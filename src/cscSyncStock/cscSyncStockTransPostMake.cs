@@ -82,7 +82,7 @@ namespace WelraLix.cscSyncStock
         cscSyncCommonOptionList synccommonoptionlist = new cscSyncCommonOptionList();
         cscSyncCommonPostGodo5 synccommonpostgodo5 = new cscSyncCommonPostGodo5();
         cscSyncCommonPostGodo5Setting synccommonpostgodo5setting = new cscSyncCommonPostGodo5Setting();
-        cscPriceCorrect pricecorrect = new cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         cscSyncCommonImgSimpleSetting synccommonimgsimplesetting = new cscSyncCommonImgSimpleSetting();
         cscSyncCommonSizePrice synccommonsizeprice = new cscSyncCommonSizePrice();
         cscSyncCommonZimg synccommonzimg = new cscSyncCommonZimg();

@@ -59,7 +59,7 @@ namespace WelraLix.cscSyncTrans
         cscSettingYes settingyes = new cscSettingYes();
         cscSizePrice.cscSizePrice sizeprice = new cscSizePrice.cscSizePrice();
         cscSyncCommon.cscSyncCommon synccommon = new cscSyncCommon.cscSyncCommon();
-        cscPriceCorrect pricecorrect = new cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         cscSyncCommonSizePrice synccommonsizeprice = new cscSyncCommonSizePrice();
         cscSyncAddMelon_Trans syncaddmelon_trans = new cscSyncAddMelon_Trans();
         cscSolveRel_Trans_DoubleBloc solverel_trans_doublebloc = new cscSolveRel_Trans_DoubleBloc();

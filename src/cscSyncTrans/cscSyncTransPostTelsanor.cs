@@ -41,7 +41,7 @@ namespace WelraLix.cscSyncTrans
         cscSettingQuery settingquery = new cscSettingQuery();
         cscSettingYes settingyes = new cscSettingYes();
         cscSyncCommon.cscSyncCommon synccommon = new cscSyncCommon.cscSyncCommon();
-        cscPriceCorrect pricecorrect = new cscPriceCorrect();
+        cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         cscSyncCommonSizePrice synccommonsizeprice = new cscSyncCommonSizePrice();
         cscSyncTransCommon synctranscommon = new cscSyncTransCommon();
         cscSyncTransCommonSellerMall synctranscommonsellerid = new cscSyncTransCommonSellerMall();
