@@ -20,7 +20,7 @@ namespace WelraLix.cscMyCoocha
 
         cscSetting.cscSettingMall settingmall = new cscSetting.cscSettingMall();
 
-        csc0Version.cscVersion version = new csc0Version.cscVersion();
+        cpy0Version.cscVersion version = new cpy0Version.cscVersion();
 
         /// <summary>
         /// Posts every field as a form to the configured test URL and returns the response text. An

@@ -8,7 +8,7 @@ namespace WelraLix.cscMyEnuri
     {
         WelraLix.cscAdd.cscAddSetting addsetting = new WelraLix.cscAdd.cscAddSetting();
         WelraLix.cscSyncTrans.cscSyncTransCommonSetting synctranscommonsetting = new WelraLix.cscSyncTrans.cscSyncTransCommonSetting();
-        WelraLix.csc0Version.cscVersion version = new WelraLix.csc0Version.cscVersion();
+        WelraLix.cpy0Version.cscVersion version = new WelraLix.cpy0Version.cscVersion();
         WelraLix.cscSetting.cscSettingMall settingmall = new WelraLix.cscSetting.cscSettingMall();
         cscMyEnuriSetting market_enurisetting = new cscMyEnuriSetting();
         cscMyEnuriCustPurl myenuricustpurl = new cscMyEnuriCustPurl();

@@ -1,0 +1,57 @@
+using System;
+using System.Windows.Forms;
+using Microsoft.Win32;
+
+namespace WelraLix.cscCommon
+{
+    /// <summary>
+    /// The browser control: start page, navigation and the version of its engine.
+    /// </summary>
+    class cscWeb
+    {
+        /// <summary>
+        /// The Internet Explorer version in the registry (svcVersion, then Version); where there
+        /// is none, the version of the engine that a browser control uses here.
+        /// </summary>
+        public string GetIEVersion()
+        {
+            try
+            {
+                using (RegistryKey rk = Registry.LocalMachine.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer"))
+                {
+                    if (rk != null)
+                    {
+                        object oVer = rk.GetValue("svcVersion") ?? rk.GetValue("Version");
+                        if (oVer != null) return oVer.ToString();
+                    }
+                }
+                using (WebBrowser webb = new WebBrowser())
+                {
+                    return webb.Version.ToString();
+                }
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
+
+        /// <summary>
+        /// Clears the browser to a blank page without script error boxes.
+        /// </summary>
+        public void InitWeb(WebBrowser webb)
+        {
+            webb.ScriptErrorsSuppressed = true;
+            webb.Navigate("about:blank");
+        }
+
+        /// <summary>
+        /// Opens the address in the browser; an empty address gives a blank page.
+        /// </summary>
+        public void NaviageUrl(WebBrowser webb, string sUrl)
+        {
+            webb.ScriptErrorsSuppressed = true;
+            webb.Navigate((sUrl ?? string.Empty).Trim().Length > 0 ? sUrl.Trim() : "about:blank");
+        }
+    }
+}
