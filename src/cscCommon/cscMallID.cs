@@ -34,9 +34,11 @@ namespace WelraLix.cscCommon
         }
 
         /// <summary>
-        /// Reads kind and ID from a per-mall table name: the kind follows the last "_", the ID
-        /// lies between the first and the last "_". "cgProdMain_abc12_US" gives "US" and "abc12".
-        /// A name without two "_" gives empty values.
+        /// Reads kind and ID from a per-mall table name as the table lists in SQL do: the kind is
+        /// the last two characters, the ID runs from after the first "_" up to the "_" + kind.
+        /// "cgProdMain_abc12_US" gives "US" and "abc12"; in a backup name such as
+        /// "cgVisionDetail_abc_US_Backup0105" the ID holds "Backup". A name without "_" gives
+        /// empty values.
         /// </summary>
         public void GetMallInfoFromTname(string sTname, out string sMallKind, out string sMallID)
         {
@@ -44,13 +46,13 @@ namespace WelraLix.cscCommon
             sMallID = string.Empty;
             string sName = (sTname ?? string.Empty).Trim();
             int iFirst = sName.IndexOf("_");
-            int iLast = sName.LastIndexOf("_");
-            if (iFirst < 0 || iLast <= iFirst)
+            if (iFirst < 0 || sName.Length - iFirst - 1 < 3)
             {
                 return;
             }
-            sMallKind = sName.Substring(iLast + 1);
-            sMallID = sName.Substring(iFirst + 1, iLast - iFirst - 1);
+            string sRest = sName.Substring(iFirst + 1);
+            sMallKind = sName.Substring(sName.Length - 2);
+            sMallID = sRest.Substring(0, sRest.Length - 3);
         }
 
         /// <summary>
