@@ -1,5 +1,5 @@
 using System;
-using WelraLix.cscMySolteDexMain.cscTakeCommon;
+using WelraLix.cscTakeCommon;
 
 namespace WelraLix.cscMySolteDexMain.cscArrange
 {
@@ -8,7 +8,7 @@ namespace WelraLix.cscMySolteDexMain.cscArrange
     /// </summary>
     class cscArrangeOptionName
     {
-        cscMySolteDexMain.cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
+        cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
 
         public string GetOptionName(string[] asItemInfoFM,string sItemInfoFM,string sItemOptionNameFM, string sOptionName, string sColorList, string sSizeList)
         {

@@ -9,7 +9,7 @@ using WelraLix.cscDB;
 using System.Web;
 using WelraLix.cscMall;
 using WelraLix.cscMySolteDexMain.cscExam;
-using WelraLix.cscMySolteDexMain.cscTakeCommon;
+using WelraLix.cscTakeCommon;
 using WelraLix.cscMySolteDexMain.cscProtMall;
 using WelraLix.cscMyCafe2;
 using WelraLix.cscMySolteDexMain.cscTransGet;
@@ -32,7 +32,7 @@ namespace WelraLix.cscMySolteDexMain.cscJson
         cscMySolteDex.cscMySolteDex_TestData mysoltedex_testdata = new cscMySolteDex_TestData();
 
         cscMySolteDexMain.cscProtMall.cscProtMall protmall = new cscProtMall.cscProtMall();
-        cscMySolteDexMain.cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
+        cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
         cscMySolteDexMain.cscTransGet.cscTransGetMain transgetmain = new cscTransGet.cscTransGetMain();
 
         cscJson.cscJsonSchemaSetting jsonschemasetting = new cscJsonSchemaSetting();

@@ -20,8 +20,8 @@ namespace SelveVia.cscTree.cscMakeTable
     {
         cscMallID mallid = new cscMallID();
         cscMsgBox msgbox = new cscMsgBox();
-        cscDB.cscDB db = new cscDB.cscDB();
-        cscVari.cscVari vari = new cscVari.cscVari();
+        WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
+        WelraLix.cscVari.cscVari vari = new WelraLix.cscVari.cscVari();
         /// <summary>
         /// Adds the column only when information_schema has no column of that name on that table,
         /// so repeated calls do nothing. The new column is NOT NULL, so sDefault must be a valid

@@ -11,9 +11,9 @@ namespace SelveVia.cscTree.cscMakeTable
     class cscMakeTable_Common
     {
         WelraLix.cscCommon.cscCommon common = new WelraLix.cscCommon.cscCommon();
-        cscDB.cscDB db = new cscDB.cscDB();
+        WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
         cscMsgBox msgbox = new cscMsgBox();
-        cscVari.cscVari vari = new cscVari.cscVari();
+        WelraLix.cscVari.cscVari vari = new WelraLix.cscVari.cscVari();
 
         /// <summary>
         /// True when sTname is in galsMakeTable, compared trimmed and case-insensitively. The list
@@ -23,7 +23,7 @@ namespace SelveVia.cscTree.cscMakeTable
         {
             bool bYes = false;
 
-            foreach (string _tname in cscVari.cscVariMakeTable.galsMakeTable)
+            foreach (string _tname in WelraLix.cscVari.cscVariMakeTable.galsMakeTable)
             {
                 if (_tname != null && _tname.Length > 0)
                 {

@@ -16,11 +16,11 @@ namespace SelveVia.cscTree.cscMakeTable
     class cscMakeTable_TreeFTP
     {
         WelraLix.cscCommon.cscCommon common = new WelraLix.cscCommon.cscCommon();
-        cscDB.cscDB db = new cscDB.cscDB();
+        WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
         cscMsgBox msgbox = new cscMsgBox();
         cscMakeCommon makecommon = new cscMakeCommon();
         cscMakeTable_Common maketable_common = new cscMakeTable_Common();
-        cscVari.cscVari vari = new cscVari.cscVari();
+        WelraLix.cscVari.cscVari vari = new WelraLix.cscVari.cscVari();
         public void MakeTable()
         {
             // Skips all work when galsMakeTable already lists the table. Otherwise the SQL also

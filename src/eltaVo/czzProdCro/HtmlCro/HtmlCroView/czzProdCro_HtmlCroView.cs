@@ -1,5 +1,5 @@
 using WelraLix.cscCommon;
-using WelraLix.cscMySolteDexMain.cscTakeCommon;
+using WelraLix.cscTakeCommon;
 using Guna.UI2.WinForms;
 using System;
 using System.Windows.Forms;
