@@ -1,0 +1,124 @@
+using System;
+using System.Data.SqlClient;
+using WelraLix.cscCommon;
+using WelraLix.cscSyncTrans;
+using Xunit;
+
+namespace WelraLix.Tests
+{
+    /// <summary>
+    /// Core 4 against the database (needs the SQL Server stand-in): the transfer values that the
+    /// sync reads from the product tables and the account's settings row, each with and without
+    /// its row. Every test makes its own tables for a mall of its own.
+    /// </summary>
+    public class Core4DbTests
+    {
+        private readonly cscSyncTransCommon synctranscommon = new cscSyncTransCommon();
+        private readonly string sMallID = "c4" + Guid.NewGuid().ToString("N").Substring(0, 8);
+
+        public Core4DbTests()
+        {
+            SqlServerStandIn.EnsureStarted();
+            Program.SignIn();
+        }
+
+        private static object Exec(string sql, bool bScalar = false)
+        {
+            var db = new cscDB.cscDB();
+            string sLoginID = new cscLogin().GetLoginID();
+            SqlConnection sconn = db.Open(sLoginID);
+            try
+            {
+                var sCmd = new SqlCommand(sql.Replace("[dbo]", "[" + db.GetDBO(sLoginID) + "]"), sconn);
+                return bScalar ? sCmd.ExecuteScalar() : sCmd.ExecuteNonQuery();
+            }
+            finally
+            {
+                db.Close(sconn);
+            }
+        }
+
+        private void MakeProductTables()
+        {
+            Exec("create table [dbo].cgProdMain_" + sMallID + "_US (ProdInc bigint not null, Brand nvarchar(100) not null,"
+               + " PnameD nvarchar(400) not null, Nation varchar(200) not null, TransYes tinyint not null,"
+               + " TransDate8 char(8) not null, TransDate datetime not null)");
+            Exec("create table [dbo].cgSizeMain_" + sMallID + "_US (ProdInc bigint not null, SizeTxt nvarchar(100) not null, DeleteYes tinyint not null)");
+            Exec("insert [dbo].cgProdMain_" + sMallID + "_US (ProdInc, Brand, PnameD, Nation, TransYes, TransDate8, TransDate)"
+               + " values (7, 'Nike', 'Air Max', 'USD:1.0|CT:0.6|', 0, '', getdate())");
+            Exec("insert [dbo].cgSizeMain_" + sMallID + "_US (ProdInc, SizeTxt, DeleteYes) values (7, 'S', 0)");
+            Exec("insert [dbo].cgSizeMain_" + sMallID + "_US (ProdInc, SizeTxt, DeleteYes) values (7, 'M', 0)");
+            Exec("insert [dbo].cgSizeMain_" + sMallID + "_US (ProdInc, SizeTxt, DeleteYes) values (7, 'L', 1)");
+        }
+
+        [Fact]
+        public void TransValueTakesNameBrandAndOptionCountFromTheProductRow()
+        {
+            MakeProductTables();
+            string sCustID, sNation, sDevInfo, sSizeLength, sBrand, sPname;
+            synctranscommon.GetTransValue("US", sMallID, "7", "", "", "", "", "", "", "", "90", "100", "120", "110",
+                "", "", "1.2", true, out sCustID, out sNation, out sDevInfo, out sSizeLength, out sBrand, out sPname);
+            Assert.Equal("welra", sCustID);
+            Assert.Equal("Nike|Air Max|2", sBrand + "|" + sPname + "|" + sSizeLength);
+            Assert.Equal("USD:1.0|CT:0.6|", sNation);
+            Assert.Equal("W:1.2|CT:0.6|SP:110|", sDevInfo);
+
+            // A passed brand and name win over the row's.
+            synctranscommon.GetTransValue("US", sMallID, "7", "", "", "", "", "KR", "", "", "90", "100", "120", "110",
+                "Adidas", "Run", "1.2", false, out sCustID, out sNation, out sDevInfo, out sSizeLength, out sBrand, out sPname);
+            Assert.Equal("Adidas|Run|KR|W:1.2|", sBrand + "|" + sPname + "|" + sNation + "|" + sDevInfo);
+        }
+
+        [Fact]
+        public void TransValueWithoutProductRowKeepsThePassedValues()
+        {
+            MakeProductTables();
+            string sCustID, sNation, sDevInfo, sSizeLength, sBrand, sPname;
+            synctranscommon.GetTransValue("US", sMallID, "8", "", "", "", "", "", "", "90", "100", "120", "110",
+                "", "Name", "", false, out sCustID, out sNation, out sDevInfo, out sSizeLength, out sBrand, out sPname);
+            Assert.Equal("|Name|0||W:|", sBrand + "|" + sPname + "|" + sSizeLength + "|" + sNation + "|" + sDevInfo);
+        }
+
+        [Fact]
+        public void SendResultIsWrittenToTheProductRowOnly()
+        {
+            MakeProductTables();
+            synctranscommon.UpdateTransYes_To_ProdMain("US", sMallID, "7", "1");
+            synctranscommon.UpdateTransYes_To_ProdMain("US", sMallID, "9", "1");
+            synctranscommon.UpdateTransYes_To_ProdMain("US", sMallID, "7", "done");
+            Assert.Equal("1", Exec("select TransYes from [dbo].cgProdMain_" + sMallID + "_US where ProdInc = 7", true).ToString());
+            Assert.Equal("1", Exec("select count(*) from [dbo].cgProdMain_" + sMallID + "_US", true).ToString());
+            Assert.Equal(8, Exec("select TransDate8 from [dbo].cgProdMain_" + sMallID + "_US where ProdInc = 7", true).ToString().Trim().Length);
+        }
+
+        [Fact]
+        public void AccountSettingsComeFromItsLiveCustSetRow()
+        {
+            try
+            {
+                Exec("create table [dbo].csCustSet (CustID varchar(30) not null, MyShopID varchar(100) not null, MyShopKey varchar(100) not null,"
+                   + " MyShopUrlMain varchar(200) not null, MyShopUrlImg varchar(200) not null, MyCafeID varchar(100) not null,"
+                   + " MyCafeKey varchar(100) not null, MyCafeServiceType varchar(30) not null, MyCafeImgUrl varchar(200) not null,"
+                   + " TransKind varchar(30) not null, DeleteYes tinyint not null)");
+            }
+            catch (SqlException)
+            {
+                // made by an earlier run
+            }
+            var vari = new cscVari.cscVari();
+            Exec("delete from [dbo].csCustSet where CustID = 'welra'");
+            Assert.Equal("", vari.GetCustSetMyShopUrlMain());
+
+            Exec("insert [dbo].csCustSet (CustID, MyShopID, MyShopKey, MyShopUrlMain, MyShopUrlImg, MyCafeID, MyCafeKey, MyCafeServiceType, MyCafeImgUrl, TransKind, DeleteYes)"
+               + " values ('welra', 'id', 'key0', 'http://127.0.0.1/old/', '', 'cafe', 'auth', 'A', '', '', 1)");
+            Assert.Equal("", vari.GetCustSetMyShopUrlMain());
+
+            Exec("insert [dbo].csCustSet (CustID, MyShopID, MyShopKey, MyShopUrlMain, MyShopUrlImg, MyCafeID, MyCafeKey, MyCafeServiceType, MyCafeImgUrl, TransKind, DeleteYes)"
+               + " values ('welra', 'id', 'key1', 'http://127.0.0.1/shop/', 'http://127.0.0.1/img/', 'cafe', 'auth', 'A', '', 'BlueRibbon', 0)");
+            Assert.Equal("http://127.0.0.1/shop/", vari.GetCustSetMyShopUrlMain());
+            Assert.Equal("key1|cafe|auth|BlueRibbon", vari.GetCustSetMyShopKey() + "|" + vari.GetMyCafeSetCafeMallID()
+                         + "|" + vari.GetMyCafeSetAuthCode() + "|" + vari.GetCustSetTransKind());
+            Exec("delete from [dbo].csCustSet where CustID = 'welra'");
+        }
+    }
+}
