@@ -1,0 +1,159 @@
+using System.Collections.Generic;
+using System.Text;
+using System.Windows.Forms;
+using WelraLix.cscDDL;
+using WelraLix.cscOptCode;
+using WelraLix.cscPrice;
+using WelraLix.cscReplace;
+using Xunit;
+
+namespace WelraLix.Tests
+{
+    /// <summary>
+    /// Core 3 rules that need no database: rounding, the result-price guard, the option-code
+    /// display switch, the common replacements and the fixed combo lists.
+    /// </summary>
+    public class Core3Tests
+    {
+        [Theory]
+        [InlineData(12345.0, 12300.0)]
+        [InlineData(12350.0, 12400.0)]
+        [InlineData(12250.0, 12200.0)]
+        [InlineData(157349.9, 157300.0)]
+        public void RoundResultSnapsToTheNearestHundredHalvesToEven(double dPrice, double dExpected)
+        {
+            cscPriceRound priceround = new cscPriceRound();
+
+            double dPlain = dPrice;
+            priceround.GetRoundResult(ref dPlain);
+            double dMall = dPrice;
+            priceround.GetRoundResult("US", "amazon", ref dMall);
+            string sPrice = dPrice.ToString();
+            priceround.GetRoundResult_String(ref sPrice);
+
+            Assert.Equal(dExpected, dPlain);
+            Assert.Equal(dExpected, dMall);
+            Assert.Equal(dExpected.ToString(), sPrice);
+        }
+
+        [Fact]
+        public void RoundResultStringLeavesTextThatIsNoPrice()
+        {
+            string sPrice = "가격없음";
+            new cscPriceRound().GetRoundResult_String(ref sPrice);
+            Assert.Equal("가격없음", sPrice);
+        }
+
+        [Fact]
+        public void ResultPriceDetailWithoutANumericSalePriceKeepsPricesAndNeutralValues()
+        {
+            string sLrpriceSize = "30000";
+            string sSrpriceSize = "25000";
+            string sAddNum;
+            string sRateNum;
+
+            new cscPriceResultMall().GetPriceResultDetail("US", "amazon", "", ref sLrpriceSize, ref sSrpriceSize, out sAddNum, out sRateNum);
+
+            Assert.Equal("30000", sLrpriceSize);
+            Assert.Equal("25000", sSrpriceSize);
+            Assert.Equal("0", sAddNum);
+            Assert.Equal("1", sRateNum);
+        }
+
+        [Fact]
+        public void OrdinaryAccountKeepsItsOwnPriceRules()
+        {
+            Program.SignIn();
+            Assert.False(new cscPriceExchangeRateSetting().PriceExchangeRateYes());
+            Assert.False(new cscPricePnameShippingSetting().PricePnameShippingYes());
+            Assert.False(new cscPriceUpdate_Setting().PriceUpateYes());
+            Assert.True(new cscOptCode_Setting().OptCodeYes());
+        }
+
+        [Fact]
+        public void ColorListKeepsItsTextsWhenOptionCodeDisplayIsOff()
+        {
+            Program.SignIn();
+            ListView lvwColor = new ListView();
+            lvwColor.Items.Add("1").SubItems.Add("BLACK");
+
+            string sResult;
+            new cscOptCode_List().DisplayColor_OptCode("US", "amazon", "1", "0", "0", "0", lvwColor, out sResult);
+
+            Assert.Equal("BLACK", lvwColor.Items[0].SubItems[1].Text);
+            Assert.Equal(string.Empty, sResult);
+        }
+
+        [Fact]
+        public void ReplaceMainTurnsBMarksIntoSpacesAndLogsOnlyChanges()
+        {
+            Program.SignIn();
+            string sPname = "NIKE[B]AIR  MAX";
+            string sBrand = "NIKE";
+            string sStory = "<p>A[b]B</p>";
+            string sMaker = "[B]maker";
+            string sNation = "US";
+            StringBuilder sb = new StringBuilder();
+
+            new cscReplace_Get().ReplaceMain("US", "amazon", "100", "1", "0", "0", "0", sBrand, "Trans", "Result"
+                , ref sPname, ref sBrand, ref sStory, ref sMaker, ref sNation, ref sb);
+
+            Assert.Equal("NIKE AIR MAX", sPname);
+            Assert.Equal("NIKE", sBrand);
+            Assert.Equal("<p>A B</p>", sStory);
+            Assert.Equal("[B]maker", sMaker);
+            string[] asLog = sb.ToString().Trim().Replace("\r", "").Split('\n');
+            Assert.Equal(2, asLog.Length);
+            Assert.StartsWith("[Result] 상품명치환", asLog[0]);
+        }
+
+        [Fact]
+        public void PelreBexMallKindsAreUsAndUkWithAllForBoth()
+        {
+            ComboBox cbo = NewCombo();
+            cscDDL_Common ddl_common = new cscDDL_Common();
+
+            ddl_common.MallKindPelreBex(cbo, "DEFAULT", true);
+            Assert.Equal(new[] { "all", "US", "UK" }, Values(cbo));
+            Assert.Equal("all", cbo.SelectedValue);
+
+            ddl_common.MallKindPelreBex(cbo, "UK", false);
+            Assert.Equal(new[] { "US", "UK" }, Values(cbo));
+            Assert.Equal("UK", cbo.SelectedValue);
+        }
+
+        [Fact]
+        public void DeleteStateAndWaitSecondListsHoldTheValuesTheirReadersParse()
+        {
+            ComboBox cboDeleteYes = NewCombo();
+            ComboBox cboWaitSec = NewCombo();
+            cscDDL_Common ddl_common = new cscDDL_Common();
+
+            ddl_common.DeleteYes(cboDeleteYes, true);
+            ddl_common.DisplayWaitSec(cboWaitSec, false);
+
+            Assert.Equal(new[] { "all", "0", "1" }, Values(cboDeleteYes));
+            Assert.Equal("all", cboDeleteYes.SelectedValue);
+            Assert.Equal(10, cboWaitSec.Items.Count);
+            Assert.Equal(1000, int.Parse(cboWaitSec.SelectedValue.ToString()) * 0x3e8);
+        }
+
+        /// <summary>
+        /// A combo box binds its data source once it has a binding context, as on a form.
+        /// </summary>
+        private static ComboBox NewCombo()
+        {
+            return new ComboBox { BindingContext = new BindingContext() };
+        }
+
+        private static string[] Values(ComboBox cbo)
+        {
+            List<string> values = new List<string>();
+            foreach (object item in cbo.Items)
+            {
+                values.Add(((System.Data.DataRowView)item)[cbo.ValueMember].ToString());
+            }
+            return values.ToArray();
+        }
+    }
+}
