@@ -1,0 +1,338 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Windows.Forms;
+using WelraLix.cscCommon;
+using WelraLix.cscDDL;
+using WelraLix.cscOptCode;
+using WelraLix.cscPrice;
+using WelraLix.cscQueryMall;
+using Xunit;
+
+namespace WelraLix.Tests
+{
+    /// <summary>
+    /// Core 3 lookups that read the database: they need the SQL Server stand-in
+    /// (SqlServerStandIn.EnsureStarted). Each test makes the tables it reads.
+    /// </summary>
+    public class Core3DbTests
+    {
+        public Core3DbTests()
+        {
+            SqlServerStandIn.EnsureStarted();
+            Program.SignIn();
+        }
+
+        [Fact]
+        public void ExchangeRateOfAMallKindWithAndWithoutARow()
+        {
+            Table("cgPriceExchangeRate", "MallKind varchar(10), ExchangeRateT decimal(12,2), ExchangeRateTTS decimal(12,2)");
+            Exec("insert [dbo].cgPriceExchangeRate (MallKind, ExchangeRateT, ExchangeRateTTS) values ('US', 1300.5, 1320.25)");
+            cscPriceExchangeRate priceexchangerate = new cscPriceExchangeRate();
+
+            string sT, sTTS;
+            priceexchangerate.GetExchangeRate("US", out sT, out sTTS);
+            Assert.Equal(1300.5, double.Parse(sT));
+            Assert.Equal(1320.25, double.Parse(sTTS));
+
+            priceexchangerate.GetExchangeRate("JP", out sT, out sTTS);
+            Assert.Equal(string.Empty, sT);
+            Assert.Equal(string.Empty, sTTS);
+        }
+
+        [Theory]
+        [InlineData("US", "Nike Running Shoes", "", "20", "RUNNING SHOES")]
+        [InlineData("US", "Nike Shoes", "", "15", "SHOES")]
+        [InlineData("UK", "Leather", "CT:2|bag|", "30", "BAG")]
+        [InlineData("US", "Hat", "", "", "")]
+        public void KeywordShippingTakesTheLongestKeywordInNameOrNation(string sMallKind, string sPname, string sNation, string sShipping, string sKeyword)
+        {
+            Table("cgPricePnameShipping", "MallKind varchar(10), Keyword varchar(100), Shipping decimal(12,2)");
+            Exec("insert [dbo].cgPricePnameShipping (MallKind, Keyword, Shipping) values ('US', 'SHOES', 15)");
+            Exec("insert [dbo].cgPricePnameShipping (MallKind, Keyword, Shipping) values ('US', 'RUNNING SHOES', 20)");
+            Exec("insert [dbo].cgPricePnameShipping (MallKind, Keyword, Shipping) values ('UK', 'BAG', 30)");
+
+            string sWeightKeyword, sKeywordFound, sPnameKeyword;
+            new cscPricePnameShipping().GetPricePnameShipping("F", sMallKind, "mall", "100", sPname, sNation, out sWeightKeyword, out sKeywordFound, out sPnameKeyword);
+
+            Assert.Equal(sKeyword, sKeywordFound);
+            if (sShipping.Length > 0)
+            {
+                Assert.Equal(double.Parse(sShipping), double.Parse(sWeightKeyword));
+                Assert.Equal(sPname, sPnameKeyword);
+            }
+            else
+            {
+                Assert.Equal(string.Empty, sWeightKeyword);
+            }
+        }
+
+        [Theory]
+        [InlineData("50", "23100", "19800", "1000", "1.1")]
+        [InlineData("150", "20000", "17000", "0", "1")]
+        public void ResultPriceDetailAppliesTheBandOfTheSalePrice(string sSprice, string sLrExpected, string sSrExpected, string sAddExpected, string sRateExpected)
+        {
+            Table("cgPriceResultDetail", "MallKind varchar(10), MallID varchar(50), SpriceS decimal(12,2), SpriceE decimal(12,2), AddValue decimal(12,2), RateValue decimal(6,3)");
+            Exec("insert [dbo].cgPriceResultDetail (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'amazon', 0, 100, 1000, 1.1)");
+
+            string sLrpriceSize = "20000";
+            string sSrpriceSize = "17000";
+            string sAdd, sRate;
+            new cscPriceResultMall().GetPriceResultDetail("US", "amazon", sSprice, ref sLrpriceSize, ref sSrpriceSize, out sAdd, out sRate);
+
+            Assert.Equal(double.Parse(sLrExpected), Math.Round(double.Parse(sLrpriceSize), 2));
+            Assert.Equal(double.Parse(sSrExpected), Math.Round(double.Parse(sSrpriceSize), 2));
+            Assert.Equal(double.Parse(sAddExpected), double.Parse(sAdd));
+            Assert.Equal(double.Parse(sRateExpected), double.Parse(sRate));
+        }
+
+        [Fact]
+        public void PriceUpdateReadsTheHandEnteredPricesAndTellsDoubles()
+        {
+            Table("cgPriceUpdate", "MallKind varchar(10), MallID varchar(50), ProdInc varchar(30), MLprice decimal(12,2), MSprice decimal(12,2)");
+            Exec("insert [dbo].cgPriceUpdate (MallKind, MallID, ProdInc, MLprice, MSprice) values ('US', 'amazon', '100', 30000, 25000)");
+            Exec("insert [dbo].cgPriceUpdate (MallKind, MallID, ProdInc, MLprice, MSprice) values ('US', 'amazon', '200', 1, 1)");
+            Exec("insert [dbo].cgPriceUpdate (MallKind, MallID, ProdInc, MLprice, MSprice) values ('US', 'amazon', '200', 2, 2)");
+            cscPriceUpdate priceupdate = new cscPriceUpdate();
+
+            string sL, sS;
+            bool bDouble;
+            priceupdate.GetPriceUpdate("US", "amazon", "100", out sL, out sS, out bDouble);
+            Assert.Equal(30000.0, double.Parse(sL));
+            Assert.Equal(25000.0, double.Parse(sS));
+            Assert.False(bDouble);
+
+            priceupdate.GetPriceUpdate("US", "amazon", "200", out sL, out sS, out bDouble);
+            Assert.True(bDouble);
+
+            priceupdate.GetPriceUpdate("US", "amazon", "300", out sL, out sS, out bDouble);
+            Assert.Equal(string.Empty, sL);
+            Assert.False(bDouble);
+        }
+
+        [Fact]
+        public void PriceViewSavesTheMallRateIntoThePriceRowBeforeReadingIt()
+        {
+            string sTable = "cgPriceMain" + MallSuffix("US", "amazon");
+            PriceTable(sTable, "ProdInc");
+            Exec("insert [dbo]." + sTable + " " + PriceInsert("ProdInc", "100", 1200));
+            Exec("insert [dbo]." + sTable + " " + PriceInsert("ProdInc", "101", 1200));
+            Table("cgPriceMallErate", "Einc int, CustID varchar(30), MallKind varchar(10), MallID varchar(50), Erate decimal(12,2)");
+            Exec("insert [dbo].cgPriceMallErate (Einc, CustID, MallKind, MallID, Erate) values (1, 'welra', 'US', 'amazon', 1350)");
+
+            string sExchangeRate, sLrprice;
+            Assert.True(ViewGetPrice("US", "amazon", "100", out sExchangeRate, out sLrprice));
+            Assert.Equal(1350.0, double.Parse(sExchangeRate));
+            Assert.Equal(30000.0, double.Parse(sLrprice));
+
+            Exec("delete from [dbo].cgPriceMallErate");
+            Assert.True(ViewGetPrice("US", "amazon", "101", out sExchangeRate, out sLrprice));
+            Assert.Equal(1200.0, double.Parse(sExchangeRate));
+
+            Assert.False(ViewGetPrice("US", "amazon", "999", out sExchangeRate, out sLrprice));
+            Assert.Equal("0", sExchangeRate);
+        }
+
+        [Fact]
+        public void PriceMainReadsStockPricesByPcodeAndCountsAMissingRow()
+        {
+            string sTable = "cgPriceStock" + MallSuffix("US", "amazon");
+            PriceTable(sTable, "Pcode");
+            Exec("insert [dbo]." + sTable + " " + PriceInsert("Pcode", "S100", 1250));
+
+            int iErrCnt = 0;
+            string[] asFound = PriceMainGetPrice("S", "S100", ref iErrCnt);
+            Assert.Equal(0, iErrCnt);
+            Assert.Equal(1250.0, double.Parse(asFound[0]));
+
+            asFound = PriceMainGetPrice("S", "S999", ref iErrCnt);
+            Assert.Equal(1, iErrCnt);
+            Assert.Equal("0", asFound[0]);
+        }
+
+        [Theory]
+        [InlineData("C", "1", "2", "3", "4", "BLACK", "BK4")]
+        [InlineData("C", "1", "2", "3", "9", "BLACK", "BK3")]
+        [InlineData("C", "1", "2", "9", "9", "BLACK", "BK2")]
+        [InlineData("C", "1", "9", "9", "9", "BLACK", "BK1")]
+        [InlineData("C", "1", "2", "3", "4", "RED(1)", "RD")]
+        [InlineData("C", "1", "2", "3", "4", "WHITE", "WHITE")]
+        [InlineData("S", "1", "2", "3", "4", "BLACK", "BLACK")]
+        [InlineData("S", "1", "2", "3", "4", "XL", "105")]
+        public void OptionCodeTakesTheMostSpecificCategory(string sOkind, string sCcode1, string sCcode2, string sCcode3, string sCcode4, string sOptTxt, string sExpected)
+        {
+            OptCodeTables();
+            cscOptCode.cscOptCode optcode = new cscOptCode.cscOptCode();
+
+            string sText = sOptTxt;
+            if (sOkind.Equals("C"))
+            {
+                optcode.GetOptTxtCodeColor("US", "amazon", sCcode1, sCcode2, sCcode3, sCcode4, ref sText);
+            }
+            else
+            {
+                optcode.GetOptTxtCodeSize("US", "amazon", sCcode1, sCcode2, sCcode3, sCcode4, ref sText);
+            }
+            Assert.Equal(sExpected, sText);
+        }
+
+        [Fact]
+        public void OptionCodeOverloadsReadOnlyTheLevelsTheyAreGiven()
+        {
+            OptCodeTables();
+            cscOptCode.cscOptCode optcode = new cscOptCode.cscOptCode();
+
+            string sColor1 = "BLACK";
+            optcode.GetOptTxtCodeColor("US", "amazon", "1", ref sColor1);
+            string sColor2 = "BLACK";
+            optcode.GetOptTxtCodeColor("US", "amazon", "1", "2", ref sColor2);
+            string sSize = "XL";
+            optcode.GetOptTxtCodeSize("US", "amazon", "1", "2", ref sSize);
+
+            Assert.Equal("BK1", sColor1);
+            Assert.Equal("BK2", sColor2);
+            Assert.Equal("XL", sSize);
+        }
+
+        [Fact]
+        public void CategoryCombosListTheMallsCategoriesWithTheirNames()
+        {
+            string sTable = "cgProdMain" + new cscMallID().GetMallKindID("US", "amazon");
+            Table(sTable, "ProdInc varchar(30), Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), Ccode4 varchar(10)");
+            Exec("insert [dbo]." + sTable + " (ProdInc, Ccode1, Ccode2, Ccode3, Ccode4) values ('1', '1', '11', '0', '0')");
+            Exec("insert [dbo]." + sTable + " (ProdInc, Ccode1, Ccode2, Ccode3, Ccode4) values ('2', '1', '12', '0', '0')");
+            Exec("insert [dbo]." + sTable + " (ProdInc, Ccode1, Ccode2, Ccode3, Ccode4) values ('3', '2', '21', '0', '0')");
+            Table("vwcgPriceCate", "Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), Ccode4 varchar(10), Cname1 varchar(50), Cname2 varchar(50), Cname3 varchar(50), Cname4 varchar(50)");
+            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('1', '11', '0', '0', 'Shoes', 'Running', '', '')");
+            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('1', '12', '0', '0', 'Shoes', 'Boots', '', '')");
+
+            Label lblMallKind = new Label { Text = "US" };
+            Label lblMallID = new Label { Text = "amazon" };
+            ComboBox cbo1 = new ComboBox { BindingContext = new BindingContext() };
+            ComboBox cbo2 = new ComboBox { BindingContext = new BindingContext() };
+            cscQueryMall_ComboBox querymall_combobox = new cscQueryMall_ComboBox();
+
+            querymall_combobox.DisplayCcode1Mall(cbo1, lblMallKind, lblMallID);
+            querymall_combobox.DisplayCcode2Mall(cbo2, "1", lblMallKind, lblMallID);
+
+            Assert.Equal(new[] { "0|분류1선택", "1|Shoes", "2|2" }, Rows(cbo1));
+            Assert.Equal(new[] { "0|분류2선택", "11|Running", "12|Boots" }, Rows(cbo2));
+        }
+
+        [Fact]
+        public void MallKindListHoldsTheKindsOfTheAccountsMalls()
+        {
+            Table("cgQueryMall", "MallKind varchar(10), MallID varchar(50), CreateDate8 varchar(8)");
+            Exec("insert [dbo].cgQueryMall (MallKind, MallID, CreateDate8) values ('US', 'amazon', '20260101')");
+            Exec("insert [dbo].cgQueryMall (MallKind, MallID, CreateDate8) values ('US', 'ebay', '20260101')");
+            Exec("insert [dbo].cgQueryMall (MallKind, MallID, CreateDate8) values ('UK', 'asos', '20260101')");
+            ComboBox cbo = new ComboBox { BindingContext = new BindingContext() };
+
+            new cscDDL_Common().MallKind(cbo, "DEFAULT", true);
+
+            Assert.Equal(new[] { "all|전체", "UK|UK", "US|US" }, Rows(cbo));
+            Assert.Equal("all", cbo.SelectedValue);
+        }
+
+        private bool ViewGetPrice(string sMallKind, string sMallID, string sProdInc, out string sExchangeRate, out string sLrprice)
+        {
+            string a, b, c, d, e, f, g, h, i, j, k, l, m, n, o, p, q, r, s, t, u, v, w, x, y, z, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10, a11;
+            int iErrCnt = 0;
+            bool bOK = new cscPriceCorrectView().GetPrice("welra", sMallKind, sMallID, sProdInc, false,
+                out a, out b, out sLrprice, out c, out d, out e, out sExchangeRate, out f, out g, out h, out i, out j, out k, out l, out m,
+                out n, out o, out p, out q, out r, out s, out t, out u, out v, out w, out x, out y, out z, out a1, out a2, out a3,
+                out a4, out a5, out a6, out a7, out a8, out a9, out a10, out a11, ref iErrCnt);
+            return bOK;
+        }
+
+        private string[] PriceMainGetPrice(string sPkind, string sProdInc, ref int iErrCnt)
+        {
+            string a, b, c, d, e, f, g, h, i, j, k, l, m, n, o, p, q, r, s, t, u, v, w, x, y, z, a1, a2, a3, a4, a5, a6, a7, a8, a9, a10, a11, sExchangeRate, sLrprice;
+            new cscPriceMain().GetPrice("US", "amazon", sPkind, sProdInc, "", false,
+                out a, out b, out sLrprice, out c, out d, out e, out sExchangeRate, out f, out g, out h, out i, out j, out k, out l, out m,
+                out n, out o, out p, out q, out r, out s, out t, out u, out v, out w, out x, out y, out z, out a1, out a2, out a3,
+                out a4, out a5, out a6, out a7, out a8, out a9, out a10, out a11, ref iErrCnt);
+            return new[] { sExchangeRate, sLrprice };
+        }
+
+        private static readonly string[] asPriceCols = ("Lprice,Sprice,Lrprice,Srprice,Lsprice,Ssprice,CExchangeRate,Shipping,Trate,CWeight,DeliveryFee,Drate,Dadd,Krate,Kadd,"
+            + "CDrateP,CDrateM,CDrateS,CDrateF,CDaddP,CDaddM,CDaddS,CDaddF,CKrateP,CKrateM,CKrateS,CKrateF,CKaddP,CKaddM,CKaddS,CKaddF,"
+            + "CCrate,CCstdD,CCstdK,CCstdType,Customs,AddTax,Prate,Profit").Split(',');
+
+        private void PriceTable(string sTable, string sKey)
+        {
+            List<string> cols = new List<string> { sKey + " varchar(30)" };
+            foreach (string sCol in asPriceCols)
+            {
+                cols.Add(sCol + (sCol.Equals("CCstdType") ? " varchar(5)" : " decimal(14,4)"));
+            }
+            cols.Add("ModifyDate datetime, ModifyDate8 varchar(8), ModifyOper varchar(12)");
+            Table(sTable, string.Join(", ", cols));
+        }
+
+        private string PriceInsert(string sKey, string sProdInc, double dExchangeRate)
+        {
+            List<string> values = new List<string> { "'" + sProdInc + "'" };
+            foreach (string sCol in asPriceCols)
+            {
+                switch (sCol)
+                {
+                    case "Lrprice": values.Add("30000"); break;
+                    case "CExchangeRate": values.Add(dExchangeRate.ToString()); break;
+                    case "CCstdType": values.Add("'D'"); break;
+                    default: values.Add("0"); break;
+                }
+            }
+            return "(" + sKey + ", " + string.Join(", ", asPriceCols) + ") values (" + string.Join(", ", values) + ")";
+        }
+
+        private void OptCodeTables()
+        {
+            Table("cgOptCode", "Okind varchar(1), MallKind varchar(10), MallID varchar(50), Ccode1 varchar(10), Ccode2 varchar(10), OptTxt varchar(100), OptTxtCode varchar(100)");
+            Table("cgOptCode3", "Okind varchar(1), MallKind varchar(10), MallID varchar(50), Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), OptTxt varchar(100), OptTxtCode varchar(100)");
+            Table("cgOptCode4", "Okind varchar(1), MallKind varchar(10), MallID varchar(50), Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), Ccode4 varchar(10), OptTxt varchar(100), OptTxtCode varchar(100)");
+            Exec("insert [dbo].cgOptCode (Okind, MallKind, MallID, Ccode1, Ccode2, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '', 'BLACK', 'BK1')");
+            Exec("insert [dbo].cgOptCode (Okind, MallKind, MallID, Ccode1, Ccode2, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '2', 'BLACK', 'BK2')");
+            Exec("insert [dbo].cgOptCode3 (Okind, MallKind, MallID, Ccode1, Ccode2, Ccode3, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '2', '3', 'BLACK', 'BK3')");
+            Exec("insert [dbo].cgOptCode4 (Okind, MallKind, MallID, Ccode1, Ccode2, Ccode3, Ccode4, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '2', '3', '4', 'BLACK', 'BK4')");
+            Exec("insert [dbo].cgOptCode4 (Okind, MallKind, MallID, Ccode1, Ccode2, Ccode3, Ccode4, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '2', '3', '4', 'RED[1]', 'RD')");
+            Exec("insert [dbo].cgOptCode4 (Okind, MallKind, MallID, Ccode1, Ccode2, Ccode3, Ccode4, OptTxt, OptTxtCode) values ('S', 'US', 'amazon', '1', '2', '3', '4', 'XL', '105')");
+        }
+
+        private static string MallSuffix(string sMallKind, string sMallID)
+        {
+            return new cscSetting.cscSettingQuery().QueryMallYes() ? new cscMallID().GetMallKindID(sMallKind, sMallID) : string.Empty;
+        }
+
+        private static string[] Rows(ComboBox cbo)
+        {
+            List<string> rows = new List<string>();
+            foreach (object item in cbo.Items)
+            {
+                System.Data.DataRowView drv = (System.Data.DataRowView)item;
+                rows.Add(drv[cbo.ValueMember] + "|" + drv[cbo.DisplayMember]);
+            }
+            return rows.ToArray();
+        }
+
+        private static void Table(string sTable, string sColumns)
+        {
+            try { Exec("drop table [dbo].[" + sTable + "]"); } catch (SqlException) { }
+            Exec("create table [dbo].[" + sTable + "] (" + sColumns + ")");
+        }
+
+        private static void Exec(string sql)
+        {
+            cscDB.cscDB db = new cscDB.cscDB();
+            SqlConnection sconn = db.Open("welra");
+            try
+            {
+                new SqlCommand(sql, sconn).ExecuteNonQuery();
+            }
+            finally
+            {
+                db.Close(sconn);
+            }
+        }
+    }
+}
