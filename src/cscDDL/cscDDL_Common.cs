@@ -71,7 +71,7 @@ namespace WelraLix.cscDDL
         }
 
         /// <summary>
-        /// The Pansy accounts choose among the same mall kinds.
+        /// The mall-kind list for the Pansy login of csfWebCol; the same kinds as MallKind.
         /// </summary>
         public void MallKindPansy(ComboBox cbo, string sSelectedValue, bool bCapYes)
         {

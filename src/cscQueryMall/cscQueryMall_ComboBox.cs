@@ -24,8 +24,8 @@ namespace WelraLix.cscQueryMall
         }
 
         /// <summary>
-        /// The Pansy accounts keep their products in the same per-mall tables, so their level 1
-        /// list is read the same way.
+        /// The level 1 list for the Pansy login of csfWebCol; no other source is named for it, so
+        /// it is read as DisplayCcode1Mall reads it.
         /// </summary>
         public void DisplayCcode1MallPansy(ComboBox cboCcode1, Label lblMallKind, Label lblMallID)
         {

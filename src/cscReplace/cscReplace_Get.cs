@@ -35,30 +35,31 @@ namespace WelraLix.cscReplace
 
         public void ReplaceMainPname(string sStep, ref string sPname, ref StringBuilder builder)
         {
-            ReplaceMainText(sStep, "상품명", ref sPname, ref builder);
+            ReplaceMainText(sStep, "상품명", true, ref sPname, ref builder);
         }
 
         public void ReplaceMainBrand(string sStep, ref string sBrand, ref StringBuilder builder)
         {
-            ReplaceMainText(sStep, "브랜드", ref sBrand, ref builder);
+            ReplaceMainText(sStep, "브랜드", true, ref sBrand, ref builder);
         }
 
         public void ReplaceMainStory(string sStep, ref string sStory, ref StringBuilder builder)
         {
-            ReplaceMainText(sStep, "상품설명", ref sStory, ref builder);
+            ReplaceMainText(sStep, "상품설명", false, ref sStory, ref builder);
         }
 
         /// <summary>
         /// The common replacement: "[B]" (or "[b]") written in a text stands for a space, as in
-        /// the name rules, and runs of spaces are narrowed to one.
+        /// the name rules; in a name or brand runs of spaces are then narrowed to one. The story
+        /// keeps its spacing.
         /// </summary>
-        private void ReplaceMainText(string sStep, string sName, ref string sText, ref StringBuilder builder)
+        private void ReplaceMainText(string sStep, string sName, bool bNarrowSpaces, ref string sText, ref StringBuilder builder)
         {
             if (sText == null || sText.Length < 1) return;
 
             string sBefore = sText;
             sText = sText.Replace("[B]", " ").Replace("[b]", " ");
-            while (sText.IndexOf("  ") > -1)
+            while (bNarrowSpaces && sText.IndexOf("  ") > -1)
             {
                 sText = sText.Replace("  ", " ");
             }

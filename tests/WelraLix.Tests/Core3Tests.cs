@@ -90,7 +90,7 @@ namespace WelraLix.Tests
             Program.SignIn();
             string sPname = "NIKE[B]AIR  MAX";
             string sBrand = "NIKE";
-            string sStory = "<p>A[b]B</p>";
+            string sStory = "<p>A[b]B  C</p>";
             string sMaker = "[B]maker";
             string sNation = "US";
             StringBuilder sb = new StringBuilder();
@@ -100,7 +100,7 @@ namespace WelraLix.Tests
 
             Assert.Equal("NIKE AIR MAX", sPname);
             Assert.Equal("NIKE", sBrand);
-            Assert.Equal("<p>A B</p>", sStory);
+            Assert.Equal("<p>A B  C</p>", sStory);
             Assert.Equal("[B]maker", sMaker);
             string[] asLog = sb.ToString().Trim().Replace("\r", "").Split('\n');
             Assert.Equal(2, asLog.Length);
