@@ -20,7 +20,7 @@ namespace WelraLix.cscMySolteDex
         private cscMySolteDexMain.cscLog.cscLogTransError logtranserror = new cscMySolteDexMain.cscLog.cscLogTransError();
         private cscMySolteDexMain.cscMakeTable.cscMakeTable_ProdLog_Init maketable_prodlog_init = new cscMySolteDexMain.cscMakeTable.cscMakeTable_ProdLog_Init();
         private cscMySolteDexMain.cscSetting.cscSettingCate settingcate = new cscMySolteDexMain.cscSetting.cscSettingCate();
-        private cscMySolteDexMain.cscSetting.cscSettingCust settingcust = new cscMySolteDexMain.cscSetting.cscSettingCust();
+        private cscSetting.cscSettingCust settingcust = new cscSetting.cscSettingCust();
         private cscMySolteDexMain.cscSyncCate.cscSyncCate synccate = new cscMySolteDexMain.cscSyncCate.cscSyncCate();
         private WelraLix.cscTakeCommon.cscTakeCommon tcommon = new WelraLix.cscTakeCommon.cscTakeCommon();
         private cscMySolteDexMain.cscTransCommon.cscTransCommon transcommon = new cscMySolteDexMain.cscTransCommon.cscTransCommon();

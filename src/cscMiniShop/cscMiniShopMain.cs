@@ -1,0 +1,9 @@
+namespace WelraLix.cscMiniShop
+{
+    /// <summary>
+    /// 미니샵
+    /// </summary>
+    class cscMiniShopMain
+    {
+    }
+}
