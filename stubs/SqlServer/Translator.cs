@@ -382,7 +382,17 @@ namespace SqlServerStandIn
             int open = FindTop(t, 0, k => k.IsOp("("));
             int close = Match(t, open);
             string name = Render(t.GetRange(2, open - 2));
-            List<List<Tok>> items = SplitTop(t.GetRange(open + 1, close - open - 1));
+            List<List<Tok>> items = new List<List<Tok>>();
+            foreach (List<Tok> item in SplitTop(t.GetRange(open + 1, close - open - 1)))
+            {
+                // SQL Server also takes a table's key constraint with no comma after the last column
+                bool isKey = item[0].Is("constraint") || item[0].Is("primary") || item[0].Is("unique");
+                int k = isKey ? -1 : FindTop(item, 1, x => x.Is("constraint") || x.Is("primary") || x.Is("unique"));
+                int key = k > 0 && item[k].Is("constraint") ? k + 2 : k;
+                if (k > 0 && (key >= item.Count || !(item[key].Is("primary") || item[key].Is("unique")) || FindTop(item, key, x => x.IsOp("(")) < 0)) k = -1;
+                if (k > 0) { items.Add(item.GetRange(0, k)); items.Add(item.GetRange(k, item.Count - k)); }
+                else items.Add(item);
+            }
 
             List<string> defs = new List<string>();
             string identity = null;
