@@ -17,7 +17,7 @@ namespace SqlServerStandIn
 
         readonly SqliteConnection conn;
         readonly object gate = new object();
-        HashSet<string> textColumns;
+        Dictionary<string, HashSet<string>> textColumns;
         Dictionary<string, string> declaredTypes;
 
         public Executor(string path)
@@ -299,11 +299,18 @@ namespace SqlServerStandIn
 
         // ---------------------------------------------------------------- catalog
 
-        /// <summary>Reads every table's columns: their declared types, and which hold strings.</summary>
+        /// <summary>Reads every table's columns: their declared types, and which hold strings (catalog tables' too).</summary>
         void LoadSchema()
         {
-            textColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase) { "name", "xtype", "type", "table_name", "column_name", "data_type" };
-            declaredTypes = new Dictionary<string, string>(StringComparer.OrdinalIgnoreCase);
+            StringComparer ci = StringComparer.OrdinalIgnoreCase;
+            textColumns = new Dictionary<string, HashSet<string>>(ci)
+            {
+                ["sysobjects"] = new HashSet<string>(ci) { "name", "xtype", "type" },
+                ["sysindexes"] = new HashSet<string>(ci) { "name" },
+                ["sys_indexes"] = new HashSet<string>(ci) { "name" },
+                ["information_schema_columns"] = new HashSet<string>(ci) { "table_catalog", "table_schema", "table_name", "column_name", "data_type", "is_nullable" },
+            };
+            declaredTypes = new Dictionary<string, string>(ci);
             using (SqliteCommand c = conn.CreateCommand())
             {
                 c.CommandText = "select m.name, p.name, p.type from sqlite_master m, pragma_table_info(m.name) p where m.type = 'table'";
@@ -312,7 +319,8 @@ namespace SqlServerStandIn
                     {
                         string type = r.GetString(2).ToLowerInvariant();
                         declaredTypes[r.GetString(0) + "." + r.GetString(1)] = type;
-                        if (Regex.IsMatch(type, "char|text|xml|uniqueidentifier")) textColumns.Add(r.GetString(1));
+                        if (!textColumns.ContainsKey(r.GetString(0))) textColumns[r.GetString(0)] = new HashSet<string>(ci);
+                        if (Regex.IsMatch(type, "char|text|xml|uniqueidentifier")) textColumns[r.GetString(0)].Add(r.GetString(1));
                     }
             }
         }

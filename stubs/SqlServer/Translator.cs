@@ -151,14 +151,15 @@ namespace SqlServerStandIn
         };
 
         readonly IDictionary<string, object> prms;
-        readonly ISet<string> textColumns;
+        readonly IDictionary<string, HashSet<string>> tableTextColumns;
+        HashSet<string> textColumns;  // the string columns of the tables that the statement names
 
         /// <param name="prms">The RPC parameters (for their names and whether they are strings).</param>
-        /// <param name="textColumns">Names of the string columns of the database's tables.</param>
-        public Translator(IDictionary<string, object> prms, ISet<string> textColumns)
+        /// <param name="tableTextColumns">Each table's string columns.</param>
+        public Translator(IDictionary<string, object> prms, IDictionary<string, HashSet<string>> tableTextColumns)
         {
             this.prms = prms;
-            this.textColumns = textColumns;
+            this.tableTextColumns = tableTextColumns;
         }
 
         // ---------------------------------------------------------------- tokens
@@ -662,10 +663,14 @@ namespace SqlServerStandIn
         /// <summary>
         /// '+' between strings is T-SQL's concatenation, SQLite's '||'. A '+' joins strings when an
         /// operand beside it is a string literal, a string parameter, a string column of the database,
-        /// a string function, or another '+' of the same chain that does.
+        /// a string function, or another '+' of the same chain that does. Columns are looked up in the
+        /// tables that the statement names.
         /// </summary>
         void Concat(List<Tok> t)
         {
+            textColumns = new HashSet<string>(StringComparer.OrdinalIgnoreCase);
+            foreach (Tok k in t)
+                if (k.IsName && tableTextColumns.TryGetValue(k.Text, out HashSet<string> cols)) textColumns.UnionWith(cols);
             bool changed = true;
             while (changed)
             {
