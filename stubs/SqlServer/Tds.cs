@@ -48,23 +48,29 @@ namespace SqlServerStandIn
                     byte type;
                     byte[] msg = ReadMessage(out type);
                     if (msg == null) break;
-                    switch (type)
+                    try
                     {
-                        case PreLogin: Send(PreLoginReply()); break;
-                        case Login7: Send(LoginReply(msg)); break;
-                        case SqlBatch: Send(Batch(msg)); break;
-                        case Rpc: Send(RpcCall(msg)); break;
-                        case Attention:
-                            TdsWriter w = new TdsWriter();
-                            w.Done(TdsWriter.DONE, TdsWriter.DoneAttn, 0, 0);
-                            Send(w.ToArray());
-                            break;
-                        default:
-                            TdsWriter e = new TdsWriter();
-                            e.Error(40000, "TDS message type 0x" + type.ToString("x2") + " is not served by the stand-in.");
-                            e.Done(TdsWriter.DONE, TdsWriter.DoneError, 0, 0);
-                            Send(e.ToArray());
-                            break;
+                        switch (type)
+                        {
+                            case PreLogin: Send(PreLoginReply()); break;
+                            case Login7: Send(LoginReply(msg)); break;
+                            case SqlBatch: Send(Batch(msg)); break;
+                            case Rpc: Send(RpcCall(msg)); break;
+                            case Attention:
+                                TdsWriter w = new TdsWriter();
+                                w.Done(TdsWriter.DONE, TdsWriter.DoneAttn, 0, 0);
+                                Send(w.ToArray());
+                                break;
+                            default:
+                                throw new NotSupportedException("TDS message type 0x" + type.ToString("x2"));
+                        }
+                    }
+                    catch (NotSupportedException ex)
+                    {
+                        TdsWriter e = new TdsWriter();
+                        e.Error(40000, "The stand-in does not serve this: " + ex.Message);
+                        e.Done(TdsWriter.DONE, TdsWriter.DoneError, 0, 0);
+                        Send(e.ToArray());
                     }
                 }
             }

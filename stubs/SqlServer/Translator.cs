@@ -386,12 +386,14 @@ namespace SqlServerStandIn
             List<List<Tok>> items = new List<List<Tok>>();
             foreach (List<Tok> item in SplitTop(t.GetRange(open + 1, close - open - 1)))
             {
-                // SQL Server also takes a table's key constraint with no comma after the last column
-                bool isKey = item[0].Is("constraint") || item[0].Is("primary") || item[0].Is("unique");
-                int k = isKey ? -1 : FindTop(item, 1, x => x.Is("constraint") || x.Is("primary") || x.Is("unique"));
-                int key = k > 0 && item[k].Is("constraint") ? k + 2 : k;
-                if (k > 0 && (key >= item.Count || !(item[key].Is("primary") || item[key].Is("unique")) || FindTop(item, key, x => x.IsOp("(")) < 0)) k = -1;
-                if (k > 0) { items.Add(item.GetRange(0, k)); items.Add(item.GetRange(k, item.Count - k)); }
+                // SQL Server also takes the table's key with no comma after the last column:
+                // "[x] [int] NOT NULL CONSTRAINT [PK] PRIMARY KEY CLUSTERED ([a], [b])"
+                int k = IsKey(item, 0) ? -1 : FindTop(item, 1, x => x.Is("constraint") || x.Is("primary") || x.Is("unique"));
+                if (k > 0 && IsKey(item, k))
+                {
+                    items.Add(item.GetRange(0, k));
+                    items.Add(item.GetRange(k, item.Count - k));
+                }
                 else items.Add(item);
             }
 
@@ -427,15 +429,21 @@ namespace SqlServerStandIn
             return "create table " + name + " (" + string.Join(", ", defs) + ")";
         }
 
+        /// <summary>A table key from i on: [CONSTRAINT name] PRIMARY KEY|UNIQUE ... (columns)</summary>
+        static bool IsKey(List<Tok> it, int i)
+        {
+            if (it[i].Is("constraint")) i += 2;
+            return i < it.Count && (it[i].Is("primary") || it[i].Is("unique")) && FindTop(it, i, x => x.IsOp("(")) > 0;
+        }
+
         /// <summary>name type[(n)] [IDENTITY(1,1)] [NOT NULL|NULL] [DEFAULT x] [PRIMARY KEY ...]</summary>
         string ColumnDef(List<Tok> it, out bool isIdentity)
         {
             isIdentity = false;
             string col = Render(new List<Tok> { it[0] });
-            int i = 1;
             string type = it.Count > 1 ? it[1].Text : "";
             string typeArgs = "";
-            i = 2;
+            int i = 2;
             if (i < it.Count && it[i].IsOp("("))
             {
                 int c = Match(it, i);
