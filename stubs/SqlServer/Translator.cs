@@ -594,7 +594,7 @@ namespace SqlServerStandIn
                         t.RemoveRange(i + 1, 2);
                     }
                 }
-                // WITH (NOLOCK) and other table hints
+                // WITH (NOLOCK): SQLite takes no table hints
                 if (t[i].Is("with") && i + 3 < t.Count && t[i + 1].IsOp("(") && t[i + 2].Is("nolock"))
                 {
                     t.RemoveRange(i, Match(t, i + 1) - i + 1);
