@@ -40,7 +40,7 @@ namespace WelraLix.Tests
                     AppDomain.CurrentDomain.DomainUnload += (s, e) => Stop();
                 }
                 string db = Path.Combine(folder, "welralix.db");
-                DateTime until = DateTime.Now.AddMinutes(5);
+                DateTime until = DateTime.Now.AddMinutes(10);
                 while (true)
                 {
                     Process p = Start(dll, db);
@@ -52,7 +52,7 @@ namespace WelraLix.Tests
                     }
                     p.WaitForExit();
                     if (DateTime.Now > until)
-                        throw failed = new InvalidOperationException("port " + Port + " stayed taken for 5 minutes");
+                        throw failed = new InvalidOperationException("port " + Port + " stayed taken for 10 minutes");
                     Thread.Sleep(2000);
                 }
             }
