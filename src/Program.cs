@@ -50,6 +50,16 @@ namespace WelraLix
         {
             switch (sForm)
             {
+                case "csfBest":
+                    return new csfBest();
+                case "csfProdView":
+                    // csfProdView MALLKIND MALLID PRODINC: the product that its opener would set.
+                    torviTro.torviTro_ProdView_Vari.gsProdView_MallKind = args.Length > 1 ? args[1] : string.Empty;
+                    torviTro.torviTro_ProdView_Vari.gsProdView_MallID = args.Length > 2 ? args[2] : string.Empty;
+                    torviTro.torviTro_ProdView_Vari.gsProdView_ProdInc = args.Length > 3 ? args[3] : string.Empty;
+                    return new csfProdView();
+                case "csfGadiMain":
+                    return new csfGadiMain();
                 default:
                     return new csfWel();
             }
