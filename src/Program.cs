@@ -50,6 +50,7 @@ namespace WelraLix
         {
             switch (sForm)
             {
+                case "csfMain_DataHtml": return new csfMain_DataHtml();
                 default:
                     return new csfWel();
             }

@@ -480,7 +480,15 @@ namespace WelraLix
 
         private void btnDataHtmlHtmlTxt메모장_Click(object sender, EventArgs e)
         {
-
+            if (lvwDataHtml.SelectedItems.Count < 1)
+            {
+                msgbox.Infomation("항목을 선택해 주세요.", "선택안됨");
+                return;
+            }
+            //저장된 소스 : 메모장
+            string strDinc = lvwDataHtml.SelectedItems[0].SubItems[1].Text.ToString().Trim();
+            this.txtDataHtmlHtmlTxt.Text = dataHtml.GetHtml_DataHtml(strDinc);
+            notepad.Notepad(this.txtDataHtmlHtmlTxt.Text);
         }
 
         //추가전송 --------------------------------------------------
@@ -1021,7 +1029,7 @@ namespace WelraLix
             string strProdCd = lvwVisionDetail.CheckedItems[piIndexVD].SubItems[4].Text.ToString().Trim();
             string strColor = lvwVisionDetail.CheckedItems[piIndexVD].SubItems[5].Text.ToString().Trim();
             string strGbn = lvwVisionDetail.CheckedItems[piIndexVD].SubItems[6].Text.ToString().Trim();
-            string strImgKind = lvwVisionDetail.CheckedItems[piIndexVD].SubItems[6].Text.ToString().Trim();
+            string strImgKind = lvwVisionDetail.CheckedItems[piIndexVD].SubItems[7].Text.ToString().Trim();
 
             //결과출력
             bool bDoneYes = false;
@@ -1125,6 +1133,7 @@ namespace WelraLix
         private cscCommon.cscListView_Check listview_check = new cscCommon.cscListView_Check();
         private cscCommon.cscMallID mallid = new cscCommon.cscMallID();
         private cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
+        private cscCommon.cscNotepad notepad = new cscCommon.cscNotepad();
         private cscCommon.cscSelect select = new cscCommon.cscSelect();
         private cscCommon.cscTitle title = new cscCommon.cscTitle();
 
