@@ -27,7 +27,7 @@ namespace WelraLix.cscDataHtml
             sbHtml.Append(" [ProdCd] [varchar](50) NOT NULL,");
             sbHtml.Append(" [Variable] [nvarchar](200) NOT NULL,");
             sbHtml.Append(" [DataLink] [nvarchar](1000) NOT NULL,");
-            sbHtml.Append(" [HtmlTxt] [nvarchar](max) NOT NULL,");
+            sbHtml.Append(" [HtmlTxt] [ntext] NOT NULL,");
             sbHtml.Append(" [HtmlLen] [int] NOT NULL,");
             // SetYes: the page went through a run (분석); DoneYes: its source came complete.
             sbHtml.Append(" [SetYes] [tinyint] NOT NULL,");
@@ -49,7 +49,7 @@ namespace WelraLix.cscDataHtml
             sbTrans.Append(" [API_Gbn] [varchar](30) NOT NULL,");
             sbTrans.Append(" [TransWay] [varchar](10) NOT NULL,");
             sbTrans.Append(" [TransUrl] [nvarchar](1000) NOT NULL,");
-            sbTrans.Append(" [TransValue] [nvarchar](max) NOT NULL,");
+            sbTrans.Append(" [TransValue] [ntext] NOT NULL,");
             // TransYes: 0 전송실패(또는 대기), 1 완료, 2 재전송
             sbTrans.Append(" [TransYes] [tinyint] NOT NULL,");
             sbTrans.Append(" [TransDate8] [char](8) NOT NULL,");

@@ -41,7 +41,7 @@ namespace WelraLix.cscMakeTable
                 sb.Append(" [ColorTxt] [nvarchar](100) NOT NULL,");
                 sb.Append(" [ImgKind] [varchar](10) NOT NULL,");
                 sb.Append(" [ImgInc] [varchar](10) NOT NULL,");
-                sb.Append(" [VisionTxt] [nvarchar](max) NOT NULL,");
+                sb.Append(" [VisionTxt] [ntext] NOT NULL,");
                 sb.Append(" [TransYes] [tinyint] NOT NULL,");
                 sb.Append(" [ValidYes] [tinyint] NOT NULL,");
                 sb.Append(" [DeleteYes] [tinyint] NOT NULL,");
