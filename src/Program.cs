@@ -60,6 +60,8 @@ namespace WelraLix
                     return new csfProdView();
                 case "csfGadiMain":
                     return new csfGadiMain();
+                case "csfMain_DataHtml":
+                    return new csfMain_DataHtml();
                 default:
                     return new csfWel();
             }
