@@ -66,7 +66,7 @@ namespace WelraLix.cscLorvaTra
         private cscSyncCommonColorInfo synccommoncolorinfo = new cscSyncCommon.cscSyncCommonColorInfo();
         private cscSyncCommonImgSimpleSetting synccommonimgsimplesetting = new cscSyncCommon.cscSyncCommonImgSimpleSetting();
         private cscSyncCommonOptionList synccommonoptionlist = new cscSyncCommon.cscSyncCommonOptionList();
-        private cscPriceCorrect pricecorrect = new cscPriceCorrect();
+        private cscPrice.cscPriceCorrect pricecorrect = new cscPrice.cscPriceCorrect();
         private cscSyncCommonSizePrice synccommonsizeprice = new cscSyncCommonSizePrice();
         private cscSyncTransCommonSetting synctranscommonsetting = new cscSyncTrans.cscSyncTransCommonSetting();
         private cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
