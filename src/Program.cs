@@ -50,6 +50,8 @@ namespace WelraLix
         {
             switch (sForm)
             {
+                case "csfLorvaTra":
+                    return new csfLorvaTra();
                 default:
                     return new csfWel();
             }

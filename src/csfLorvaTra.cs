@@ -398,11 +398,13 @@ namespace WelraLix
             string strTransKind = "0";
             bool pbFirst = true;
             // Kind "0", pbFirst = true and pbReal = false are the fixed arguments for timer-driven
-            // sends. The row click handler below uses a different method with pbReal = true
-            // instead.
+            // sends: pbFirst turns on the add-mall sends (bAddTransYes) and pbProdsStopSale = false
+            // is the speed-test flag, so every product is really sent. pbReal = false leaves the
+            // price calculation out of the log. The row click handler below uses a different
+            // method with pbReal = true instead.
             string strTrans = lorvatra_trans_main_cbtdb.TransPostCBTDB(strTransKind, strMallKind, strMallID, strGoodsCode, 
                                                         strOriginPriceCurrency, strOriginPrice,
-                                                        pbCannotSetReturn, pbProdsStopSale, pbFirst, pbReal,
+                                                        pbCannotSetReturn, pbFirst, pbProdsStopSale, pbReal,
                                                         out strPost, out strPostMsg, ref intPostMsgLength);
 
             richMain.Text = strTrans;
@@ -480,8 +482,9 @@ namespace WelraLix
             string strOriginPriceCurrency = string.Empty;
             string strOriginPrice = string.Empty;
 
-            // Clicking a row sends that single product right away through TransPostCBT with pbReal
-            // = true. Selection changes made from code also fire this handler.
+            // Clicking a row sends that single product right away through TransPostCBT, with
+            // pbProdsStopSale = false as the speed-test flag and pbReal = true showing the price
+            // calculation in the log. Selection changes made from code also fire this handler.
             string strListText = lstMainProd.SelectedItem.ToString().Trim();
             string[] strArrList = strListText.Split('|');
             if (strArrList.Length > 7)
@@ -512,7 +515,7 @@ namespace WelraLix
                                                             strGoodsCode, 
                                                             strOriginPriceCurrency, strOriginPrice,
                                                             pbRPA, pbCannotSetReturn, 
-                                                            pbReal, pbProdsStopSale,
+                                                            pbProdsStopSale, pbReal,
                                                             out strPost, out strPostMsg, ref intPostMsgLength);
             richMain.Text = strTrans;
         }

@@ -33,8 +33,8 @@ namespace WelraLix.cscLorvaTraData
         #region =N DeleteCBTMainTable(lvwMain)
 
         /// <summary>
-        /// For each checked shop, builds a truncate command for its cgCBTMain table. The shop kind
-        /// and ID are read from list columns 1 and 2.
+        /// For each checked shop, truncates its cgCBTMain table. The shop kind and ID are read from
+        /// list columns 1 and 2.
         /// </summary>
         public void DeleteCBTMainTable(ListView lvwMain)
         {
@@ -61,6 +61,7 @@ namespace WelraLix.cscLorvaTraData
                     Cmd.Connection = Conn;
                     Cmd.CommandType = CommandType.Text;
                     Cmd.CommandText = sQuery;
+                    Cmd.ExecuteNonQuery();
                 }
                 db.Close(Conn);
             }
