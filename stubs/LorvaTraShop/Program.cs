@@ -1,0 +1,90 @@
+// Stand-in for the LorvaTra shop server that the mall-transfer window (csfLorvaTra) posts its
+// products to: the shop's product API (http://shop.example/api/ProdMain.php, reached through the
+// App.config setting LorvaTraUrlMain) and the add-mall product addresses (AddTransUrlProd<n>).
+// It listens on 127.0.0.1:<port>, takes each form post (UTF-8, x-www-form-urlencoded), keeps it
+// (one line per post appended to <file>: the address path, a tab, the posted form text as it came)
+// and answers as the shop does, from the posted fields:
+//   "insert:<ProdInc>"  a product (CustID, MallKind, MallID, ProdInc) it has not had yet on that address,
+//   "update:<ProdInc>"  a product it already has,
+//   "error:<field>"     a post without ProdInc or Pname (nothing is kept).
+// Usage: dotnet run --project stubs/LorvaTraShop -- <port> <file>
+using System;
+using System.Collections.Generic;
+using System.IO;
+using System.Net;
+using System.Text;
+using System.Web;
+
+namespace LorvaTraShop
+{
+    public static class Program
+    {
+        public static void Main(string[] args)
+        {
+            int port = args.Length > 0 ? int.Parse(args[0]) : 18650;
+            string file = args.Length > 1 ? args[1] : "lorvatrashop.jsonl";
+            HashSet<string> products = new HashSet<string>();
+
+            HttpListener listener = new HttpListener();
+            listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
+            listener.Start();
+            Console.WriteLine("LorvaTraShop listening on 127.0.0.1:" + port);
+
+            while (true)
+            {
+                HttpListenerContext context = listener.GetContext();
+                string answer;
+                try
+                {
+                    answer = Answer(context.Request, file, products);
+                }
+                catch (Exception ex)
+                {
+                    answer = "error:" + ex.Message;
+                }
+                byte[] body = Encoding.UTF8.GetBytes(answer);
+                context.Response.ContentType = "text/plain; charset=utf-8";
+                context.Response.ContentLength64 = body.Length;
+                context.Response.OutputStream.Write(body, 0, body.Length);
+                context.Response.Close();
+            }
+        }
+
+        private static string Answer(HttpListenerRequest request, string file, HashSet<string> products)
+        {
+            string text;
+            using (StreamReader reader = new StreamReader(request.InputStream, Encoding.UTF8))
+            {
+                text = reader.ReadToEnd();
+            }
+            var query = HttpUtility.ParseQueryString(text, Encoding.UTF8);
+            Dictionary<string, string> fields = new Dictionary<string, string>();
+            foreach (string key in query.AllKeys)
+            {
+                if (key != null)
+                {
+                    fields[key] = query[key];
+                }
+            }
+
+            foreach (string required in new[] { "ProdInc", "Pname" })
+            {
+                if (!fields.ContainsKey(required) || fields[required].Trim().Length < 1)
+                {
+                    return "error:" + required;
+                }
+            }
+
+            string path = request.Url.AbsolutePath;
+            File.AppendAllText(file, path + "\t" + text + "\n", new UTF8Encoding(false));
+
+            string key2 = path + "|" + Get(fields, "CustID") + "|" + Get(fields, "MallKind") + "|" + Get(fields, "MallID") + "|" + fields["ProdInc"];
+            return (products.Add(key2) ? "insert:" : "update:") + fields["ProdInc"];
+        }
+
+        private static string Get(Dictionary<string, string> fields, string key)
+        {
+            return fields.TryGetValue(key, out string value) ? value : string.Empty;
+        }
+    }
+}
