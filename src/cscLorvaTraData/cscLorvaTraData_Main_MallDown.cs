@@ -75,8 +75,8 @@ namespace WelraLix.cscLorvaTraData
                 SQL.AppendLine(" from [" + sDBO + "].cgProdMain" + sMallKindID + " p");
 
                 // The joins and the where clause are added only when the add-number is not "0".
-                // The line after this block starts with "and", so it relies on that where clause
-                // being present.
+                // The line after this block starts with "where" when they are left out, "and"
+                // otherwise.
                 if (!sAddNum.Equals("0"))
                 {
                     SQL.AppendLine(" inner join  [" + sDBO + "].cgAddMall a");
@@ -100,7 +100,7 @@ namespace WelraLix.cscLorvaTraData
                     SQL.AppendLine(" where p.MappingYes = 1 and p.DetailYes = 1 and p.TransYes = 1 and p.Stock=1");
                     SQL.AppendLine(" and a.Add" + sAddNum + "Yes = 1");
                 }
-                SQL.AppendLine(" and p.ProdInc not in (select ProdInc from ["+sDBO+"].cgCBTMain"+sTnameZ+sMallKindID+")");//혹시 몰라서 추가함
+                SQL.AppendLine((sAddNum.Equals("0") ? " where" : " and") + " p.ProdInc not in (select ProdInc from ["+sDBO+"].cgCBTMain"+sTnameZ+sMallKindID+")");//혹시 몰라서 추가함
 
                 sQuery = SQL.ToString().Trim();
                 SqlCommand Cmd = new SqlCommand();

@@ -7,12 +7,14 @@
 //   "insert:<ProdInc>"  a product (CustID, MallKind, MallID, ProdInc) it has not had yet on that address,
 //   "update:<ProdInc>"  a product it already has,
 //   "error:<field>"     a post without ProdInc or Pname (nothing is kept).
-// Usage: dotnet run --project stubs/LorvaTraShop -- <port> <file>
+// Usage: dotnet LorvaTraShop.dll <port> <file> [<pid>]  (with a pid it ends when that process has ended)
 using System;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.IO;
 using System.Net;
 using System.Text;
+using System.Threading;
 using System.Web;
 
 namespace LorvaTraShop
@@ -24,6 +26,23 @@ namespace LorvaTraShop
             int port = args.Length > 0 ? int.Parse(args[0]) : 18650;
             string file = args.Length > 1 ? args[1] : "lorvatrashop.jsonl";
             HashSet<string> products = new HashSet<string>();
+            if (args.Length > 2)
+            {
+                int parent = int.Parse(args[2]);
+                new Thread(() =>
+                {
+                    while (true)
+                    {
+                        try
+                        {
+                            if (Process.GetProcessById(parent).HasExited) { break; }
+                        }
+                        catch (ArgumentException) { break; }
+                        Thread.Sleep(1000);
+                    }
+                    Environment.Exit(0);
+                }) { IsBackground = true }.Start();
+            }
 
             HttpListener listener = new HttpListener();
             listener.Prefixes.Add("http://127.0.0.1:" + port + "/");
