@@ -1,12 +1,13 @@
 namespace WelraLix.cscSyncCommon
 {
     /// <summary>
-    /// 전송값의 따옴표 정리: 쇼핑몰이 값을 따옴표로 묶어 저장/출력하므로 작은따옴표를 인코딩해서 보낸다
+    /// 전송값의 따옴표 정리: 쇼핑몰은 상품명을 작은따옴표로 묶은 속성값에 넣어 보여주므로 상품명의 작은따옴표를 인코딩해서 보낸다.
+    /// 상품설명은 HTML(속성값 따옴표 포함) 그대로 보낸다
     /// </summary>
     class cscSyncCommonQuto
     {
         /// <summary>
-        /// 상품명, 상품설명의 작은따옴표(') -> &amp;#39;
+        /// 상품명의 작은따옴표(') -> &amp;#39;
         /// </summary>
         public void GetArrangeResult(string sMallKind, string sMallID, ref string sPname, ref string sStory)
         {
@@ -14,9 +15,9 @@ namespace WelraLix.cscSyncCommon
             {
                 sPname = sPname.Replace("'", "&#39;");
             }
-            if (sStory != null)
+            if (sStory == null)
             {
-                sStory = sStory.Replace("'", "&#39;");
+                sStory = string.Empty;
             }
         }
 

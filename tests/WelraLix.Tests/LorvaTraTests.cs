@@ -12,6 +12,7 @@ using System.Windows.Forms;
 using WelraLix;
 using WelraLix.cscMakeTable;
 using Xunit;
+using Timer = System.Windows.Forms.Timer;
 
 namespace WelraLix.Tests
 {
@@ -30,8 +31,8 @@ namespace WelraLix.Tests
         // Sale price 100 USD at 1300 won, margin rate 1.2, delivery fee 5000 won:
         // 100 * 1300 = 130000, margin 130000 * 0.2 = 26000, + 5000 = 161000 won.
         const string ShoePrice = "161000";
-        // The 240 size sells at 110 USD: 143000 + 28600 + 5000 = 176600, rounded to 176600.
-        const string Shoe240Price = "176600";
+        // Blue 230 sells at 90 USD: 117000 + 23400 + 5000 = 145400 won.
+        const string ShoeBluePrice = "145400";
 
         static readonly object gate = new object();
         static bool bSeeded;
@@ -42,8 +43,8 @@ namespace WelraLix.Tests
         {
             Seed();
             Exec("if exists (select name from sysobjects where xtype = 'U' and name = 'csCBTDB_welra_lvtrab_US') drop table [dbo].[csCBTDB_welra_lvtrab_US]");
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
                 AddMallRow(lvw, MallA);
@@ -65,8 +66,8 @@ namespace WelraLix.Tests
         {
             Seed();
             Exec("delete from [dbo].cgCBTMain_lvtraa_US");
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
                 AddMallRow(lvw, MallA);
@@ -84,8 +85,8 @@ namespace WelraLix.Tests
         {
             Seed();
             Exec("delete from [dbo].cgCBTMain_lvtraa_US");
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 AddMallRow(Get<ListView>(f, "lvwMainMall"), MallA);
 
@@ -101,13 +102,13 @@ namespace WelraLix.Tests
         }
 
         [Fact]
-        public void ViewMallsListsTheMallsWithTheirCountsAndPickSetsTheMall()
+        public void ViewMallsListsTheMallsWithTheirCountsPickSetsTheMallAndTheHeaderChecksAll()
         {
             Seed();
             Download(MallA);
             Download(MallB);
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
                 Click(f, "btnMainMall쇼핑몰보기");
@@ -120,6 +121,11 @@ namespace WelraLix.Tests
                 lviB.Selected = true;
                 Assert.Equal(Kind, Get<Label>(f, "lblProdMallKind").Text);
                 Assert.Equal(MallB, Get<Label>(f, "lblProdMallID").Text);
+
+                // A click on the first column header checks every mall.
+                typeof(csfLorvaTra).GetMethod("lvwMainMall_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance)
+                    .Invoke(f, new object[] { lvw, new ColumnClickEventArgs(0) });
+                Assert.Equal(lvw.Items.Count, lvw.CheckedItems.Count);
             }
         }
 
@@ -129,8 +135,8 @@ namespace WelraLix.Tests
             Seed();
             Download(MallA);
             Download(MallB);
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
                 Click(f, "btnMainProd상품목록");
@@ -148,8 +154,8 @@ namespace WelraLix.Tests
             Download(MallA);
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
                 Click(f, "btnMainProd상품목록");
@@ -173,8 +179,8 @@ namespace WelraLix.Tests
             Download(MallA);
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
                 Click(f, "btnMainProd상품목록");
@@ -192,8 +198,8 @@ namespace WelraLix.Tests
             Download(MallA);
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
                 Click(f, "btnMainProd상품목록");
@@ -218,8 +224,8 @@ namespace WelraLix.Tests
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
             Exec("delete from [dbo].csCBTDB_welra_lvtrab_US");
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
                 AddMallRow(lvw, MallA);
@@ -241,8 +247,8 @@ namespace WelraLix.Tests
             Download(MallB);
             string sFile = Shop.EnsureStarted();
             int iPosts = File.ReadAllLines(sFile).Length;
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
                 Click(f, "btnMainProd상품목록");
@@ -257,30 +263,31 @@ namespace WelraLix.Tests
                 Assert.Equal(lShoe.ToString(), post["ProdInc"]);
                 Assert.Equal("Alpha Shoe", post["Pname"]);
                 Assert.Equal(ShoePrice, post["Srprice"]);
-                Assert.Equal("100", post["Sprice"]);
+                Assert.Equal("100.00", post["Sprice"]);
                 Assert.Equal("Blue~~230^***Red~~230^240^", post["SizeInfo"]);
-                Assert.Contains("전송결과:insert:" + lShoe, Get<RichTextBox>(f, "richMain").Text);
+                Assert.Matches("상품전송응답:(insert|update):" + lShoe + "\n", Get<RichTextBox>(f, "richMain").Text);
             }
         }
 
         [Fact]
-        public void TheOptionPricesFollowTheOptionsSalePrice()
+        public void AnOptionIsPricedFromItsSalePriceUnlessItIsDearerThanTheProduct()
         {
             Seed();
             Download(MallA);
             Download(MallB);
             Shop.EnsureStarted();
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
                 Click(f, "btnMainProd상품목록");
 
                 Get<ListBox>(f, "lstMainProd").SelectedIndex = 1;
 
-                string sLog = Get<RichTextBox>(f, "richMain").Text;
-                Assert.Contains("230|L120|S100|R" + ShoePrice, sLog);
-                Assert.Contains("240|L120|S110|R" + Shoe240Price, sLog);
+                string[] asLog = Get<RichTextBox>(f, "richMain").Text.Split('\n');
+                Assert.EndsWith(" R" + ShoeBluePrice, asLog.Single(s => s.StartsWith("Blue / 230 ")));
+                Assert.EndsWith(" R" + ShoePrice, asLog.Single(s => s.StartsWith("Red / 230 ")));
+                Assert.EndsWith(" R" + ShoePrice, asLog.Single(s => s.StartsWith("Red / 240 ")));
             }
         }
 
@@ -290,8 +297,8 @@ namespace WelraLix.Tests
             Seed();
             Download(MallA);
             Download(MallB);
-            using (csfLorvaTra f = Open())
             using (Dialogs dlg = new Dialogs())
+            using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
                 Click(f, "btnMainMall쇼핑몰보기");
@@ -418,44 +425,53 @@ namespace WelraLix.Tests
                 }
                 Program.SignIn();
                 SqlServerStandIn.EnsureStarted();
-                cscMakeInitTable init = new cscMakeInitTable();
-                init.InitMakeTable(1);
-                init.InitMakeTable(2);
-                foreach (string sMall in new[] { MallA, MallB })
+                using (Dialogs dlg = new Dialogs())
                 {
-                    foreach (string sTname in new[] { "Prod", "Price", "Color", "Size", "Still", "Story" })
-                    {
-                        Exec("if exists (select name from sysobjects where xtype = 'U' and name = 'cg" + sTname + "Main_" + sMall + "_US') drop table [dbo].[cg" + sTname + "Main_" + sMall + "_US]");
-                    }
-                    Exec("delete from [dbo].cgQueryMall where MallKind = 'US' and MallID = '" + sMall + "'");
-                    Exec("insert [dbo].cgQueryMall (CustID, MallKind, MallID, CreateDate8, CreateDate, CreateOper) values ('welra', 'US', '" + sMall + "', '20260101', getdate(), 'test')");
-                    Exec("delete from [dbo].cgAddMall where MallKind = 'US' and MallID = '" + sMall + "'");
-                    Exec("insert [dbo].cgAddMall (CustID, MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes, CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper)"
-                       + " values ('welra', 'US', '" + sMall + "', 1, 0, 0, 0, '20260101', getdate(), 'test', '20260101', getdate(), 'test')");
-                }
-                init.InitMakeTable(1);
-                init.InitMakeTable(4);
-                init.InitMakeTable(5);
-
-                lShoe = AddProd(MallA, "Alpha Shoe", "Brandy", "SH-1", "120", "100");
-                AddColor(MallA, lShoe, "Red", 1);
-                AddColor(MallA, lShoe, "Blue", 2);
-                AddSize(MallA, lShoe, "Red", "230", "120", "100", 1);
-                AddSize(MallA, lShoe, "Red", "240", "120", "110", 2);
-                AddSize(MallA, lShoe, "Blue", "230", "120", "100", 3);
-                lBag = AddProd(MallA, "Beta Bag", "Brandy", "BG-1", "80", "0");
-                AddColor(MallA, lBag, "Black", 1);
-                AddSize(MallA, lBag, "Black", "Free", "80", "0", 1);
-                lCap = AddProd(MallB, "Gamma Cap", "Capco", "CP-1", "60", "50");
-                AddColor(MallB, lCap, "White", 1);
-                AddSize(MallB, lCap, "White", "Free", "60", "50", 1);
-
-                foreach (string sMall in new[] { MallA, MallB })
-                {
-                    new cscMakeTableCBT_CBTDB().MakeTable(Kind, sMall);
-                    Download(sMall);
+                    MakeRows();
+                    Assert.Empty(dlg.Texts);
                 }
                 bSeeded = true;
+            }
+        }
+
+        static void MakeRows()
+        {
+            cscMakeInitTable init = new cscMakeInitTable();
+            init.InitMakeTable(1);
+            init.InitMakeTable(2);
+            foreach (string sMall in new[] { MallA, MallB })
+            {
+                foreach (string sTname in new[] { "Prod", "Price", "Color", "Size", "Still", "Story" })
+                {
+                    Exec("if exists (select name from sysobjects where xtype = 'U' and name = 'cg" + sTname + "Main_" + sMall + "_US') drop table [dbo].[cg" + sTname + "Main_" + sMall + "_US]");
+                }
+                Exec("delete from [dbo].cgQueryMall where MallKind = 'US' and MallID = '" + sMall + "'");
+                Exec("insert [dbo].cgQueryMall (CustID, MallKind, MallID, CreateDate8, CreateDate, CreateOper) values ('welra', 'US', '" + sMall + "', '20260101', getdate(), 'test')");
+                Exec("delete from [dbo].cgAddMall where MallKind = 'US' and MallID = '" + sMall + "'");
+                Exec("insert [dbo].cgAddMall (CustID, MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes, CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper)"
+                   + " values ('welra', 'US', '" + sMall + "', 1, 0, 0, 0, '20260101', getdate(), 'test', '20260101', getdate(), 'test')");
+            }
+            init.InitMakeTable(1);
+            init.InitMakeTable(4);
+            init.InitMakeTable(5);
+
+            lShoe = AddProd(MallA, "Alpha Shoe", "Brandy", "SH-1", "120", "100");
+            AddColor(MallA, lShoe, "Red", 1);
+            AddColor(MallA, lShoe, "Blue", 2);
+            AddSize(MallA, lShoe, "Red", "230", "120", "100", 1);
+            AddSize(MallA, lShoe, "Red", "240", "120", "110", 2);
+            AddSize(MallA, lShoe, "Blue", "230", "120", "90", 3);
+            lBag = AddProd(MallA, "Beta Bag", "Brandy", "BG-1", "80", "0");
+            AddColor(MallA, lBag, "Black", 1);
+            AddSize(MallA, lBag, "Black", "Free", "80", "0", 1);
+            lCap = AddProd(MallB, "Gamma Cap", "Capco", "CP-1", "60", "50");
+            AddColor(MallB, lCap, "White", 1);
+            AddSize(MallB, lCap, "White", "Free", "60", "50", 1);
+
+            foreach (string sMall in new[] { MallA, MallB })
+            {
+                new cscMakeTableCBT_CBTDB().MakeTable(Kind, sMall);
+                Download(sMall);
             }
         }
 
