@@ -62,6 +62,8 @@ namespace WelraLix
                     return new csfGadiMain();
                 case "csfMain_DataHtml":
                     return new csfMain_DataHtml();
+                case "csfLorvaTra":
+                    return new csfLorvaTra();
                 default:
                     return new csfWel();
             }
