@@ -316,62 +316,62 @@ namespace WelraLix
         /// <summary>
         /// [공통] CSV관련 Class
         /// </summary>
-        private cscCommon.cscCSV csv;
+        private cscCommon.cscCSV csv = new cscCommon.cscCSV();
 
         /// <summary>
         /// [공통] Combobox Display관련 Class
         /// </summary>
-        private cscCommon.cscSelect select;
+        private cscCommon.cscSelect select = new cscCommon.cscSelect();
 
         /// <summary>
         /// [이미지리버스7] UI DataLab를 통한 칼라, 단독컷 대체하기 Color데이터 보여주기
         /// </summary>
-        private cscDataLab.cscDataLabImg_ColorImgReplace datalabimgreplace;
+        private cscDataLab.cscDataLabImg_ColorImgReplace datalabimgreplace = new cscDataLab.cscDataLabImg_ColorImgReplace();
 
         /// <summary>
         /// [이미지리버스6] UI DataLab를 통한 칼라, 단독컷 대체하기 단독컷 Class(SEED1000\cscDataLab\cscDataLabImg_StillImgReplace)
         /// </summary>
-        private cscDataLab.cscDataLabImg_StillImgReplace datalabstillimgreplace;
+        private cscDataLab.cscDataLabImg_StillImgReplace datalabstillimgreplace = new cscDataLab.cscDataLabImg_StillImgReplace();
 
         /// <summary>
         /// [가격업데이트1] DB가격업데이트 Class
         /// </summary>
-        private cscDataLab.cscDataLabPrice_Update datalabprkce_update;
+        private cscDataLab.cscDataLabPrice_Update datalabprkce_update = new cscDataLab.cscDataLabPrice_Update();
 
         /// <summary>
         /// [공통] ListView관련 Class
         /// </summary>
-        private cscCommon.cscListView listview;
+        private cscCommon.cscListView listview = new cscCommon.cscListView();
 
         /// <summary>
         /// [공통] MsgBox관련 Class
         /// </summary>
-        private cscCommon.cscMsgBox msgbox;
+        private cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
 
         /// <summary>
         /// [CosMos] Mall Class
         /// </summary>
-        private cscQueryMall.cscQueryMall_ComboBox querymall_combobox;
+        private cscQueryMall.cscQueryMall_ComboBox querymall_combobox = new cscQueryMall.cscQueryMall_ComboBox();
 
         /// <summary>
         /// [공통] Excel관련 Class
         /// </summary>
-        private cscCommon.cscExcel excel;
+        private cscCommon.cscExcel excel = new cscCommon.cscExcel();
 
         /// <summary>
         /// [권한설정] Class
         /// </summary>
-        private cscSetting.cscSettingQuery settingquery;
+        private cscSetting.cscSettingQuery settingquery = new cscSetting.cscSettingQuery();
 
         /// <summary>
         /// [이미지리버스7] UI 데이터보낼준비하기(칼라)
         /// </summary>
-        private cscTakeOption.cscTakeOptionImgReplace_Data toptionimgreplace_data;
+        private cscTakeOption.cscTakeOptionImgReplace_Data toptionimgreplace_data = new cscTakeOption.cscTakeOptionImgReplace_Data();
 
         /// <summary>
         /// [이미지리버스7] UI WebView칼라
         /// </summary>
-        private cscTakeOption.cscTakeOptionImgReplace_WebView toptionimgreplace_webview;
+        private cscTakeOption.cscTakeOptionImgReplace_WebView toptionimgreplace_webview = new cscTakeOption.cscTakeOptionImgReplace_WebView();
 
         /// <summary>
         /// [이미지리버스6] UI 단독컷 대체하기

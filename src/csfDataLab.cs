@@ -26,36 +26,24 @@ namespace WelraLix
         /// </summary>
         cpy0Version.cscVersion version = new cpy0Version.cscVersion();
 
-        cscCommon.cscCSV csv = new cscCommon.cscCSV();
         cscCommon.cscCommon common = new cscCommon.cscCommon();
-        cscCommon.cscSelect select = new cscCommon.cscSelect();
         cscCommon.cscDate date = new cscCommon.cscDate();
         cscCommon.cscMallID mallid = new cscCommon.cscMallID();
         cscCommon.cscMallID_Setting mallid_setting = new cscCommon.cscMallID_Setting();
 
-        cscDataLab.cscDataLabImg_ColorImgReplace datalabimgreplace = new cscDataLab.cscDataLabImg_ColorImgReplace();
-        cscDataLab.cscDataLabImg_StillImgReplace datalabstillimgreplace = new cscDataLab.cscDataLabImg_StillImgReplace();
         cscDataLab.cscDataLabOption_SizeNew datalaboption = new cscDataLab.cscDataLabOption_SizeNew();
         cscDataLab.cscDataLabOption_ImgRemove datalaboption_imgremove = new cscDataLab.cscDataLabOption_ImgRemove();
         cscDataLab.cscDataLabOption_ImgRemoveSetting datalaboption_imgremovesetting = new cscDataLab.cscDataLabOption_ImgRemoveSetting();
         cscDataLab.cscDataLabOption_SizeNewSetting datalaboption_sizenewsetting = new cscDataLab.cscDataLabOption_SizeNewSetting();
-        cscDataLab.cscDataLabPrice_Update datalabprkce_update = new cscDataLab.cscDataLabPrice_Update();
         
         cscDDL.cscDDL_Common ddl_common = new cscDDL.cscDDL_Common();
 
-        cscCommon.cscListView listview = new cscCommon.cscListView();
         cscCommon.cscLogin login = new cscCommon.cscLogin();
-        cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
         
-        cscQueryMall.cscQueryMall_ComboBox querymall_combobox = new cscQueryMall.cscQueryMall_ComboBox();
         
         cscCommon.cscSystemInfo systeminfo = new cscCommon.cscSystemInfo();
         cscCommon.cscWeb web = new cscCommon.cscWeb();
-        cscCommon.cscExcel excel = new cscCommon.cscExcel();
-        cscSetting.cscSettingQuery settingquery = new cscSetting.cscSettingQuery();
         cscSyncTrans.cscSyncTransSetting transsetting = new cscSyncTrans.cscSyncTransSetting();
-        cscTakeOption.cscTakeOptionImgReplace_Data toptionimgreplace_data = new cscTakeOption.cscTakeOptionImgReplace_Data();
-        cscTakeOption.cscTakeOptionImgReplace_WebView toptionimgreplace_webview = new cscTakeOption.cscTakeOptionImgReplace_WebView();
         cscTakeOption.cscTakeOptionImgReplace_Setting toptionimgreplace_setting = new cscTakeOption.cscTakeOptionImgReplace_Setting();
 
         /// <summary>
@@ -67,7 +55,6 @@ namespace WelraLix
         string[] pasXml = new string[100000];
         System.Text.StringBuilder psbXmlResult = new StringBuilder();
 
-        private System.ComponentModel.IContainer components;
         private System.Windows.Forms.TabControl tbcDataLab;
         private System.Windows.Forms.TabPage tbpDataLab옵션분석;
         private System.Windows.Forms.TabControl tbcOption;
@@ -78,8 +65,6 @@ namespace WelraLix
         private System.Windows.Forms.ColumnHeader chDLOptionSizeNew쇼핑몰;
         private System.Windows.Forms.Label label5;
         private System.Windows.Forms.Label lblProdMallCnt;
-        private System.Windows.Forms.Label lblDLOptionSizeNewMallMallID;
-        private System.Windows.Forms.Label lblDLOptionSizeNewMallMallKind;
         private System.Windows.Forms.ListView lvwDLOptionSizeNewMall;
         private System.Windows.Forms.ColumnHeader chDLOptionSizeNewMall순서;
         private System.Windows.Forms.ColumnHeader chDLOptionSizeNewMall국가;
@@ -177,7 +162,6 @@ namespace WelraLix
         private System.Windows.Forms.TextBox txtImgReplaceColorMallKeyword;
         private System.Windows.Forms.Button btnImgReplaceColorMall쇼핑몰보기;
         private System.Windows.Forms.ComboBox cboImgReplaceColorMallMallKind;
-        private System.Windows.Forms.ListView lvwImgReplaceColor;
         private System.Windows.Forms.ColumnHeader chImgReplaceColor순서;
         private System.Windows.Forms.ColumnHeader chImgReplaceColor상품코드;
         private System.Windows.Forms.ColumnHeader chImgReplaceColor상세이미지;
@@ -195,7 +179,6 @@ namespace WelraLix
         private System.Windows.Forms.ColumnHeader chImgReplaceColor줌이미지12;
         private System.Windows.Forms.ColumnHeader chImgReplaceColor삭제여부;
         private System.Windows.Forms.ColumnHeader chImgReplaceColor생성일자;
-        private System.Windows.Forms.ListView lvwImgReplaceColorMall;
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMall순서;
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMall국가;
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMall쇼핑몰;
@@ -203,23 +186,16 @@ namespace WelraLix
         private System.Windows.Forms.Button btnImgReplaceColor국내분류1새로고침;
         private System.Windows.Forms.TextBox txtImgReplaceColorProdProdIncE;
         private System.Windows.Forms.TextBox txtImgReplaceColorProdProdIncS;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorCcode4;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorCcode3;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorCcode2;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorCcode1;
         private System.Windows.Forms.Label label199;
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMall경로수;
         private System.Windows.Forms.Label label4;
         private System.Windows.Forms.Label label6;
-        private System.Windows.Forms.Label lblImgReplaceColorMallID;
-        private System.Windows.Forms.Label lblImgReplaceColorMallKind;
         private System.Windows.Forms.ColumnHeader chImgReplaceColor코드;
         private System.Windows.Forms.TabControl tbcImgReplaceColor;
         private System.Windows.Forms.TabPage tbpImgReplaceColor색상별이미지목록;
         private System.Windows.Forms.TabControl tbcImgReplaceColorMain;
         private System.Windows.Forms.TabPage tbpImgReplaceColorMain색상별이미지치환;
         private System.Windows.Forms.ColumnHeader chImgReplaceColor색상;
-        private System.Windows.Forms.WebBrowser webbImgReplaceColor;
         private System.Windows.Forms.Label label32;
         private System.Windows.Forms.Label label31;
         private System.Windows.Forms.Label label30;
@@ -234,31 +210,13 @@ namespace WelraLix
         private System.Windows.Forms.Label label21;
         private System.Windows.Forms.Label label20;
         private System.Windows.Forms.Button btnImgReplaceColor저장하기;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg12;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg11;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg10;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg9;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg8;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg7;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg6;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg5;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg4;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg3;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg2;
-        private System.Windows.Forms.TextBox txtImgReplaceColorZimg1;
-        private System.Windows.Forms.TextBox txtImgReplaceColorBimg;
-        private System.Windows.Forms.TextBox txtImgReplaceColorProdInc;
         private System.Windows.Forms.Label label19;
         private System.Windows.Forms.Label label18;
         private System.Windows.Forms.Label label3;
         private System.Windows.Forms.Label label17;
-        private System.Windows.Forms.Label lblImgReplaceColorColorTxt;
         private System.Windows.Forms.Label label7;
-        private System.Windows.Forms.Label lblImgReplaceColorMallIDD;
-        private System.Windows.Forms.Label lblImgReplaceColorMallKindD;
         private System.Windows.Forms.Label lblImgReplaceColorCinc;
         private System.Windows.Forms.TabPage tbpImgReplaceColorMain색상별이미지목록;
-        private System.Windows.Forms.ListView lvwImgReplaceColorMain;
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMain순서;
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMain국가;
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMain쇼핑몰;
@@ -269,11 +227,7 @@ namespace WelraLix
         private System.Windows.Forms.ColumnHeader chImgReplaceColorMain변경일자;
         private System.Windows.Forms.Button btnImgReplaceColorMain삭제하기;
         private System.Windows.Forms.Button btnImgReplaceColorMain목록보기;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorMainCcode3;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorMainCcode4;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorMainCcode1;
         private System.Windows.Forms.Button btnImgReplaceColorMain국내분류1새로고침;
-        private System.Windows.Forms.ComboBox cboImgReplaceColorMainCcode2;
         private System.Windows.Forms.Label label8;
         private System.Windows.Forms.TextBox txtImgReplaceColorMainProdIncE;
         private System.Windows.Forms.TextBox txtImgReplaceColorMainProdIncS;
@@ -292,15 +246,8 @@ namespace WelraLix
         private System.Windows.Forms.Label lblImgReplaceStillMallKindD;
         private System.Windows.Forms.Label lblImgReplaceStillCinc;
         private System.Windows.Forms.TabPage tabPage2;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillMainCcode3;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillMainCcode4;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillMainCcode1;
         private System.Windows.Forms.Button btnImgReplaceStillMain국내분류1새로고침;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillMainCcode2;
         private System.Windows.Forms.Label label49;
-        private System.Windows.Forms.TextBox txtImgReplaceStillMainProdIncE;
-        private System.Windows.Forms.TextBox txtImgReplaceStillMainProdIncS;
-        private System.Windows.Forms.ListView lvwImgReplaceStillMain;
         private System.Windows.Forms.ColumnHeader chImgReplaceStillMain순서;
         private System.Windows.Forms.ColumnHeader chImgReplaceStillMain국가;
         private System.Windows.Forms.ColumnHeader chImgReplaceStillMain쇼핑몰;
@@ -323,23 +270,15 @@ namespace WelraLix
         private System.Windows.Forms.ColumnHeader chImgReplaceStill삭제여부;
         private System.Windows.Forms.ColumnHeader chImgReplaceStill생성일자;
         private System.Windows.Forms.Button btnImgReplaceStill초기화;
-        private System.Windows.Forms.Label lblImgReplaceStillMallID;
         private System.Windows.Forms.Button btnImgReplaceStill목록보기;
-        private System.Windows.Forms.Label lblImgReplaceStillMallKind;
-        private System.Windows.Forms.Label lblImgReplaceStillMsg;
         private System.Windows.Forms.Label label55;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillCcode1;
         private System.Windows.Forms.Button btncboImgReplaceStill국내분류1새로고침;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillCcode2;
         private System.Windows.Forms.TextBox txtImgReplaceStillProdIncE;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillCcode3;
         private System.Windows.Forms.TextBox txtImgReplaceStillProdIncS;
-        private System.Windows.Forms.ComboBox cboImgReplaceStillCcode4;
         private System.Windows.Forms.Button btnImgReplaceStillMall초기화;
         private System.Windows.Forms.TextBox txtImgReplaceStillMallKeyword;
         private System.Windows.Forms.Button btnImgReplaceStillMall쇼핑몰보기;
         private System.Windows.Forms.ComboBox cboImgReplaceStillMallMallKind;
-        private System.Windows.Forms.ListView lvwImgReplaceStillMall;
         private System.Windows.Forms.ColumnHeader columnHeader29;
         private System.Windows.Forms.ColumnHeader columnHeader30;
         private System.Windows.Forms.ColumnHeader columnHeader31;
@@ -352,16 +291,10 @@ namespace WelraLix
         private System.Windows.Forms.TabPage tbpPrice가격업데이트;
         private System.Windows.Forms.Button btnPriceUpdate목록보기;
         private System.Windows.Forms.Button btnPriceUpdate초기화;
-        private System.Windows.Forms.TextBox txtPriceUpdateKeyword;
         private System.Windows.Forms.Button btnPriceUpdateMallID초기화;
         private System.Windows.Forms.Label label11;
         private System.Windows.Forms.Label label12;
-        private System.Windows.Forms.Label lblPriceUpdateMallKind;
-        private System.Windows.Forms.TextBox txtPriceUpdateMallID;
-        private System.Windows.Forms.TextBox txtPriceUpdateMallIDKeyword;
         private System.Windows.Forms.Button btnPriceUpdateMallID쇼핑몰보기;
-        private System.Windows.Forms.ComboBox cboPriceUpdateMallIDMallKindS;
-        private System.Windows.Forms.ListView lvwPriceUpdate;
         private System.Windows.Forms.ColumnHeader chPriceUpdate순서;
         private System.Windows.Forms.ColumnHeader chPriceUpdate국가;
         private System.Windows.Forms.ColumnHeader chPriceUpdate쇼핑몰;
@@ -372,15 +305,12 @@ namespace WelraLix
         private System.Windows.Forms.ColumnHeader chPriceUpdate원화판매가;
         private System.Windows.Forms.ColumnHeader chPriceUpdate생성일자;
         private System.Windows.Forms.ColumnHeader chPriceUpdate브랜드;
-        private System.Windows.Forms.ListView lvwPriceUpdateMallID;
         private System.Windows.Forms.ColumnHeader chPriceUpdateMall순서;
         private System.Windows.Forms.ColumnHeader chPriceUpdateMall국가;
         private System.Windows.Forms.ColumnHeader chPriceUpdateMall쇼핑몰;
         private System.Windows.Forms.Button btnPriceUpdate반영하기;
         private System.Windows.Forms.Button btnPriceUpdateCSV열기;
         private System.Windows.Forms.Button btnPriceUpdate엑셀다운;
-        private System.Windows.Forms.TextBox txtPriceUpdateProdIncE;
-        private System.Windows.Forms.TextBox txtPriceUpdateProdIncS;
         private System.Windows.Forms.Label label57;
         private System.Windows.Forms.Label lblProdPnameP;
         private System.Windows.Forms.ColumnHeader chPriceUpdate상품명;
@@ -389,7 +319,6 @@ namespace WelraLix
         private System.Windows.Forms.Label label58;
         private System.Windows.Forms.ColumnHeader chPriceUpdateMall상품수;
         private System.Windows.Forms.Label label10;
-        private System.Windows.Forms.TextBox txtPriceUpdateTopCnt;
         private System.Windows.Forms.ColumnHeader chPriceUpdate분석일자;
         private System.Windows.Forms.ColumnHeader chPriceUpdate전송일자;
         private System.Windows.Forms.Button btnDLOptionSizeNew복구;
