@@ -50,6 +50,8 @@ namespace WelraLix
         {
             switch (sForm)
             {
+                case "csfDataLab":
+                    return new csfDataLab();
                 default:
                     return new csfWel();
             }

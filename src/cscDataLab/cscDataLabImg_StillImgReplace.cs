@@ -1,7 +1,7 @@
 using System;
 using System.Data.SqlClient;
 using System.Text;
-using System.Web;
+using System.Net;
 using System.Windows.Forms;
 using WelraLix.cscCommon;
 
@@ -159,7 +159,7 @@ namespace WelraLix.cscDataLab
                 rdr.Close();
                 db.Close(sconn);
 
-                webbtImgReplaceStillStill.DocumentText = "<html><body><img src=\"" + HttpUtility.HtmlAttributeEncode(txtImgReplaceStillStill.Text) + "\" style=\"max-width:100%\"></body></html>";
+                webbtImgReplaceStillStill.DocumentText = "<html><body><img src=\"" + WebUtility.HtmlEncode(txtImgReplaceStillStill.Text) + "\" style=\"max-width:100%\"></body></html>";
             }
             catch (Exception ex)
             {

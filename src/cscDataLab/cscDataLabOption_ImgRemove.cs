@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Text;
-using System.Web;
+using System.Net;
 using System.Windows.Forms;
 using WelraLix.cscCommon;
 
@@ -230,7 +230,7 @@ namespace WelraLix.cscDataLab
             foreach (ListViewItem lvi in lvwImgRemoveMain.Items)
             {
                 string sCinc = lvi.SubItems[1].Text;
-                sb.AppendLine("<div><b>" + HttpUtility.HtmlEncode(lvi.SubItems[4].Text + " / " + lvi.SubItems[6].Text + " (" + sCinc + ")") + "</b><br>");
+                sb.AppendLine("<div><b>" + WebUtility.HtmlEncode(lvi.SubItems[4].Text + " / " + lvi.SubItems[6].Text + " (" + sCinc + ")") + "</b><br>");
                 for (int i = 1; i <= 12; i++)
                 {
                     string sUrl = lvi.SubItems[6 + i].Text;
@@ -256,8 +256,8 @@ namespace WelraLix.cscDataLab
         private string ImgBox(string sName, string sValue, string sUrl)
         {
             string sStyle = sName.Equals("CANCEL") ? "border:2px solid red;opacity:0.5" : "border:1px solid #ccc";
-            return "<label style=\"display:inline-block;margin:2px\"><input type=\"checkbox\" name=\"" + sName + "\" value=\"" + HttpUtility.HtmlAttributeEncode(sValue) + "\">"
-                + "<img src=\"" + HttpUtility.HtmlAttributeEncode(sUrl) + "\" width=\"120\" style=\"" + sStyle + "\"></label>";
+            return "<label style=\"display:inline-block;margin:2px\"><input type=\"checkbox\" name=\"" + sName + "\" value=\"" + WebUtility.HtmlEncode(sValue) + "\">"
+                + "<img src=\"" + WebUtility.HtmlEncode(sUrl) + "\" width=\"120\" style=\"" + sStyle + "\"></label>";
         }
 
         /// <summary>

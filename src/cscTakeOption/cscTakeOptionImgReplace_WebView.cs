@@ -1,5 +1,5 @@
 using System.Text;
-using System.Web;
+using System.Net;
 using System.Windows.Forms;
 
 namespace WelraLix.cscTakeOption
@@ -19,14 +19,14 @@ namespace WelraLix.cscTakeOption
 
             StringBuilder sb = new StringBuilder();
             sb.AppendLine("<html><head><meta charset=\"utf-8\"></head><body>");
-            sb.AppendLine("<div>" + HttpUtility.HtmlEncode(mallKind + " / " + mallID) + "</div>");
+            sb.AppendLine("<div>" + WebUtility.HtmlEncode(mallKind + " / " + mallID) + "</div>");
             for (int i = 0; i < atxtImg.Length; i++)
             {
                 string sUrl = atxtImg[i].Text.Trim();
                 if (sUrl.Length > 0)
                 {
                     string sName = i == 0 ? "Bimg" : "Zimg" + i;
-                    sb.AppendLine("<div style=\"display:inline-block;margin:2px\">" + sName + "<br><img src=\"" + HttpUtility.HtmlAttributeEncode(sUrl) + "\" width=\"150\"></div>");
+                    sb.AppendLine("<div style=\"display:inline-block;margin:2px\">" + sName + "<br><img src=\"" + WebUtility.HtmlEncode(sUrl) + "\" width=\"150\"></div>");
                 }
             }
             sb.AppendLine("</body></html>");
