@@ -64,6 +64,8 @@ namespace WelraLix
                     return new csfMain_DataHtml();
                 case "csfLorvaTra":
                     return new csfLorvaTra();
+                case "csfDataLab":
+                    return new csfDataLab();
                 default:
                     return new csfWel();
             }
