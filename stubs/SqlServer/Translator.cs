@@ -448,6 +448,8 @@ namespace SqlServerStandIn
             {
                 int c = Match(it, i);
                 typeArgs = "(" + Render(it.GetRange(i + 1, c - i - 1)) + ")";
+                // (max) is no length SQLite takes; the column is a plain text column there.
+                if (typeArgs.IndexOf("max", StringComparison.OrdinalIgnoreCase) >= 0) typeArgs = "";
                 i = c + 1;
             }
             List<string> parts = new List<string>();
