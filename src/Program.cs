@@ -20,7 +20,30 @@ namespace WelraLix
             SignIn();
 
             string sForm = args.Length > 0 ? args[0] : string.Empty;
-            Application.Run(GetForm(sForm, args));
+            Application.Run(StartContext(sForm, args));
+        }
+
+        /// <summary>
+        /// csfInitEssay first: it builds the tables and then hides itself; at that the window that
+        /// the name gives opens, becomes the main window, and the start window closes.
+        /// </summary>
+        public static ApplicationContext StartContext(string sForm, string[] args)
+        {
+            csfInitEssay init = new csfInitEssay();
+            ApplicationContext context = new ApplicationContext(init);
+            init.VisibleChanged += (sender, e) =>
+            {
+                if (init.Visible || context.MainForm != init)
+                {
+                    return;
+                }
+                Form form = GetForm(sForm, args);
+                context.MainForm = form;
+                form.Show();
+                // Closed once the hiding tick has returned.
+                form.BeginInvoke(new MethodInvoker(init.Close));
+            };
+            return context;
         }
 
         /// <summary>

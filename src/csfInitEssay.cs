@@ -17,7 +17,7 @@ namespace WelraLix
         WelraLix.cscCommon.cscTitle title = new WelraLix.cscCommon.cscTitle();
         WelraLix.cscLog.cscLog_Cust log_cust = new WelraLix.cscLog.cscLog_Cust();
         WelraLix.cscLog.cscLog_CustSet log_custset = new WelraLix.cscLog.cscLog_CustSet();
-        WelraLix.cscLogin.cscLogin_Init login_init = new WelraLix.cscLogin.cscLogin_Init();
+        WelraLix.cscCommon.cscLogin_Init login_init = new WelraLix.cscCommon.cscLogin_Init();
         WelraLix.velmerixLogin.velmerixLogin_Mod loginmod = new WelraLix.velmerixLogin.velmerixLogin_Mod();
         WelraLix.cscMakeTable.cscMakeInitTable makeinittable = new WelraLix.cscMakeTable.cscMakeInitTable();
         /// <summary>
@@ -27,7 +27,7 @@ namespace WelraLix
         /// <summary>
         /// Defines the piMax
         /// </summary>
-        public static int piMax = 10;
+        public static int piMax = 20;
 
         /// <summary>
         /// Initializes a new instance of the <see cref="csfInitEssay"/> class.
@@ -55,8 +55,8 @@ namespace WelraLix
             tmrMain.Enabled = false;
             piIndex++;
 
-            // With piMax at 10, this final branch runs on the 11th tick, about 220 ms after load
-            // at the 20 ms interval. The timer is not re-armed after it.
+            // With piMax at 20, ticks 1 to 10 run the steps, 11 to 20 show the finish, and this
+            // final branch runs on the 21st tick. The timer is not re-armed after it.
             if (piIndex > piMax)
             {
                 // The login values are copied into the shared settings before the locals read them

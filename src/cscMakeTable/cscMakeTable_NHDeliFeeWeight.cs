@@ -17,10 +17,10 @@ namespace WelraLix.cscMakeTable
     class cscMakeTable_NHDeliFeeWeight
     {
         cscField field = new cscField();
-        cscCommon common = new cscCommon();
+        cscCommon.cscCommon common = new cscCommon.cscCommon();
         cscMsgBox msgbox = new cscMsgBox();
         cscLogin login = new cscLogin();
-        cscDB db = new cscDB();
+        cscDB.cscDB db = new cscDB.cscDB();
         cscMakeCommon_Main makecommon_main = new cscMakeCommon_Main();
         cscSettingYes settingyes = new cscSettingYes();
 

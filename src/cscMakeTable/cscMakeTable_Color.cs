@@ -1,0 +1,112 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace WelraLix.cscMakeTable
+{
+    /// <summary>
+    /// Creates one shop's colour table: cgColorMain + suffix (Pkind "F", rows of ProdInc) or
+    /// cgColorStock + suffix (Pkind "S", rows of Pcode), when it is missing: colour name and value,
+    /// category names, big, small and twelve zoom images, size list, prices and stock.
+    /// </summary>
+    class cscMakeTable_Color
+    {
+        cscCommon.cscLogin login = new cscCommon.cscLogin();
+        cscCommon.cscMallID mallid = new cscCommon.cscMallID();
+        cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
+        cscDB.cscDB db = new cscDB.cscDB();
+        cscMakeCommon_Main makecommon_main = new cscMakeCommon_Main();
+        cscMakeTable_Common maketable_common = new cscMakeTable_Common();
+
+        public void MakeTable(string sPkind, string sMallKind, string sMallID)
+        {
+            string sKey = sPkind.Equals("S") ? "Pcode" : "ProdInc";
+            string sTname = (sPkind.Equals("S") ? "cgColorStock" : "cgColorMain") + mallid.GetMallKindID(sMallKind, sMallID);
+
+            if (makecommon_main.TableExistYes(sTname))
+            {
+                return;
+            }
+
+            string sLoginID = login.GetLoginID();
+            string sQuery = string.Empty;
+
+            SqlConnection sconn = db.Open(sLoginID);
+            string sDBO = db.GetDBO(sLoginID);
+            try
+            {
+                StringBuilder sb = new StringBuilder();
+                sb.Append("if not exists (select name from sysobjects where xtype = 'U' and name ='" + sTname + "')");
+                sb.Append(" begin ");
+                sb.Append(" CREATE TABLE [" + sDBO + "].[" + sTname + "](");
+                sb.Append(" [Cinc] [int] IDENTITY(1,1) NOT NULL,");
+                sb.Append(" [CustKind] [varchar](10) NOT NULL DEFAULT (''),");
+                sb.Append(" [CustID] [varchar](30) NOT NULL DEFAULT (''),");
+                sb.Append(" [ServiceID] [varchar](10) NOT NULL DEFAULT (''),");
+                sb.Append(" [VenID] [varchar](30) NOT NULL DEFAULT (''),");
+                sb.Append(" [MallKind] [varchar](10) NOT NULL DEFAULT (''),");
+                sb.Append(" [MallID] [varchar](30) NOT NULL DEFAULT (''),");
+                sb.Append(" [ProdKind] [varchar](10) NOT NULL DEFAULT (''),");
+                sb.Append(" [" + sKey + "] [bigint] NOT NULL,");
+                sb.Append(" [ColorTxt] [nvarchar](100) NOT NULL DEFAULT (''),");
+                sb.Append(" [ColorValue] [nvarchar](100) NOT NULL DEFAULT (''),");
+                sb.Append(" [Cnum] [int] NOT NULL DEFAULT (0),");
+                sb.Append(" [Cname1] [nvarchar](100) NOT NULL DEFAULT (''),");
+                sb.Append(" [Cname2] [nvarchar](100) NOT NULL DEFAULT (''),");
+                sb.Append(" [Cname3] [nvarchar](100) NOT NULL DEFAULT (''),");
+                sb.Append(" [Cname4] [nvarchar](100) NOT NULL DEFAULT (''),");
+                sb.Append(" [Bimg] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Simg] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg1] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg2] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg3] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg4] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg5] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg6] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg7] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg8] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg9] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg10] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg11] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Zimg12] [nvarchar](1000) NOT NULL DEFAULT (''),");
+                sb.Append(" [SizeList] [nvarchar](4000) NOT NULL DEFAULT (''),");
+                sb.Append(" [Lprice] [decimal](13,2) NOT NULL DEFAULT (0),");
+                sb.Append(" [Sprice] [decimal](13,2) NOT NULL DEFAULT (0),");
+                sb.Append(" [Lrprice] [decimal](13,2) NOT NULL DEFAULT (0),");
+                sb.Append(" [Srprice] [decimal](13,2) NOT NULL DEFAULT (0),");
+                sb.Append(" [ProtStock] [tinyint] NOT NULL DEFAULT (0),");
+                sb.Append(" [ProtPrice] [tinyint] NOT NULL DEFAULT (0),");
+                sb.Append(" [Stock] [tinyint] NOT NULL DEFAULT (0),");
+                sb.Append(" [StockMsg] [nvarchar](200) NOT NULL DEFAULT (''),");
+                sb.Append(" [DeleteYes] [tinyint] NOT NULL DEFAULT (0),");
+                sb.Append(" [StockDate] [smalldatetime] NULL,");
+                sb.Append(" [StockDate8] [char](8) NOT NULL DEFAULT (''),");
+                sb.Append(" [StockOper] [varchar](12) NOT NULL DEFAULT (''),");
+                sb.Append(" [CreateDate8] [char](8) NOT NULL DEFAULT (''),");
+                sb.Append(" [CreateOper] [varchar](12) NOT NULL DEFAULT (''),");
+                sb.Append(" CONSTRAINT [PK_" + sTname + "] PRIMARY KEY CLUSTERED");
+                sb.Append(" (");
+                sb.Append(" [Cinc] ASC");
+                sb.Append(" )WITH (PAD_INDEX = OFF, STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON [PRIMARY]");
+                sb.Append(" ) ON [PRIMARY]");
+                sb.Append(" end ");
+
+                sQuery = sb.ToString().Trim();
+                SqlCommand sCmd = new SqlCommand();
+                sCmd.Connection = sconn;
+                sCmd.CommandType = CommandType.Text;
+                sCmd.CommandText = sQuery;
+                sCmd.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            {
+                msgbox.Error("테이블생성오류:Query:" + sQuery + ":", ex, true);
+            }
+            db.Close(sconn);
+
+            // 상품(재고)번호별 조회용
+            maketable_common.MakeIndex(sTname, "ix_" + sTname + "_" + sKey, sKey);
+        }
+    }
+}
