@@ -101,16 +101,16 @@ namespace WelraLix.Tests
             SqlServerStandIn.EnsureStarted();
             Program.SignIn();
             RunSteps();
-            Exec("insert [dbo].cgQueryMall (CustID, MallKind, MallID) values ('welra', 'US', 'initshop-a')");
+            Exec("insert [dbo].cgQueryMall (CustID, MallKind, MallID) values ('welra', 'US', 'initshopa')");
 
             RunSteps();
 
-            foreach (string sTname in ShopTables("US", "initshop-a"))
+            foreach (string sTname in ShopTables("US", "initshopa"))
             {
                 Assert.True(TableExists(sTname), sTname);
             }
-            Assert.DoesNotContain(ShopTables("US", "initshop-b"), TableExists);
-            string sProdMain = "cgProdMain" + new cscMallID().GetMallKindID("US", "initshop-a");
+            Assert.DoesNotContain(ShopTables("US", "initshopb"), TableExists);
+            string sProdMain = "cgProdMain" + new cscMallID().GetMallKindID("US", "initshopa");
             Assert.True(IndexExists(sProdMain, "ix_" + sProdMain + "_Ccode"));
         }
 
