@@ -362,7 +362,7 @@ namespace SqlServerStandIn
                 AddIndexRow(t.id, keyed ? 1 : 0, keyed ? "PK_" + t.name : t.name, rows);
                 int indid = 2;
                 foreach (var ix in objs.Where(o => o.type == "index" && o.table == t.name))
-                    AddIndexRow(t.id, indid++, ix.name, rows);
+                    AddIndexRow(t.id, indid++, ix.name.StartsWith(t.name + "$", StringComparison.OrdinalIgnoreCase) ? ix.name.Substring(t.name.Length + 1) : ix.name, rows);
             }
         }
 

@@ -311,6 +311,11 @@ namespace SqlServerStandIn
                 t.RemoveAll(k => k.Is("clustered") || k.Is("nonclustered"));
                 int close = FindTop(t, 0, k => k.IsOp("("));
                 if (close >= 0) t.RemoveRange(Match(t, close) + 1, t.Count - Match(t, close) - 1);
+                // SQL Server names an index within its table, SQLite within the database: table$index
+                int ix = FindTop(t, 0, k => k.Is("index"));
+                int on = FindTop(t, 0, k => k.Is("on"));
+                if (ix >= 0 && on > ix + 1 && on + 1 < t.Count)
+                    t[ix + 1] = new Tok(K.Quoted, t[on + 1].Text + "$" + t[ix + 1].Text);
                 r.Sql.Add(Render(t));
             }
             else if (first == "alter" && second == "table")
@@ -323,8 +328,9 @@ namespace SqlServerStandIn
                 // DROP INDEX ix ON t, or DROP INDEX t.ix
                 r.ChangesSchema = true;
                 int on = FindTop(t, 2, k => k.Is("on"));
+                string sTable = on >= 0 && on + 1 < t.Count ? t[t.Count - 1].Text : (t.Count > 4 && t[t.Count - 2].IsOp(".") ? t[t.Count - 3].Text : "");
                 if (on >= 0) t.RemoveRange(on, t.Count - on);
-                r.Sql.Add("drop index " + Render(new List<Tok> { t[t.Count - 1] }));
+                r.Sql.Add("drop index " + Render(new List<Tok> { new Tok(K.Quoted, sTable + "$" + t[t.Count - 1].Text) }));
             }
             else if (first == "drop")
             {
