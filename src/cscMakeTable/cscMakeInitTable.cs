@@ -20,6 +20,7 @@ namespace WelraLix.cscMakeTable
 
         cscMakeTable_QueryMall maketable_querymall = new cscMakeTable_QueryMall();
         cscMakeTable_AddMall maketable_addmall = new cscMakeTable_AddMall();
+        cscMakeTable_CustSet maketable_custset = new cscMakeTable_CustSet();
         cscMakeTable_AddMapping maketable_addmapping = new cscMakeTable_AddMapping();
         cscMakeTable_PriceCate maketable_pricecate = new cscMakeTable_PriceCate();
         cscMakeTable_ConfigCateCode maketable_configcatecode = new cscMakeTable_ConfigCateCode();
@@ -58,6 +59,8 @@ namespace WelraLix.cscMakeTable
 
         cscMakeTable_BestProd maketable_bestprod = new cscMakeTable_BestProd();
         cscMakeTable_ImgRemoveMall maketable_imgremovemall = new cscMakeTable_ImgRemoveMall();
+        cscMakeTable_ImgReplace maketable_imgreplace = new cscMakeTable_ImgReplace();
+        cscMakeTable_ImgRemove maketable_imgremove = new cscMakeTable_ImgRemove();
         cscMakeTable_WebCol maketable_webcol = new cscMakeTable_WebCol();
 
         cscMakeTable_EssayForm maketable_essayform = new cscMakeTable_EssayForm();
@@ -81,6 +84,7 @@ namespace WelraLix.cscMakeTable
                     // 쇼핑몰 : 이 목록의 쇼핑몰마다 테이블을 만든다
                     maketable_querymall.MakeTable();
                     maketable_addmall.MakeTable();
+                    maketable_custset.MakeTable();
                     break;
                 case 3:
                     // 분류 : 분류명, 추가사이트 분류매핑
@@ -145,9 +149,11 @@ namespace WelraLix.cscMakeTable
                     maketable_lorvatra_init.MakeTableCommon(GetMallList(), 1, 2);
                     break;
                 case 10:
-                    // 중점상품, 이미지 제외, 웹수집
+                    // 중점상품, 이미지 제외, 이미지 교체, 웹수집
                     maketable_bestprod.MakeTable();
                     maketable_imgremovemall.MakeTable();
+                    maketable_imgreplace.MakeTable();
+                    maketable_imgremove.MakeTable();
                     foreach (ListViewItem item in GetMallList().Items)
                     {
                         maketable_webcol.MakeTable(item.SubItems[1].Text, item.SubItems[2].Text);

@@ -6,8 +6,8 @@ using System.Data.SqlClient;
 namespace WelraLix.cscMakeTable
 {
     /// <summary>
-    /// Creates cgAddMall, which switches each shop on (1) or off (0) for the add numbers 1 to 3
-    /// (Add1Yes..Add3Yes), when it is missing.
+    /// Creates cgAddMall, which switches each shop on (1) or off (0) for the main site and the add
+    /// numbers 1 to 5 (Add0Yes..Add5Yes), when it is missing.
     /// </summary>
     class cscMakeTable_AddMall
     {
@@ -41,9 +41,12 @@ namespace WelraLix.cscMakeTable
                 sb.Append(" [CustID] [varchar](30) NOT NULL DEFAULT (''),");
                 sb.Append(" [MallKind] [varchar](10) NOT NULL DEFAULT (''),");
                 sb.Append(" [MallID] [varchar](30) NOT NULL DEFAULT (''),");
+                sb.Append(" [Add0Yes] [tinyint] NOT NULL DEFAULT (0),");
                 sb.Append(" [Add1Yes] [tinyint] NOT NULL DEFAULT (0),");
                 sb.Append(" [Add2Yes] [tinyint] NOT NULL DEFAULT (0),");
                 sb.Append(" [Add3Yes] [tinyint] NOT NULL DEFAULT (0),");
+                sb.Append(" [Add4Yes] [tinyint] NOT NULL DEFAULT (0),");
+                sb.Append(" [Add5Yes] [tinyint] NOT NULL DEFAULT (0),");
                 sb.Append(" [CreateDate8] [char](8) NOT NULL DEFAULT (''),");
                 sb.Append(" [CreateDate] [smalldatetime] NULL,");
                 sb.Append(" [CreateOper] [varchar](12) NOT NULL DEFAULT (''),");
