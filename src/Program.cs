@@ -50,6 +50,7 @@ namespace WelraLix
         {
             switch (sForm)
             {
+                case "csfWebCol": return new csfWebCol();
                 default:
                     return new csfWel();
             }

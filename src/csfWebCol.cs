@@ -190,8 +190,8 @@ namespace WelraLix
             // -쿼리생성
             foreach (ListViewItem IteMall in lvwMainMall.CheckedItems)
             {
-                string sMallKind = IteMall.SubItems[1].Text.ToString().Trim();
-                string sMallID = IteMall.SubItems[2].Text.ToString().Trim();
+                string sMallKind = IteMall.SubItems[2].Text.ToString().Trim();
+                string sMallID = IteMall.SubItems[1].Text.ToString().Trim();
 
                 // iCnt is passed by ref, so numbering continues across malls instead of restarting
                 // for each one.
@@ -356,7 +356,7 @@ namespace WelraLix
             {
                 // -변수초기화
                 string sMallKind = lvwMainMall.SelectedItems[0].SubItems[2].Text.ToString().Trim();
-                // Kind and ID are read from subitems 2 and 1 here, the reverse of DisplayMain. The
+                // Kind and ID are read from subitems 2 and 1 (구분, 쇼핑몰), as in DisplayMain. The
                 // labels are then passed to the category queries.
                 string sMallID = lvwMainMall.SelectedItems[0].SubItems[1].Text.ToString().Trim();
 
