@@ -3,7 +3,7 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
+using System.Net;
 
 namespace WelraLix.cscWebCol
 {
@@ -35,8 +35,8 @@ namespace WelraLix.cscWebCol
             string sPattern = "<option\\b[^>]*?\\bvalue\\s*=\\s*(?:\"([^\"]*)\"|'([^']*)'|([^\\s>]+))[^>]*>(.*?)</option>";
             foreach (Match m in Regex.Matches(sHtml ?? string.Empty, sPattern, RegexOptions.IgnoreCase | RegexOptions.Singleline))
             {
-                string sValue = HttpUtility.HtmlDecode(m.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value).Trim();
-                string sDevTxt = HttpUtility.HtmlDecode(Regex.Replace(m.Groups[4].Value, "<[^>]*>", string.Empty)).Trim();
+                string sValue = WebUtility.HtmlDecode(m.Groups[1].Value + m.Groups[2].Value + m.Groups[3].Value).Trim();
+                string sDevTxt = WebUtility.HtmlDecode(Regex.Replace(m.Groups[4].Value, "<[^>]*>", string.Empty)).Trim();
 
                 Uri uriOpt = null;
                 if (uriProd != null)

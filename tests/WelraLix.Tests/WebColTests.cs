@@ -1,0 +1,438 @@
+using System;
+using System.Collections.Generic;
+using System.Data.SqlClient;
+using System.Linq;
+using System.Reflection;
+using System.Windows.Forms;
+using Microsoft.Win32;
+using WelraLix.cscWebCol;
+using Xunit;
+
+namespace WelraLix.Tests
+{
+    /// <summary>
+    /// The web-collection window (csfWebCol) through its own handlers, on malls and products made
+    /// here; needs the SQL Server stand-in. A page never loads under Mono, so what the page
+    /// step (webbMain_DocumentCompleted) hands on is put where it puts it (richMainHtml).
+    /// </summary>
+    public class WebColTests
+    {
+        public WebColTests()
+        {
+            SqlServerStandIn.EnsureStarted();
+            Program.SignIn();
+
+            Table("csCustSet", "CustID varchar(30), TransKind varchar(30), DeleteYes tinyint");
+            Table("cgQueryMall", "MallKind varchar(10), MallID varchar(30)");
+            Exec("insert [dbo].cgQueryMall (MallKind, MallID) values ('US', 'shopa')");
+            Exec("insert [dbo].cgQueryMall (MallKind, MallID) values ('US', 'shopb')");
+            Exec("insert [dbo].cgQueryMall (MallKind, MallID) values ('JP', 'shopc')");
+            Table("vwcgPriceCate", "Ccode1 varchar(30), Ccode2 varchar(30), Ccode3 varchar(30), Ccode4 varchar(30), Cname1 nvarchar(100), Cname2 nvarchar(100), Cname3 nvarchar(100), Cname4 nvarchar(100)");
+            Exec("insert [dbo].vwcgPriceCate values ('10', '1010', '', '', N'의류', N'셔츠', '', '')");
+            Exec("insert [dbo].vwcgPriceCate values ('20', '', '', '', N'신발', '', '', '')");
+            ProdTable("shopa", "US", "(101, 'http://shopa.test/p/101', '10', '1010', 1, 0)", "(102, 'http://shopa.test/p/102', '10', '1010', 0, 0)",
+                "(103, 'http://shopa.test/p/103', '20', '', 0, 1)", "(104, '', '20', '', 0, 0)");
+            ProdTable("shopb", "US", "(201, 'http://shopb.test/p/201', '10', '', 0, 0)");
+            foreach (string sMall in new[] { "_shopa_US", "_shopb_US" })
+            {
+                try { Exec("drop table [dbo].[cgWebCol" + sMall + "]"); } catch (SqlException) { }
+            }
+        }
+
+        [Fact]
+        public void LoadSetsTitleCombosAndTheEngineVersion()
+        {
+            using (csfWebCol f = Open())
+            {
+                Assert.Contains("웹수집 / 상품등록 ID : welra", f.Text);
+                Assert.Equal(new[] { "JP", "US" }, Values(Field<ComboBox>(f, "cboMainMallMallKindS")));
+                Assert.Equal("5", Field<ComboBox>(f, "cboMainMaxSec").SelectedValue);
+                Assert.Equal("all", Field<ComboBox>(f, "cboMainCcode1").SelectedValue);
+                using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION"))
+                {
+                    Assert.Equal(11001, rk.GetValue(AppDomain.CurrentDomain.FriendlyName));
+                }
+            }
+        }
+
+        [Fact]
+        public void MallsOfTheKindAndKeyword()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListView lvwMall = Field<ListView>(f, "lvwMainMall");
+                Field<ComboBox>(f, "cboMainMallMallKindS").SelectedValue = "US";
+                Call(f, "btnMain쇼핑몰보기_Click");
+                Assert.Equal(new[] { "1|shopa|US", "2|shopb|US" }, Rows(lvwMall, 0, 1, 2));
+
+                Field<TextBox>(f, "txtMainMallKeyword").Text = "b";
+                Call(f, "btnMain쇼핑몰보기_Click");
+                Assert.Equal(new[] { "1|shopb|US" }, Rows(lvwMall, 0, 1, 2));
+            }
+        }
+
+        [Fact]
+        public void CategoryCombosOfTheClickedMall()
+        {
+            using (csfWebCol f = Open())
+            {
+                ShowMalls(f);
+                Field<ListView>(f, "lvwMainMall").Items[0].Selected = true;
+                Call(f, "lvwMainMall_SelectedIndexChanged");
+                Assert.Equal("US", Field<Label>(f, "lblMainMallKind").Text);
+                Assert.Equal("shopa", Field<Label>(f, "lblMainMallID").Text);
+                Assert.Equal(new[] { "0", "10", "20" }, Values(Field<ComboBox>(f, "cboMainCcode1")));
+
+                Quiet(() => Field<ComboBox>(f, "cboMainCcode1").SelectedValue = "10");
+                Assert.Equal(new[] { "0", "1010" }, Values(Field<ComboBox>(f, "cboMainCcode2")));
+            }
+        }
+
+        [Fact]
+        public void ProductListOfTheCheckedMallsMakesTheirTables()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListView lvwMain = Field<ListView>(f, "lvwMain");
+                ShowMalls(f);
+                Call(f, "btnMain목록보기_Click");
+                Assert.Empty(lvwMain.Items);
+
+                CheckAllMalls(f);
+                Call(f, "btnMain목록보기_Click");
+                Assert.Equal(new[] { "1|US|shopa|101|http://shopa.test/p/101|O", "2|US|shopa|102|http://shopa.test/p/102|X",
+                    "3|US|shopa|103|http://shopa.test/p/103|X", "4|US|shopb|201|http://shopb.test/p/201|X" }, Rows(lvwMain, 0, 1, 2, 3, 11, 12));
+                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_shopb_US"));
+
+                Field<TextBox>(f, "txtMainProdIncS").Text = "102";
+                Field<TextBox>(f, "txtMainProdIncE").Text = "103";
+                Call(f, "btnMain목록보기_Click");
+                Assert.Equal(new[] { "102", "103" }, Rows(lvwMain, 3));
+
+                Call(f, "btnMain초기화_Click");
+                Assert.Equal(string.Empty, Field<TextBox>(f, "txtMainProdIncS").Text + Field<TextBox>(f, "txtMainProdIncE").Text);
+            }
+        }
+
+        [Fact]
+        public void RunCollectsPageByPageAndEnds()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListView lvwMain = Field<ListView>(f, "lvwMain");
+                ListProducts(f);
+                Assert.Equal(new[] { "선택된 항목이 없습니다." }, Said(f, "btnMain실행하기_Click"));
+
+                lvwMain.Items[0].Checked = true;
+                lvwMain.Items[3].Checked = true;
+                Call(f, "btnMain실행하기_Click");
+                Timer tmrWebCol = Field<Timer>(f, "tmrWebCol");
+                Assert.True(tmrWebCol.Enabled && Field<Timer>(f, "tmrWebColSec").Enabled);
+                Assert.Equal(5000, tmrWebCol.Interval);
+                tmrWebCol.Enabled = false;
+                Field<Timer>(f, "tmrWebColSec").Enabled = false;
+
+                // First tick: nothing opened yet, so nothing is saved; product 101 is opened.
+                Call(f, "tmrWebCol_Tick");
+                Assert.Equal("●", lvwMain.Items[0].SubItems[5].Text);
+                Assert.Equal("1", Field<TextBox>(f, "txtMainNo").Text);
+                Assert.Equal("101", Field<TextBox>(f, "txtMainProdInc").Text);
+                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_shopa_US"));
+
+                // What the page step leaves for the next tick, which saves it and opens 201.
+                Field<RichTextBox>(f, "richMainHtml").Text = "<div>Shirt 101</div>";
+                Call(f, "tmrWebCol_Tick");
+                Assert.Equal("<div>Shirt 101</div>", Scalar("select HtmlTxt from [dbo].cgWebCol_shopa_US where ProdInc = 101 and DevTxt = ''"));
+                Assert.Equal("http://shopa.test/p/101", Scalar("select Durl from [dbo].cgWebCol_shopa_US where ProdInc = 101"));
+                Assert.Equal("201", Field<TextBox>(f, "txtMainProdInc").Text);
+                Assert.Equal("shopb", Field<TextBox>(f, "txtMainMallID").Text);
+                Assert.Equal("●", lvwMain.Items[3].SubItems[5].Text);
+
+                Field<RichTextBox>(f, "richMainHtml").Text = "<div>201</div>";
+                Assert.Equal(new[] { "2건의 상품에 대한 웹분석이 완료 되었습니다." }, Said(f, "tmrWebCol_Tick"));
+                Assert.Equal(1L, Scalar("select count(*) from [dbo].cgWebCol_shopb_US where ProdInc = 201"));
+                Assert.Equal(0, (int)Field(f, "piWebColIndex"));
+
+                // The list now shows when the collected pages changed.
+                Call(f, "btnMain목록보기_Click");
+                Assert.NotEqual(string.Empty, lvwMain.Items[0].SubItems[6].Text);
+                Assert.Equal(string.Empty, lvwMain.Items[1].SubItems[6].Text);
+            }
+        }
+
+        [Fact]
+        public void StopEndsTheRunAndTheSecondsCounterWraps()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListProducts(f);
+                Field<ListView>(f, "lvwMain").Items[0].Checked = true;
+                Call(f, "btnMain실행하기_Click");
+                Call(f, "tmrWebColSec_Tick");
+                Assert.Equal("1초", Field<TextBox>(f, "txtMainSec").Text);
+                Field(f, "piWebColSec", 4);
+                Call(f, "tmrWebColSec_Tick");
+                Assert.Equal("0초", Field<TextBox>(f, "txtMainSec").Text);
+
+                Field(f, "piWebColIndex", 1);
+                Assert.Equal(new[] { "정상적으로 실행이 중단되었습니다." }, Said(f, "btnMain실행중단_Click"));
+                Assert.False(Field<Timer>(f, "tmrWebCol").Enabled || Field<Timer>(f, "tmrWebColSec").Enabled);
+                Assert.Equal(0, (int)Field(f, "piWebColIndex"));
+            }
+        }
+
+        [Fact]
+        public void SelectRangeChecksRowsByPosition()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListView lvwMain = Field<ListView>(f, "lvwMain");
+                ListProducts(f);
+                Field<TextBox>(f, "txtMainNoS").Text = "2";
+                Call(f, "btnMain선택하기_Click");
+                Assert.Equal(new[] { false, true, true, true }, lvwMain.Items.Cast<ListViewItem>().Select(i => i.Checked).ToArray());
+
+                Field<TextBox>(f, "txtMainNoS").Text = "";
+                Field<TextBox>(f, "txtMainNoE").Text = "1";
+                Call(f, "btnMain선택하기_Click");
+                Assert.Equal(new[] { true, false, false, false }, lvwMain.Items.Cast<ListViewItem>().Select(i => i.Checked).ToArray());
+
+                Call(f, "btnMainNo초기화_Click");
+                Assert.Equal(new[] { "선택하실 구간을 입력해주세요" }, Said(f, "btnMain선택하기_Click"));
+            }
+        }
+
+        [Fact]
+        public void OptionsReadOffAPageAreListed()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListProducts(f);
+                string sErr = null;
+                Quiet(() => new cscWebCol.cscWebCol().SaveDevTxtDurl("US", "shopa", "101",
+                    "<select><option value=\"\">Choose</option><option value=\"/p/101?c=red\">Red</option>" +
+                    "<option value=\"12\">Size 12</option><OPTION value=http://shopa.test/p/101-blue>Blue</OPTION></select>", out sErr));
+                Assert.Equal(string.Empty, sErr);
+
+                Assert.Equal(new[] { "옵션 수집이 완료되었습니다." }, Said(f, "btnMain옵션수집_Click"));
+                Call(f, "btnMain옵션목록_Click");
+                Assert.Equal(new[] { "1|101|Blue|http://shopa.test/p/101-blue", "2|101|Red|http://shopa.test/p/101?c=red" },
+                    Rows(Field<ListView>(f, "lvwMain"), 0, 3, 4, 11));
+            }
+        }
+
+        [Fact]
+        public void ColumnClicksSortAndCheckAll()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListView lvwMain = Field<ListView>(f, "lvwMain");
+                ListProducts(f);
+                Call(f, "lvwMain_ColumnClick", new ColumnClickEventArgs(3));
+                Call(f, "lvwMain_ColumnClick", new ColumnClickEventArgs(3));
+                Assert.Equal(new[] { "201", "103", "102", "101" }, Rows(lvwMain, 3));
+
+                Call(f, "lvwMainMall_ColumnClick", new ColumnClickEventArgs(0));
+                Assert.Empty(Field<ListView>(f, "lvwMainMall").CheckedItems);
+                Call(f, "lvwMainMall_ColumnClick", new ColumnClickEventArgs(0));
+                Assert.Equal(2, Field<ListView>(f, "lvwMainMall").CheckedItems.Count);
+            }
+        }
+
+        [Theory]
+        [InlineData("", true, "페이지내용없음")]
+        [InlineData("<h1>Access Denied</h1>You don't have permission", true, "접속차단(Access Denied)")]
+        [InlineData("<div>Shirt</div>", false, "")]
+        public void StopRuleOfALoadedPage(string sHtml, bool bStop, string sReason)
+        {
+            string sErrTxt;
+            Assert.Equal(bStop, new cscWebColStopSetting().WebColStopYes("US", "shopa", sHtml, out sErrTxt));
+            Assert.Equal(sReason, sErrTxt);
+        }
+
+        [Fact]
+        public void SavingACollectedRowInsertsThenUpdatesByProductAndOption()
+        {
+            cscWebColSave webcolsave = new cscWebColSave();
+            string sErr = null;
+            Quiet(() =>
+            {
+                new cscMakeTable.cscMakeTable_WebCol().MakeTable("US", "shopa");
+                webcolsave.SaveMain("prod", "US", "shopa", "", "", "http://x", "<p>none</p>", out sErr);
+                webcolsave.SaveMain("prod", "US", "shopa", "101", "", "http://shopa.test/p/101", "<p>one</p>", out sErr);
+                webcolsave.SaveMain("option", "US", "shopa", "101", "Red", "http://shopa.test/p/101?c=red", "<p>red</p>", out sErr);
+                webcolsave.SaveMain("prod", "US", "shopa", "101", "", "http://shopa.test/p/101b", "<p>two</p>", out sErr);
+            });
+
+            Assert.Equal(string.Empty, sErr);
+            Assert.Equal(2L, Scalar("select count(*) from [dbo].cgWebCol_shopa_US"));
+            Assert.Equal("<p>two</p>|http://shopa.test/p/101b|prod|welra|MALL|US|shopa",
+                Scalar("select HtmlTxt + '|' + Durl + '|' + ModifyOper + '|' + CustID + '|' + ServiceID + '|' + MallKind + '|' + MallID from [dbo].cgWebCol_shopa_US where ProdInc = 101 and DevTxt = ''"));
+            Assert.Equal("<p>red</p>|option", Scalar("select HtmlTxt + '|' + CreateOper from [dbo].cgWebCol_shopa_US where DevTxt = 'Red'"));
+
+            Quiet(() => webcolsave.SaveMain("prod", "US", "shopa", "102", "", "u", "<p>\"q\" it's\r\n</p>", out sErr));
+            Assert.Equal("<p>^q^ it^s</p>", Scalar("select HtmlTxt from [dbo].cgWebCol_shopa_US where ProdInc = 102"));
+        }
+
+        // ---- helpers ----
+
+        private static csfWebCol Open()
+        {
+            csfWebCol f = (csfWebCol)Program.GetForm("csfWebCol", new string[0]);
+            Quiet(() => { f.Show(); Application.DoEvents(); });
+            return f;
+        }
+
+        private static void ShowMalls(csfWebCol f)
+        {
+            Field<ComboBox>(f, "cboMainMallMallKindS").SelectedValue = "US";
+            Call(f, "btnMain쇼핑몰보기_Click");
+        }
+
+        private static void CheckAllMalls(csfWebCol f)
+        {
+            foreach (ListViewItem lvi in Field<ListView>(f, "lvwMainMall").Items) lvi.Checked = true;
+        }
+
+        private static void ListProducts(csfWebCol f)
+        {
+            ShowMalls(f);
+            CheckAllMalls(f);
+            Call(f, "btnMain목록보기_Click");
+        }
+
+        private static void ProdTable(string sMallID, string sMallKind, params string[] asRows)
+        {
+            string sTable = "cgProdMain_" + sMallID + "_" + sMallKind;
+            Table(sTable, "ProdInc bigint, PurlD nvarchar(1000), Ccode1 varchar(30), Ccode2 varchar(30), Ccode3 varchar(30) default '', Ccode4 varchar(30) default '', DetailYes tinyint, TransYes tinyint");
+            foreach (string sRow in asRows)
+            {
+                Exec("insert [dbo]." + sTable + " (ProdInc, PurlD, Ccode1, Ccode2, DetailYes, TransYes) values " + sRow);
+            }
+        }
+
+        private static T Field<T>(object o, string sName)
+        {
+            return (T)Field(o, sName);
+        }
+
+        private static object Field(object o, string sName)
+        {
+            return o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
+        }
+
+        private static void Field(object o, string sName, object oValue)
+        {
+            o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, oValue);
+        }
+
+        /// <summary>Runs a handler of the window; a message box on the way fails the test.</summary>
+        private static void Call(object o, string sHandler, EventArgs e = null)
+        {
+            Quiet(() => Invoke(o, sHandler, e));
+        }
+
+        /// <summary>Runs a handler of the window and returns the texts of its message boxes.</summary>
+        private static string[] Said(object o, string sHandler)
+        {
+            return Boxes(() => Invoke(o, sHandler, null));
+        }
+
+        private static void Invoke(object o, string sHandler, EventArgs e)
+        {
+            MethodInfo mi = o.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
+            try
+            {
+                mi.Invoke(o, new object[] { o, e ?? EventArgs.Empty });
+            }
+            catch (TargetInvocationException ex)
+            {
+                throw ex.InnerException;
+            }
+        }
+
+        private static void Quiet(Action act)
+        {
+            string[] asBox = Boxes(act);
+            if (asBox.Length > 0)
+            {
+                throw new Xunit.Sdk.XunitException("message box: " + string.Join(" / ", asBox));
+            }
+        }
+
+        private static string[] Values(ComboBox cbo)
+        {
+            return cbo.Items.Cast<System.Data.DataRowView>().Select(i => i[cbo.ValueMember].ToString()).ToArray();
+        }
+
+        private static string[] Rows(ListView lvw, params int[] aiCol)
+        {
+            return lvw.Items.Cast<ListViewItem>().Select(i => string.Join("|", aiCol.Select(c => i.SubItems[c].Text))).ToArray();
+        }
+
+        /// <summary>
+        /// Runs the action and closes every message box it opens (Mono's boxes are forms that a
+        /// timer of this thread sees during their modal loop); returns their texts.
+        /// </summary>
+        private static string[] Boxes(Action act)
+        {
+            List<string> alText = new List<string>();
+            Timer tmr = new Timer { Interval = 50 };
+            tmr.Tick += (s, e) =>
+            {
+                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
+                {
+                    FieldInfo fi = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
+                    alText.Add(fi == null ? box.Text : (string)fi.GetValue(box));
+                    box.Close();
+                }
+            };
+            tmr.Start();
+            try
+            {
+                act();
+            }
+            finally
+            {
+                tmr.Stop();
+                tmr.Dispose();
+            }
+            return alText.ToArray();
+        }
+
+        private static object Scalar(string sql)
+        {
+            cscDB.cscDB db = new cscDB.cscDB();
+            SqlConnection sconn = db.Open("welra");
+            try
+            {
+                object o = new SqlCommand(sql, sconn).ExecuteScalar();
+                return o is int ? (long)(int)o : o;
+            }
+            finally
+            {
+                db.Close(sconn);
+            }
+        }
+
+        private static void Table(string sTable, string sColumns)
+        {
+            try { Exec("drop table [dbo].[" + sTable + "]"); } catch (SqlException) { }
+            Exec("create table [dbo].[" + sTable + "] (" + sColumns + ")");
+        }
+
+        private static void Exec(string sql)
+        {
+            cscDB.cscDB db = new cscDB.cscDB();
+            SqlConnection sconn = db.Open("welra");
+            try
+            {
+                new SqlCommand(sql, sconn).ExecuteNonQuery();
+            }
+            finally
+            {
+                db.Close(sconn);
+            }
+        }
+    }
+}
