@@ -89,6 +89,8 @@ namespace WelraLix
                     return new csfLorvaTra();
                 case "csfDataLab":
                     return new csfDataLab();
+                case "csfWebCol":
+                    return new csfWebCol();
                 default:
                     return new csfWel();
             }
