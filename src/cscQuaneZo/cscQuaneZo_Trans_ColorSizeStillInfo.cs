@@ -719,7 +719,7 @@ namespace WelraLix.cscQuaneZo
                         // sLrprice, sSrprice, sPrate, sDeliveryFee, sCustoms, sAddTax and sProfit
                         // are passed by ref. Any changes made for one size carry into every later
                         // size.
-                        pricecorrect.GetSrprice(sAddNum, sPkind, sMallKind, sMallID, sProdInc, sCcode1, sCcode2, sCcode3, sCcode4, sPname, sBrand, sNation, sCcode, sScode,
+                        pricecorrect.GetSrprice(sAddNum, sPkind, sMallKind, sMallID, sProdInc, sCcode1, sCcode2, sCcode3, sCcode4, sPname, sNation, sCcode, sScode,
                                                 sOpenName, ref sLrprice, ref sSrprice, sLprice, sSprice, ref sLpriceV, ref sSpriceV, sShipping, sTrate, sExchangeRate, ref sPrate, ref sDeliveryFee, ref sCustoms, ref sAddTax, sCrate, sCstdD, sCstdK, sCstdType, ref sProfit, sDrate, sDadd, sKrate, sKadd,
                                                 sCDrateP, sCDrateM, sCDrateS, sCDrateF, sCDaddP, sCDaddM, sCDaddS, sCDaddF, sCKrateP, sCKrateM, sCKrateS, sCKrateF, sCKaddP, sCKaddM, sCKaddS, sCKaddF,
                                                 ref iErrCnt, out sSizeSLPriceRvalue, out sSizeSSPriceRvalue, out sSizeSvaule, bPriceCalViewYes, ref sbPriceCorrect);
