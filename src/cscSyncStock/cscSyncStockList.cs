@@ -10,6 +10,7 @@ namespace WelraLix.cscSyncStock
     /// </summary>
     class cscSyncStockList
     {
+        cscLogin login = new cscLogin();
         cscMallID mallid = new cscMallID();
         cscMsgBox msgbox = new cscMsgBox();
         cscDB.cscDB db = new cscDB.cscDB();
@@ -73,6 +74,5 @@ namespace WelraLix.cscSyncStock
             return sUrl.Length > 1 ? sUrl : string.Empty;
         }
 
-        cscLogin login = new cscLogin();
     }
 }
