@@ -73,6 +73,5 @@ namespace WelraLix.cscSyncStock
             string sUrl = (sPurl ?? string.Empty).Trim();
             return sUrl.Length > 1 ? sUrl : string.Empty;
         }
-
     }
 }
