@@ -5,7 +5,7 @@ namespace WelraLix.cscSyncCate
 {
     class cscSyncCateStorm
     {
-        cscDB.cscDBMSSQL dbmssql = new cscDB.cscDBMSSQL();
+        cscDB.cscDB dbmssql = new cscDB.cscDB();
         cscCommon.cscLogin login = new cscCommon.cscLogin();
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
         /// <summary>

@@ -17,7 +17,7 @@ namespace WelraLix.cscSyncStock
 	class cscSyncStockListStorm
 	{
 		private cscDB.cscDB db = new cscDB.cscDB();
-		private cscDBMSSQL dbmssql = new cscDBMSSQL();
+		private cscDB.cscDB dbmssql = new cscDB.cscDB();
 		private cscCommon.cscCommon common = new cscCommon.cscCommon();
 		private cscLogin login = new cscLogin();
 		private cscMsgBox msgbox = new cscMsgBox();

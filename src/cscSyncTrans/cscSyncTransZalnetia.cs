@@ -15,7 +15,7 @@ namespace WelraLix.cscSyncTrans
     class cscSyncTransZalnetia
     {
         cscDB.cscDB db = new cscDB.cscDB();
-        cscDB.cscDBMSSQL dbmssql = new cscDB.cscDBMSSQL();
+        cscDB.cscDB dbmssql = new cscDB.cscDB();
         cscCommon.cscLogin login = new cscCommon.cscLogin();
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
 
