@@ -15,7 +15,15 @@ namespace WelraLix.cscCommon
         /// </summary>
         public void Notepad(string sData)
         {
-            string sPath = Path.Combine(Path.GetTempPath(), "WelraLix_" + System.DateTime.Now.ToString("yyyyMMddHHmmss") + ".txt");
+            NotepadMain(sData, "WelraLix_" + System.DateTime.Now.ToString("yyyyMMddHHmmss"));
+        }
+
+        /// <summary>
+        /// As Notepad, with the file (and window) named after sTitle.
+        /// </summary>
+        public void NotepadMain(string sData, string sTitle)
+        {
+            string sPath = Path.Combine(Path.GetTempPath(), sTitle + ".txt");
             File.WriteAllText(sPath, sData ?? string.Empty, Encoding.UTF8);
 
             Form frm = new Form();

@@ -367,6 +367,53 @@ namespace WelraLix.cscTakeCommon
                                                       "MAKER", "SKU", "OPTION", "SIZE", "IMG", "MEMO", "STORY" };
 
         /// <summary>
+        /// One colour of a collected product as a tagged row ([COLOR]..[/COLOR][NAME]..[/NAME]
+        /// [IMG1]..[/IMG1] ... [PRICEE]..[/PRICEE]); with bTrimYes every value is trimmed.
+        /// </summary>
+        public string GetFlagColor(string sMallKind, string sMallID, string sColorSet, string sProdName,
+            string sImg1, string sImg2, string sImg3, string sImg4, string sImg5, string sImg6, string sImg7,
+            string sImg8, string sImg9, string sImg10, string sImg11, string sImg12, string sModelNo,
+            string sRefer, string sImgNoneYN, string sPriceF, string sPriceE, bool bTrimYes)
+        {
+            string[] asValue = { sMallKind, sMallID, sColorSet, sProdName, sImg1, sImg2, sImg3, sImg4, sImg5,
+                                 sImg6, sImg7, sImg8, sImg9, sImg10, sImg11, sImg12, sModelNo, sRefer,
+                                 sImgNoneYN, sPriceF, sPriceE };
+            return GetFlagRow(asColorTag, asValue, bTrimYes);
+        }
+
+        /// <summary>
+        /// One size of a colour as a tagged row ([COLOR]..[/COLOR][SIZE]..[/SIZE][QTY]..[/QTY] ...);
+        /// with bTrimYes every value is trimmed.
+        /// </summary>
+        public string GetFlagSize(string sMallKind, string sMallID, string sColorSet, string sModelNo,
+            string sSizeName, string sSizeQty, string sPriceF, string sPriceE, string sSizeGubn,
+            string sStockYN, string sStockMsg, bool bTrimYes)
+        {
+            string[] asValue = { sMallKind, sMallID, sColorSet, sModelNo, sSizeName, sSizeQty, sPriceF, sPriceE,
+                                 sSizeGubn, sStockYN, sStockMsg };
+            return GetFlagRow(asSizeTag, asValue, bTrimYes);
+        }
+
+        private string GetFlagRow(string[] asTag, string[] asValue, bool bTrimYes)
+        {
+            StringBuilder sb = new StringBuilder();
+            for (int i = 0; i < asTag.Length; i++)
+            {
+                string sValue = asValue[i] ?? string.Empty;
+                if (bTrimYes) { sValue = sValue.Trim(); }
+                sb.Append("[" + asTag[i] + "]" + sValue + "[/" + asTag[i] + "]");
+            }
+            return sb.ToString();
+        }
+
+        private static readonly string[] asColorTag = { "MALLKIND", "MALLID", "COLOR", "NAME", "IMG1", "IMG2", "IMG3",
+                                                        "IMG4", "IMG5", "IMG6", "IMG7", "IMG8", "IMG9", "IMG10", "IMG11",
+                                                        "IMG12", "MODELNO", "REFER", "IMGNONE", "PRICEF", "PRICEE" };
+
+        private static readonly string[] asSizeTag = { "MALLKIND", "MALLID", "COLOR", "MODELNO", "SIZE", "QTY", "PRICEF",
+                                                       "PRICEE", "SIZEGUBN", "STOCKYN", "STOCKMSG" };
+
+        /// <summary>
         /// Lists the rows of GetFlagSet: number, then ID, name, original price, sale price, maker,
         /// SKU, options, sizes, image, memo and story (sub-items 1 to 11). Empty slots are skipped.
         /// </summary>

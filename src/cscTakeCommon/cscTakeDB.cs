@@ -19,10 +19,24 @@ namespace WelraLix.cscTakeCommon
         /// </summary>
         public void GetNationByProdInc(string sMallKind, string sMallID, string sProdInc, out string sNation)
         {
-            sNation = string.Empty;
+            sNation = GetProdMainValue(sMallKind, sMallID, sProdInc, "Nation", "원산지 가져오기");
+        }
+
+        /// <summary>
+        /// The product name (PnameD) of the product in cgProdMain_ID_KIND; empty when there is no
+        /// such product.
+        /// </summary>
+        public void GetPnameDByProdInc(string sMallKind, string sMallID, string sProdInc, out string sPname)
+        {
+            sPname = GetProdMainValue(sMallKind, sMallID, sProdInc, "PnameD", "상품명 가져오기");
+        }
+
+        private string GetProdMainValue(string sMallKind, string sMallID, string sProdInc, string sColName, string sWhat)
+        {
+            string sValue = string.Empty;
             string sLoginID = login.GetLoginID();
             string sDBO = db.GetDBO(sLoginID);
-            string sqlString = "select top 1 Nation from [" + sDBO + "].cgProdMain" + mallid.GetMallKindID(sMallKind, sMallID) + " where ProdInc = @ProdInc";
+            string sqlString = "select top 1 " + sColName + " from [" + sDBO + "].cgProdMain" + mallid.GetMallKindID(sMallKind, sMallID) + " where ProdInc = @ProdInc";
             try
             {
                 SqlConnection sconn = db.Open(sLoginID);
@@ -32,15 +46,16 @@ namespace WelraLix.cscTakeCommon
                 SqlDataReader rdr = sCmd.ExecuteReader();
                 if (rdr.Read())
                 {
-                    sNation = rdr["Nation"].ToString().Trim();
+                    sValue = rdr[sColName].ToString().Trim();
                 }
                 rdr.Close();
                 db.Close(sconn);
             }
             catch (Exception ex)
             {
-                msgbox.Error("원산지 가져오기:Query:" + sqlString, ex, true);
+                msgbox.Error(sWhat + ":Query:" + sqlString, ex, true);
             }
+            return sValue;
         }
     }
 }

@@ -10,12 +10,12 @@ namespace WelraLix.garvanexArk
         #region "공용객체선언"
 
         WelraLix.garvanexTakePrice.garvanexTakePrice_C tprice_C = new WelraLix.garvanexTakePrice.garvanexTakePrice_C();
-        WelraLix.garvanexCommon.garvanexCommon common = new WelraLix.garvanexCommon.garvanexCommon();
-        WelraLix.garvanexTakeCommon.garvanexTakeHtml thtml = new WelraLix.garvanexTakeCommon.garvanexTakeHtml();
+        WelraLix.cscCommon.cscCommon common = new WelraLix.cscCommon.cscCommon();
+        WelraLix.cscTakeCommon.cscTakeHtml thtml = new WelraLix.cscTakeCommon.cscTakeHtml();
         WelraLix.garvanexTakeHtmlMall.garvanexTakeHtmlMall_C thtml_C = new WelraLix.garvanexTakeHtmlMall.garvanexTakeHtmlMall_C();
-        WelraLix.garvanexTakeCommon.garvanexTakeCommon tcommon = new WelraLix.garvanexTakeCommon.garvanexTakeCommon();
-        WelraLix.garvanexTakeCommon.garvanexTakeArray tarray = new WelraLix.garvanexTakeCommon.garvanexTakeArray();
-        WelraLix.garvanexCommon.garvanexLogin login = new WelraLix.garvanexCommon.garvanexLogin();
+        WelraLix.cscTakeCommon.cscTakeCommon tcommon = new WelraLix.cscTakeCommon.cscTakeCommon();
+        WelraLix.cscTakeCommon.cscTakeArray tarray = new WelraLix.cscTakeCommon.cscTakeArray();
+        WelraLix.cscCommon.cscLogin login = new WelraLix.cscCommon.cscLogin();
         garvanexArkMain_Save arkmain_save = new garvanexArkMain_Save();
         WelraLix.garvanexTakeHtmlMall.garvanexTakeHtmlMall_C thtmlmall_C = new WelraLix.garvanexTakeHtmlMall.garvanexTakeHtmlMall_C();
 

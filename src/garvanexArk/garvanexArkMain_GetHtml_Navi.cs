@@ -8,8 +8,8 @@ namespace WelraLix.garvanexArk
     {
         private bool pbCompleteYes = false;
 
-        WelraLix.garvanexTakeCommon.garvanexTakeCommon tcommon = new WelraLix.garvanexTakeCommon.garvanexTakeCommon();
-        WelraLix.garvanexCommon.garvanexSystemInfo systeminfo = new WelraLix.garvanexCommon.garvanexSystemInfo();
+        WelraLix.cscTakeCommon.cscTakeCommon tcommon = new WelraLix.cscTakeCommon.cscTakeCommon();
+        WelraLix.cscCommon.cscSystemInfo systeminfo = new WelraLix.cscCommon.cscSystemInfo();
 
         /// <summary>
         /// Loads sPurl and returns the page body with single quotes turned into "^"; on an

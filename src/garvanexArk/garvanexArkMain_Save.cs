@@ -12,15 +12,15 @@ namespace WelraLix.garvanexArk
 
         #region "공용객체선언"
 
-        WelraLix.garvanexCommon.garvanexCommon common = new WelraLix.garvanexCommon.garvanexCommon();
-        WelraLix.garvanexCommon.garvanexField field = new WelraLix.garvanexCommon.garvanexField();
+        WelraLix.cscCommon.cscCommon common = new WelraLix.cscCommon.cscCommon();
+        WelraLix.cscCommon.cscField field = new WelraLix.cscCommon.cscField();
         garvanexArkMain_DataSE arkmain_datase = new garvanexArkMain_DataSE();
         garvanexArkMain_ProdCode arkmain_prodcode = new garvanexArkMain_ProdCode();
-        WelraLix.garvanexCommon.garvanexLogin login = new WelraLix.garvanexCommon.garvanexLogin();
-        WelraLix.garvanexDB.garvanexDB db = new WelraLix.garvanexDB.garvanexDB();
-        WelraLix.garvanexCommon.garvanexMsgBox msgbox = new WelraLix.garvanexCommon.garvanexMsgBox();
-        WelraLix.garvanexCommon.garvanexMallID mallid = new WelraLix.garvanexCommon.garvanexMallID();
-        WelraLix.garvanexTakeCommon.garvanexTakeCommon tcommon = new WelraLix.garvanexTakeCommon.garvanexTakeCommon();
+        WelraLix.cscCommon.cscLogin login = new WelraLix.cscCommon.cscLogin();
+        WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
+        WelraLix.cscCommon.cscMsgBox msgbox = new WelraLix.cscCommon.cscMsgBox();
+        WelraLix.cscCommon.cscMallID mallid = new WelraLix.cscCommon.cscMallID();
+        WelraLix.cscTakeCommon.cscTakeCommon tcommon = new WelraLix.cscTakeCommon.cscTakeCommon();
 
         #endregion
 

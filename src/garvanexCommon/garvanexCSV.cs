@@ -16,10 +16,10 @@ namespace WelraLix.garvanexCommon
     /// </summary>
     class garvanexCSV
     {
-        private garvanexCommon common = new garvanexCommon();
-        private garvanexMallID mallid = new garvanexMallID();
-        private garvanexMsgBox msgbox = new garvanexMsgBox();
-        private garvanexNotepad notepad = new garvanexNotepad();
+        private cscCommon.cscCommon common = new cscCommon.cscCommon();
+        private cscCommon.cscMallID mallid = new cscCommon.cscMallID();
+        private cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
+        private cscCommon.cscNotepad notepad = new cscCommon.cscNotepad();
 
         /// <summary>
         /// Removes commas entirely so the value cannot split a CSV line. For example, "1,200"

@@ -1,15 +1,15 @@
 using System;
 using System.Text;
 
-using WelraLix.garvanexTakeCommon;
-using WelraLix.garvanexMall;
+using WelraLix.cscTakeCommon;
+using WelraLix.cscMall;
 
 namespace WelraLix.garvanexMySelf
 {
     class garvanexMySelf_Main_ProductName
     {
-        garvanexTakeCommon.garvanexTakeCommon tcommon = new garvanexTakeCommon.garvanexTakeCommon();
-        garvanexMall.garvanexMallPname_Get mallPname_Get = new garvanexMallPname_Get();
+        cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
+        cscMall.cscMallPname_Get mallPname_Get = new cscMallPname_Get();
 
         public void GetProductName_MySelf(string sMallKind, string sMallID, string sProdInc, 
             string sPnameD, string sPnameSrc,

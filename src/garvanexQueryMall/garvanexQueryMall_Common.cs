@@ -11,8 +11,8 @@ namespace WelraLix.garvanexQueryMall
     /// </summary>
     class garvanexQueryMall_Common
     {
-        WelraLix.garvanexTakeCommon.garvanexTakeCommon tcommon = new WelraLix.garvanexTakeCommon.garvanexTakeCommon();
-        WelraLix.garvanexCommon.garvanexLogin login = new WelraLix.garvanexCommon.garvanexLogin();
+        WelraLix.cscTakeCommon.cscTakeCommon tcommon = new WelraLix.cscTakeCommon.cscTakeCommon();
+        WelraLix.cscCommon.cscLogin login = new WelraLix.cscCommon.cscLogin();
 
         /// <summary>
         /// The byte count is compared with one limit, but the cut is by characters to iOptLenX. The

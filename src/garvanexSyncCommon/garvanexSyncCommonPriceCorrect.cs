@@ -13,12 +13,12 @@ namespace WelraLix.garvanexSyncCommon
     /// </summary>
     class garvanexSyncCommonPriceCorrect
     {
-        WelraLix.garvanexCommon.garvanexCommon common = new WelraLix.garvanexCommon.garvanexCommon();
-        WelraLix.garvanexSyncTrans.garvanexSyncTransSetting synctranssetting = new WelraLix.garvanexSyncTrans.garvanexSyncTransSetting();
-        WelraLix.garvanexCommon.garvanexLogin login = new WelraLix.garvanexCommon.garvanexLogin();
-        WelraLix.garvanexTakeCommon.garvanexTakeCommon tcommon = new WelraLix.garvanexTakeCommon.garvanexTakeCommon();
-        WelraLix.garvanexSetting.garvanexSettingPrice settingprice = new WelraLix.garvanexSetting.garvanexSettingPrice();
-        WelraLix.garvanexSetting.garvanexSettingMall settingmall = new WelraLix.garvanexSetting.garvanexSettingMall();
+        WelraLix.cscCommon.cscCommon common = new WelraLix.cscCommon.cscCommon();
+        WelraLix.cscSyncTrans.cscSyncTransSetting synctranssetting = new WelraLix.cscSyncTrans.cscSyncTransSetting();
+        WelraLix.cscCommon.cscLogin login = new WelraLix.cscCommon.cscLogin();
+        WelraLix.cscTakeCommon.cscTakeCommon tcommon = new WelraLix.cscTakeCommon.cscTakeCommon();
+        WelraLix.cscPrice.cscPriceCorrectSetting settingprice = new WelraLix.cscPrice.cscPriceCorrectSetting();
+        WelraLix.cscSetting.cscSettingMall settingmall = new WelraLix.cscSetting.cscSettingMall();
 
         /// <summary>
         /// Picks one of three formulas from the price settings. The delivery-fee mode is checked

@@ -3,13 +3,13 @@ using System.Net;
 using System.Windows.Forms;
 
 using WelraLix.garvanexVari;
-using WelraLix.garvanexTakeCommon;
+using WelraLix.cscTakeCommon;
 
 namespace WelraLix.garvanexVision
 {
     class garvanexVision_Step3_ImgDown
     {
-        garvanexTakeCommon.garvanexTakeCommon tcommon = new garvanexTakeCommon.garvanexTakeCommon();
+        cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
 
         public void ImgDown_Vision(ComboBox cboDriver, string sImgUrl, out string sVisionPath, out bool bImgDownDone)
         {

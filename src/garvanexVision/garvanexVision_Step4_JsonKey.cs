@@ -9,8 +9,8 @@ namespace WelraLix.garvanexVision
 {
     class garvanexVision_Step4_JsonKey
     {
-        garvanexLogin login = new garvanexLogin();
-        garvanexMsgBox msgbox = new garvanexMsgBox();
+        cscCommon.cscLogin login = new cscCommon.cscLogin();
+        cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
 
         garvanexVision_Step4_JsonKey_Setting vision_Step4_JsonKey_Setting
             = new garvanexVision_Step4_JsonKey_Setting();

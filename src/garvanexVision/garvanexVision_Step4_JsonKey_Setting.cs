@@ -4,7 +4,7 @@ namespace WelraLix.garvanexVision
 {
     class garvanexVision_Step4_JsonKey_Setting
     {
-        garvanexLogin login = new garvanexLogin();
+        cscCommon.cscLogin login = new cscCommon.cscLogin();
 
         public void GetFname_JsonKey(out string sJsonKeyFname)
         {

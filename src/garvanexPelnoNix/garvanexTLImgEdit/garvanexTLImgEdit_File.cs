@@ -12,7 +12,7 @@ namespace WelraLix.garvanexPelnoNix.garvanexTLImgEdit
     {
         public static string gsFilePath_TreeLogoMain = string.Empty;
 
-        garvanexLogin login = new garvanexLogin();
+        cscCommon.cscLogin login = new cscCommon.cscLogin();
         garvanexTLImgEdit_File_Setting tLImgEdit_File_Setting = new garvanexTLImgEdit_File_Setting();
         garvanexTLImgEdit_Main_Setting tLImgEdit_Main_Setting = new garvanexTLImgEdit_Main_Setting();
 

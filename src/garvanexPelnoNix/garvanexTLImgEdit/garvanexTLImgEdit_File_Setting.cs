@@ -4,7 +4,7 @@ namespace WelraLix.garvanexPelnoNix.garvanexTLImgEdit
 {
     class garvanexTLImgEdit_File_Setting
     {
-        garvanexLogin login = new garvanexLogin();
+        cscCommon.cscLogin login = new cscCommon.cscLogin();
 
         public void GetUrl_ImgEdit_Main(out string sUrl)
         {

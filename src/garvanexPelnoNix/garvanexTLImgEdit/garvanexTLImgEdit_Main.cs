@@ -5,16 +5,16 @@ using System.IO;
 using System.Text;
 
 using WelraLix.garvanexCommon;
-using WelraLix.garvanexTakeCommon;
+using WelraLix.cscTakeCommon;
 using WelraLix.garvanexImgMain;
 
 namespace WelraLix.garvanexPelnoNix.garvanexTLImgEdit
 {
     class garvanexTLImgEdit_Main
     {
-        garvanexCommon.garvanexCommon common = new garvanexCommon.garvanexCommon();
-        garvanexTakeCommon.garvanexTakeCommon tcommon = new garvanexTakeCommon.garvanexTakeCommon();
-        garvanexTakeCommon.garvanexTakeDB takeDB = new garvanexTakeCommon.garvanexTakeDB();
+        cscCommon.cscCommon common = new cscCommon.cscCommon();
+        cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
+        cscTakeCommon.cscTakeDB takeDB = new cscTakeCommon.cscTakeDB();
 
         garvanexImgMain_ImgEditSave imgMain_ImgEditSave = new garvanexImgMain_ImgEditSave();
 

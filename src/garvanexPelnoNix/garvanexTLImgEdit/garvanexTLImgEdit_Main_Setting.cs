@@ -4,7 +4,7 @@ namespace WelraLix.garvanexPelnoNix.garvanexTLImgEdit
 {
     class garvanexTLImgEdit_Main_Setting
     {
-        garvanexLogin login = new garvanexLogin();
+        cscCommon.cscLogin login = new cscCommon.cscLogin();
 
         public bool MainLogoCustYes()
         {
