@@ -2,7 +2,7 @@ namespace WelraLix.cscMySolteDex
 {
     /// <summary>
     /// Test values of the shop transfer, used only with the development switch of the login
-    /// (MyCafeDevYes), when requests are built but not sent.
+    /// (MyCafeDevYes), so that a developer's sends show every field and stand out in the shop.
     /// </summary>
     class cscMySolteDex_TestData
     {

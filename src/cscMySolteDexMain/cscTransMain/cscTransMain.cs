@@ -7,22 +7,16 @@ namespace WelraLix.cscMySolteDexMain.cscTransMain
     /// </summary>
     class cscTransMain
     {
-        cscCommon.cscLogin login = new cscCommon.cscLogin();
         cscMySolteDexMain.cscTransCommon.cscTransCommon transcommon = new cscMySolteDexMain.cscTransCommon.cscTransCommon();
 
         /// <summary>
         /// Posts sSchema (a JSON array of one product) to the shop sCafeID: "Create" adds the
         /// product, any other kind updates it. sShopNo picks one shop of the account (empty: its
-        /// first). With the development switch of the login (MyCafeDevYes) nothing is sent and the
-        /// result is "[TM]" with the request. The result is that of cscTransCommon.Send.
+        /// first). The result is that of cscTransCommon.Send.
         /// </summary>
         public string TransMainPostCafe2(string sCUkind, string sCafeID, string sCafeKey, string sSchema, string sCustID,
             string sMallKind, string sMallID, string sProdInc, string sShopNo, string sDBO, string sDB)
         {
-            if (login.GetMyCafeDevYes())
-            {
-                return "HTTP:0\n[TM] 개발모드: 전송하지 않음(" + sCustID + ":" + sMallKind + ":" + sMallID + ":" + sProdInc + ")\n" + sSchema;
-            }
             string sPath = "products?mall_id=" + Uri.EscapeDataString(sCafeID ?? string.Empty);
             if (!string.IsNullOrEmpty(sShopNo))
             {
