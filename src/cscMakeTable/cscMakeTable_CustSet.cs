@@ -81,7 +81,7 @@ namespace WelraLix.cscMakeTable
             }
             db.Close(sconn);
 
-            maketable_common.MakeIndex(sTname, "ix_" + sTname + "_MallKindMallID", "MallKind,MallID");
+            maketable_common.MakeIndex(sTname, "ix_" + sTname + "_CustID", "CustID");
         }
     }
 }
