@@ -41,8 +41,7 @@ namespace WelraLix.cscCommon
         /// </summary>
         public void InitWeb(WebBrowser webb)
         {
-            webb.ScriptErrorsSuppressed = true;
-            webb.Navigate("about:blank");
+            Navigate(webb, "about:blank");
         }
 
         /// <summary>
@@ -50,8 +49,23 @@ namespace WelraLix.cscCommon
         /// </summary>
         public void NaviageUrl(WebBrowser webb, string sUrl)
         {
+            Navigate(webb, (sUrl ?? string.Empty).Trim().Length > 0 ? sUrl.Trim() : "about:blank");
+        }
+
+        /// <summary>
+        /// Under Mono a browser without an engine has no navigation until its window is first shown;
+        /// until then the address is not opened and the page stays blank.
+        /// </summary>
+        private void Navigate(WebBrowser webb, string sUrl)
+        {
             webb.ScriptErrorsSuppressed = true;
-            webb.Navigate((sUrl ?? string.Empty).Trim().Length > 0 ? sUrl.Trim() : "about:blank");
+            try
+            {
+                webb.Navigate(sUrl);
+            }
+            catch (NullReferenceException)
+            {
+            }
         }
     }
 }
