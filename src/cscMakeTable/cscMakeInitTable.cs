@@ -34,6 +34,10 @@ namespace WelraLix.cscMakeTable
         cscMakeTable_PriceShipping maketable_priceshipping = new cscMakeTable_PriceShipping();
         cscMakeTable_PriceWeight maketable_priceweight = new cscMakeTable_PriceWeight();
         cscMakeTable_AddPriceArrange maketable_addpricearrange = new cscMakeTable_AddPriceArrange();
+        cscMakeTable_PriceExchangeRate maketable_priceexchangerate = new cscMakeTable_PriceExchangeRate();
+        cscMakeTable_PricePnameShipping maketable_pricepnameshipping = new cscMakeTable_PricePnameShipping();
+        cscPrice.cscPriceExchangeRateSetting priceexchangeratesetting = new cscPrice.cscPriceExchangeRateSetting();
+        cscPrice.cscPricePnameShippingSetting pricepnameshippingsetting = new cscPrice.cscPricePnameShippingSetting();
 
         cscMakeTable_Prod maketable_prod = new cscMakeTable_Prod();
         cscMakeTable_Price maketable_price = new cscMakeTable_Price();
@@ -56,6 +60,8 @@ namespace WelraLix.cscMakeTable
 
         cscMakeTable_CBTFormat maketable_cbtformat = new cscMakeTable_CBTFormat();
         cscMakeTable_LorvaTra_Init maketable_lorvatra_init = new cscMakeTable_LorvaTra_Init();
+        cscMakeTable_OptCode maketable_optcode = new cscMakeTable_OptCode();
+        cscOptCode.cscOptCode_Setting optcode_setting = new cscOptCode.cscOptCode_Setting();
 
         cscMakeTable_BestProd maketable_bestprod = new cscMakeTable_BestProd();
         cscMakeTable_ImgRemoveMall maketable_imgremovemall = new cscMakeTable_ImgRemoveMall();
@@ -110,6 +116,15 @@ namespace WelraLix.cscMakeTable
                     {
                         maketable_addpricearrange.MakeTable(sAddNum);
                     }
+                    // 환율(TTS), 상품명 키워드별 쉬핑비 : 가격계산이 읽는 계정만
+                    if (priceexchangeratesetting.PriceExchangeRateYes())
+                    {
+                        maketable_priceexchangerate.MakeTable();
+                    }
+                    if (pricepnameshippingsetting.PricePnameShippingYes())
+                    {
+                        maketable_pricepnameshipping.MakeTable();
+                    }
                     break;
                 case 5:
                     // 쇼핑몰별 상품 (F)
@@ -147,6 +162,11 @@ namespace WelraLix.cscMakeTable
                     // CBT 전송
                     maketable_cbtformat.MakeTable(sAddNumCBT);
                     maketable_lorvatra_init.MakeTableCommon(GetMallList(), 1, 2);
+                    // 옵션코드 : 전송이 색상, 사이즈를 코드로 바꿀 때 읽는다
+                    if (optcode_setting.OptCodeYes())
+                    {
+                        maketable_optcode.MakeTable();
+                    }
                     break;
                 case 10:
                     // 중점상품, 이미지 제외, 이미지 교체, 웹수집

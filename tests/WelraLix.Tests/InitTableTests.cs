@@ -32,7 +32,7 @@ namespace WelraLix.Tests
                 "cgPriceSaleKeyword", "cgPriceSaleMain", "cgPriceShipping", "cgPriceWeight",
                 "cgNHConfig", "cgNHDeliFeeCate", "cgNHDeliFeeWeight", "cgNHMall" + sNH, "cgNHProtMall",
                 "cgLinkerFormat" + sNH, "csLogTrans_NHCustMall", "cgCBTFormat" + sCBT,
-                "cgBestProd", "cgImgRemoveMall" };
+                "cgBestProd", "cgImgRemoveMall", "cgOptCode", "cgOptCode3", "cgOptCode4" };
         }
 
         /// <summary>

@@ -1,0 +1,89 @@
+using System;
+using System.Text;
+using System.Data;
+using System.Data.SqlClient;
+
+namespace WelraLix.cscMakeTable
+{
+    /// <summary>
+    /// Creates the option code tables, each shop's code (OptTxtCode) of an option text (OptTxt) of a
+    /// kind (Okind) by category, when they are missing: cgOptCode (Ccode1, Ccode2), cgOptCode3
+    /// (Ccode1 to Ccode3) and cgOptCode4 (Ccode1 to Ccode4).
+    /// </summary>
+    class cscMakeTable_OptCode
+    {
+        cscCommon.cscLogin login = new cscCommon.cscLogin();
+        cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
+        cscDB.cscDB db = new cscDB.cscDB();
+        cscMakeCommon_Main makecommon_main = new cscMakeCommon_Main();
+        cscMakeTable_Common maketable_common = new cscMakeTable_Common();
+
+        public void MakeTable()
+        {
+            MakeTableDepth("cgOptCode", 2);
+            MakeTableDepth("cgOptCode3", 3);
+            MakeTableDepth("cgOptCode4", 4);
+        }
+
+        /// <summary>
+        /// One table with the category codes Ccode1 to Ccode + iDepth.
+        /// </summary>
+        private void MakeTableDepth(string sTname, int iDepth)
+        {
+            if (makecommon_main.TableExistYes(sTname))
+            {
+                return;
+            }
+
+            string sLoginID = login.GetLoginID();
+            string sQuery = string.Empty;
+
+            SqlConnection sconn = db.Open(sLoginID);
+            string sDBO = db.GetDBO(sLoginID);
+            try
+            {
+                StringBuilder sb = new StringBuilder();
+                sb.Append("if not exists (select name from sysobjects where xtype = 'U' and name ='" + sTname + "')");
+                sb.Append(" begin ");
+                sb.Append(" CREATE TABLE [" + sDBO + "].[" + sTname + "](");
+                sb.Append(" [Oinc] [int] IDENTITY(1,1) NOT NULL,");
+                sb.Append(" [CustID] [varchar](30) NOT NULL DEFAULT (''),");
+                sb.Append(" [Okind] [varchar](10) NOT NULL DEFAULT (''),");
+                sb.Append(" [MallKind] [varchar](10) NOT NULL DEFAULT (''),");
+                sb.Append(" [MallID] [varchar](30) NOT NULL DEFAULT (''),");
+                for (int i = 1; i <= iDepth; i++)
+                {
+                    sb.Append(" [Ccode" + i.ToString() + "] [varchar](30) NOT NULL DEFAULT (''),");
+                }
+                sb.Append(" [OptTxt] [nvarchar](200) NOT NULL DEFAULT (''),");
+                sb.Append(" [OptTxtCode] [varchar](50) NOT NULL DEFAULT (''),");
+                sb.Append(" [CreateDate8] [char](8) NOT NULL DEFAULT (''),");
+                sb.Append(" [CreateDate] [smalldatetime] NULL,");
+                sb.Append(" [CreateOper] [varchar](12) NOT NULL DEFAULT (''),");
+                sb.Append(" [ModifyDate8] [char](8) NOT NULL DEFAULT (''),");
+                sb.Append(" [ModifyDate] [smalldatetime] NULL,");
+                sb.Append(" [ModifyOper] [varchar](12) NOT NULL DEFAULT (''),");
+                sb.Append(" CONSTRAINT [PK_" + sTname + "] PRIMARY KEY CLUSTERED");
+                sb.Append(" (");
+                sb.Append(" [Oinc] ASC");
+                sb.Append(" )WITH (PAD_INDEX = OFF, STATISTICS_NORECOMPUTE = OFF, IGNORE_DUP_KEY = OFF, ALLOW_ROW_LOCKS = ON, ALLOW_PAGE_LOCKS = ON) ON [PRIMARY]");
+                sb.Append(" ) ON [PRIMARY]");
+                sb.Append(" end ");
+
+                sQuery = sb.ToString().Trim();
+                SqlCommand sCmd = new SqlCommand();
+                sCmd.Connection = sconn;
+                sCmd.CommandType = CommandType.Text;
+                sCmd.CommandText = sQuery;
+                sCmd.ExecuteNonQuery();
+            }
+            catch (Exception ex)
+            {
+                msgbox.Error("테이블생성오류:Query:" + sQuery + ":", ex, true);
+            }
+            db.Close(sconn);
+
+            maketable_common.MakeIndex(sTname, "ix_" + sTname + "_MallKindMallID", "MallKind,MallID");
+        }
+    }
+}
