@@ -50,6 +50,7 @@ namespace WelraLix
         {
             switch (sForm)
             {
+                case "csfPelreBexData": return new csfPelreBexData();
                 default:
                     return new csfWel();
             }

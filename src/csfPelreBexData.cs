@@ -77,6 +77,31 @@ namespace WelraLix
         /// </summary>
         WebBrowser webbSearchProd = new WebBrowser();
         #endregion
+        #region 변수
+        /// <summary>
+        /// The row of lstMainProd that the next tmrMain tick makes (몰별생성, 자료전송), and the
+        /// running product number; piMainICnt is reset with them when a run starts or stops.
+        /// </summary>
+        int piMainIndex = 0;
+        int piMainNo = 0;
+        int piMainICnt = 0;
+        /// <summary>
+        /// The checked mall that the next tmrMallDown tick downloads (정보내려받기), and the count done.
+        /// </summary>
+        int piMallDownIndex = 0;
+        int piMallDownICnt = 0;
+        /// <summary>
+        /// The validation errors counted over the products made since the last search.
+        /// </summary>
+        int piValidErrCnt = 0;
+        /// <summary>
+        /// The folder of the NH data files, ending with the path separator.
+        /// </summary>
+        string psFolder
+        {
+            get { return mynhdata_main_transfilepath.GetFolder(); }
+        }
+        #endregion
         #region 폼 AutoGen 변수
         /// <summary>
         /// The designer uses this container for components such as the tmrMain and tmrMallDown

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
-using WelraLix.cscMall;
 
 namespace WelraLix.cscPelreBexData
 {

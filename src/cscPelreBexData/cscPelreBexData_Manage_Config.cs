@@ -8,7 +8,6 @@ using System.Data.SqlClient;
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
 using WelraLix.cscTakeCommon;
-using WelraLix.cscMall;
 using WelraLix.cscAdd;
 
 namespace WelraLix.cscPelreBexData

@@ -9,7 +9,6 @@ using WelraLix.cscAdd;
 using WelraLix.cscCommon;
 using WelraLix.cscDB;
 using WelraLix.cscTakeCommon;
-using WelraLix.cscMall;
 
 namespace WelraLix.cscPelreBexData
 {

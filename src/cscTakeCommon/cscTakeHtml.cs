@@ -1,0 +1,41 @@
+using System;
+using System.Windows.Forms;
+
+namespace WelraLix.cscTakeCommon
+{
+    /// <summary>
+    /// Page text as a browser control shows it.
+    /// </summary>
+    class cscTakeHtml
+    {
+        /// <summary>
+        /// The HTML of the page loaded in webbMain (its document element, as the browser has laid
+        /// it out); "" when nothing is loaded.
+        /// </summary>
+        public string GetHtmlWeb(WebBrowser webbMain)
+        {
+            string sHtml = string.Empty;
+            try
+            {
+                HtmlDocument doc = webbMain.Document;
+                if (doc != null && doc.Body != null && doc.Body.Parent != null)
+                {
+                    sHtml = doc.Body.Parent.OuterHtml;
+                }
+                else if (doc != null && doc.Body != null)
+                {
+                    sHtml = doc.Body.OuterHtml;
+                }
+                if (string.IsNullOrEmpty(sHtml))
+                {
+                    sHtml = webbMain.DocumentText ?? string.Empty;
+                }
+            }
+            catch (Exception)
+            {
+                sHtml = string.Empty;
+            }
+            return sHtml;
+        }
+    }
+}
