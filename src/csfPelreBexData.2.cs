@@ -694,7 +694,7 @@ namespace WelraLix
 				lblNHDeliFeeCateMsg.Text = "저장하실 항목을 선택해주세요.";
 				return;
 			}
-			mynhdata_manage_delifee.UpdateDeliFee(sCinc);
+			mynhdata_manage_delifee.UpdateDeliFee(sCinc, txtlblNHDeliFeeCateDeliFee.Text.ToString().Trim());
 			lblNHDeliFeeCateMsg.Text = "입력하신 항목이 정상적으로 저장되었습니다.";
 		}
 

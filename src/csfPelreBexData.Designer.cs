@@ -71,7 +71,7 @@ namespace WelraLix
             }
             else
             {
-                string strMallKind = lvwNHDB.SelectedItems[0].SubItems[4].Text.ToString().Trim();
+                string strMallKind = lvwNHDB.SelectedItems[0].SubItems[1].Text.ToString().Trim();
                 string strUserID = lvwNHDB.SelectedItems[0].SubItems[2].Text.ToString().Trim();
                 string strMemNO = lvwNHDB.SelectedItems[0].SubItems[3].Text.ToString().Trim();
 

@@ -9,6 +9,7 @@ namespace WelraLix.cscPelreBex
     using WelraLix.cscSyncTrans;
     using WelraLix.cscTakeCommon;
     using System;
+    using System.Configuration;
     using System.IO;
     using System.IO.Compression;
     using System.Net;
@@ -62,11 +63,12 @@ namespace WelraLix.cscPelreBex
             {
                 sTransProdUrl = this.pelrebex_trans_urlmain.GetTransProdMainUrl(sPkind, sAddNum, sMallKind, sMallID, sProdInc, sProdLinkageID, sUpdateMode, sCateCode, out sXmlUrl, out sEcoErrMsg);
             }
-            string requestUriString = "http://203.0.113.10:8055/slmMain/slmProdMain.aspx";
+            // The NH product service's address comes from App.config (NHProdMainUrl).
+            string requestUriString = ConfigurationManager.AppSettings["NHProdMainUrl"] ?? string.Empty;
             requestUriString = requestUriString + "?CustID=" + sCustID + "&ProdLinkageID=" + sProdLinkageID + "&MallKind=" + sMallKind + "&MallID=" + sMallID;
             requestUriString = requestUriString + "&ProdInc=" + sProdInc + "&CateCode=" + sCateCode + "&AddNum=" + sAddNum + "&UpdateMode=" + sUpdateMode;
             // This overwrites the address from GetTransProdMainUrl, so the request goes straight
-            // to the fixed host and not through the transfer-service wrapper. sXmlUrl still holds
+            // to the NH product service and not through the transfer-service wrapper. sXmlUrl still holds
             // the address built from the slot setting.
             sTransProdUrl = requestUriString;
             try

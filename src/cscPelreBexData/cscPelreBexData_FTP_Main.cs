@@ -2,6 +2,7 @@ namespace WelraLix.cscPelreBexData
 {
     using WelraLix.cscCommon;
     using System;
+    using System.Configuration;
     using System.IO;
     using System.Net;
     using System.Windows.Forms;
@@ -29,9 +30,10 @@ namespace WelraLix.cscPelreBexData
             string path = sFolder + sFname;
             if (new FileInfo(path).Exists)
             {
-                string requestUriString = "ftp://203.0.113.20:4225/" + sFname;
-                string userName = "ftpuser";
-                string password = "<FTP_PASSWORD>";
+                // The NH FTP address (ending with "/") and its account come from App.config.
+                string requestUriString = ConfigurationManager.AppSettings["NHFtpUrl"] + sFname;
+                string userName = ConfigurationManager.AppSettings["NHFtpUser"];
+                string password = ConfigurationManager.AppSettings["NHFtpPassword"];
                 try
                 {
                     FtpWebRequest request = (FtpWebRequest) WebRequest.Create(requestUriString);

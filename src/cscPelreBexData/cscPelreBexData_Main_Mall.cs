@@ -33,7 +33,7 @@ namespace WelraLix.cscPelreBexData
         private cscTakeCommon tcommon = new cscTakeCommon();
 
         /// <summary>
-        /// For each checked store, builds a truncate statement for that store's cgNHMain table; the
+        /// For each checked store, runs a truncate statement on that store's cgNHMain table; the
         /// table name is put together from the dbo, the add suffix and the store key.
         /// </summary>
         public void DeleteNHMainTable(ListView lvwMain)
@@ -59,6 +59,7 @@ namespace WelraLix.cscPelreBexData
                         CommandType = CommandType.Text,
                         CommandText = query
                     };
+                    command.ExecuteNonQuery();
                 }
                 this.db.Close(connection);
             }
@@ -199,15 +200,16 @@ namespace WelraLix.cscPelreBexData
                     sql.AppendLine(" on p.MallKind = m.MallKind and p.MallID = m.MallID");
                     sql.AppendLine(" where m.Add" + addNumPostNH + "Yes = 1");
                 }
-                // These filters begin with "and", which needs the where clause above it; they are
-                // added whenever the filter applies, even when addNumPostNH is "0".
+                // The kind filter, always added, opens the where clause when addNumPostNH is "0"
+                // (no where above it) and continues it otherwise.
+                string sWhereAnd = addNumPostNH.Equals("0") ? " where" : " and";
                 if (!mallKindFilter.Equals("all"))
                 {
-                    sql.AppendLine(" and p.MallKind = @MallKind");
+                    sql.AppendLine(sWhereAnd + " p.MallKind = @MallKind");
                 }
                 else
                 {
-                    sql.AppendLine(" and (p.MallKind = 'US' or p.MallKind = 'UK')");
+                    sql.AppendLine(sWhereAnd + " (p.MallKind = 'US' or p.MallKind = 'UK')");
                 }
                 if (keyword.Length > 0)
                 {

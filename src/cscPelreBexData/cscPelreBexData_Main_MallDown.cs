@@ -144,8 +144,9 @@ namespace WelraLix.cscPelreBexData
                     sb.AppendLine(" and a.Add" + addnum + "Yes = 1");
                 }
                 // Skips products whose ProdInc is already in the export table, so a repeated run
-                // never inserts the same product twice.
-                sb.AppendLine(" and p.ProdInc not in (select ProdInc from [" + dbinit + "].cgNHMain" + sTnameX + sMallKindID + ")");
+                // never inserts the same product twice. With addnum "0" there is no where clause
+                // above, so this line opens it.
+                sb.AppendLine((addnum.Equals("0") ? " where" : " and") + " p.ProdInc not in (select ProdInc from [" + dbinit + "].cgNHMain" + sTnameX + sMallKindID + ")");
                 mydata = sb.ToString().Trim();
                 // CommandTimeout is in seconds. It is set high because one statement copies a
                 // whole shop.

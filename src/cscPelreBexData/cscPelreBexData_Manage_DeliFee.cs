@@ -29,7 +29,7 @@ namespace WelraLix.cscPelreBexData
 
         /// <summary>
         /// The row id "준비" marks a row that is not saved yet and leads to an insert; any other
-        /// value is treated as Cinc and only DeliFee is updated, so changed weight bounds on an
+        /// value is treated as Winc and only DeliFee is updated, so changed weight bounds on an
         /// existing row are not saved.
         /// </summary>
         public void UpdateDeliFeeByWeight(string sWinc, string sWeightS, string sWeightE, string sDeliFee)
@@ -53,7 +53,7 @@ namespace WelraLix.cscPelreBexData
                 {
                     // @WeightS and @WeightE are still added to the command below; they are simply
                     // unused in this branch.
-                    stbQuery.AppendLine("update [" + sDBO + "].cgNHDeliFeeWeight set DeliFee = @DeliFee where Cinc =@Winc");
+                    stbQuery.AppendLine("update [" + sDBO + "].cgNHDeliFeeWeight set DeliFee = @DeliFee where Winc =@Winc");
                 }
 
                 sQuery = stbQuery.ToString();
@@ -119,7 +119,10 @@ namespace WelraLix.cscPelreBexData
             }
         }
 
-        public void UpdateDeliFee(string sCinc)
+        /// <summary>
+        /// Saves the fee of one category row (Cinc).
+        /// </summary>
+        public void UpdateDeliFee(string sCinc, string sDeliFee)
         {
             string sCustID = login.GetLoginID(); string sIDCard = login.GetServiceID(); string sMDID = login.GetMDID();
 
@@ -130,11 +133,13 @@ namespace WelraLix.cscPelreBexData
 
                 SqlConnection conn = db.Open(sCustID); string sDBO = db.GetDBO(sCustID);
 
-                stbQuery.AppendLine("update [" + sDBO + "].cgNHDeliFeeCate where Cinc =@Cinc");
+                stbQuery.AppendLine("update [" + sDBO + "].cgNHDeliFeeCate set DeliFee = @DeliFee, ModifyDate8 = convert(varchar,getdate(),112), ModifyDate = getdate(), ModifyOper = @MDID where Cinc =@Cinc");
 
                 sQuery = stbQuery.ToString();
 
                 SqlCommand cmd = new SqlCommand { Connection = conn, CommandType = CommandType.Text, CommandText = sQuery };
+                cmd.Parameters.AddWithValue("@DeliFee", sDeliFee ?? string.Empty);
+                cmd.Parameters.AddWithValue("@MDID", sMDID ?? string.Empty);
                 cmd.Parameters.AddWithValue("@Cinc", sCinc ?? string.Empty);
                 cmd.ExecuteNonQuery();
                 db.Close(conn);
