@@ -25,10 +25,10 @@ namespace WelraLix.cscCommon
                         if (oVer != null) return oVer.ToString();
                     }
                 }
-                using (WebBrowser webb = new WebBrowser())
-                {
-                    return webb.Version.ToString();
-                }
+                // Not disposed: under Mono, disposing a browser control shuts down the engine that
+                // every browser control of the program shares, and their Navigate then fails.
+                WebBrowser webb = new WebBrowser();
+                return webb.Version.ToString();
             }
             catch (Exception)
             {

@@ -47,8 +47,10 @@ namespace WelraLix.cscPelreBex
             sXmlUrl = str7;
             // The inner address must be URL-encoded as one value so that its own '?' and '&' stay
             // inside xmldata. For example, "?CustID=a&AddNum=1" becomes
-            // "%3fCustID%3da%26AddNum%3d1".
-            string str8 = HttpUtility.UrlEncode(str7);
+            // "%3FCustID%3Da%26AddNum%3D1". (WebUtility: under Mono the first call into
+            // System.Web's HttpUtility switches the configuration to web.config, and App.config's
+            // settings and connection string then read as empty.)
+            string str8 = System.Net.WebUtility.UrlEncode(str7);
             return (str6 + str8);
         }
     }

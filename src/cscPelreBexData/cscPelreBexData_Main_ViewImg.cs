@@ -1,6 +1,6 @@
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
-using System.Web;
 using System.Windows.Forms;
 
 namespace WelraLix.cscPelreBexData
@@ -29,7 +29,7 @@ namespace WelraLix.cscPelreBexData
                 }
                 sbSeen.Append(m.Value + "|");
                 iCnt++;
-                sb.Append("<img src='" + HttpUtility.HtmlAttributeEncode(m.Value) + "' width='300'><br>");
+                sb.Append("<img src='" + WebUtility.HtmlEncode(m.Value) + "' width='300'><br>");
             }
             if (iCnt < 1)
             {

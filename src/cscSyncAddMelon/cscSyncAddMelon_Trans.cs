@@ -3,7 +3,6 @@ using System.Collections.Specialized;
 using System.Configuration;
 using System.Net;
 using System.Text;
-using System.Web;
 
 namespace WelraLix.cscSyncAddMelon
 {
@@ -51,10 +50,10 @@ namespace WelraLix.cscSyncAddMelon
             NameValueCollection nvc = GetFields(sCustID, sMallKind, sMallID, sServiceID, sProdInc, sPname, sBrand, sSku, sNation, sMaker, sCcode1, sCcode2, sCcode3, sCcode4, sCate, sLprice, sSprice, sPurl, sPimg, sPimgP, sPimgD, sLogoImg, sStock, sStory, sLpriceP, sSpriceP, sLrprice, sSrprice, sLsprice, sSsprice, sExchangeRate, sShipping, sTrate, sWeight, sDeliveryFee, sDrate, sDadd, sKrate, sKadd, sCrate, sCstdD, sCstdK, sCstdType, sCustoms, sAddTax, sPrate, sProfit, sColorInfo, sStillInfo, sSizeInfo, sMDID, bDataStockMallYes);
             StringBuilder sb = new StringBuilder();
             sb.Append("상품코드:" + sMallKind + " : " + sMallID + " : " + sProdInc + "  \n요청:\n");
-            sb.Append("<form action='" + HttpUtility.HtmlAttributeEncode(GetTransUrlProd()) + "' method='post' name='MyForm' target=_blank><br>\n");
+            sb.Append("<form action='" + WebUtility.HtmlEncode(GetTransUrlProd()) + "' method='post' name='MyForm' target=_blank><br>\n");
             foreach (string sKey in nvc.AllKeys)
             {
-                sb.Append(sKey + " : <input type='text' name='" + sKey + "' value='" + HttpUtility.HtmlAttributeEncode(nvc[sKey]) + "'><br>\n");
+                sb.Append(sKey + " : <input type='text' name='" + sKey + "' value='" + WebUtility.HtmlEncode(nvc[sKey]) + "'><br>\n");
             }
             sb.Append("<input type='submit' value='전송'></form>");
             return sb.ToString();
