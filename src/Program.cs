@@ -91,6 +91,8 @@ namespace WelraLix
                     return new csfDataLab();
                 case "csfWebCol":
                     return new csfWebCol();
+                case "csfPelreBexData":
+                    return new csfPelreBexData();
                 default:
                     return new csfWel();
             }
