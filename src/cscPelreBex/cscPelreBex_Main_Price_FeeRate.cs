@@ -4,7 +4,7 @@ namespace WelraLix.cscPelreBex
     {
         cscCommon.cscCommon common = new cscCommon.cscCommon();
         cscCommon.cscLogin login = new cscCommon.cscLogin();
-        cscPelreBex_Main_Price pelrebex_main_price = new cscPelreBex_Main_Price();
+        cscMyShop.cscMyShopMain_Price pelrebex_main_price = new cscMyShop.cscMyShopMain_Price();
         /// <summary>
         /// Raises a numeric price by the fee rate tied to the logged-in seller and reports the rate
         /// used.

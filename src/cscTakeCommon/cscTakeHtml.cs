@@ -37,5 +37,24 @@ namespace WelraLix.cscTakeCommon
             }
             return sHtml;
         }
+
+        /// <summary>
+        /// The page at sUrl over HTTP; "" when it can't be had.
+        /// </summary>
+        public string GetHtml(string sMallKind, string sMallID, string sUrl, string sAssortType)
+        {
+            try
+            {
+                using (System.Net.WebClient wc = new System.Net.WebClient())
+                {
+                    wc.Encoding = System.Text.Encoding.UTF8;
+                    return wc.DownloadString(sUrl);
+                }
+            }
+            catch (Exception)
+            {
+                return string.Empty;
+            }
+        }
     }
 }
