@@ -15,11 +15,14 @@ namespace WelraLix.cscMakeTable
         cscLogin login = new cscLogin();
         cscMsgBox msgbox = new cscMsgBox();
         WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
+        cscMakeTable_Common maketable_common = new cscMakeTable_Common();
 
         public void MakeTable()
         {
             MakeTableTname("cgBestProd", false);
             MakeTableTname("cgBestProdBackup", true);
+            // 그룹(BID)별 조회용
+            maketable_common.MakeIndex("cgBestProd", "ix_cgBestProd_BID", "BID");
         }
 
         /// <summary>

@@ -21,9 +21,8 @@ namespace WelraLix.Tests
     {
         static BestTests()
         {
-            SqlServerStandIn.EnsureStarted();
-            Program.SignIn();
-            new WelraLix.cscMakeTable.cscMakeTable_BestProd().MakeTable();
+            TestDb.Start();
+            DialogAnswer.Quiet(() => new WelraLix.cscMakeTable.cscMakeTable_BestProd().MakeTable());
             TestDb.MakeMall("US", "bestus1", new object[] { 7101, "Bravo Bag", 10m, 20m }, new object[] { 7102, "Alpha Coat", 30m, 40m });
             TestDb.MakeMall("JP", "bestjp1", new object[] { 7201, "Charlie Cap", 5m, 9m });
         }
@@ -288,123 +287,6 @@ namespace WelraLix.Tests
         public void ProdIncExistYesIsTrueWhenTheMallsTableLacksTheCode(string sKind, string sMallID, string sProdInc, bool bMissing)
         {
             Assert.Equal(bMissing, new cscProdInc().ProdIncExistYes(sKind, sMallID, sProdInc));
-        }
-    }
-
-    /// <summary>
-    /// Answers the modal windows a job opens, on a WinForms timer: message boxes (their text is
-    /// kept; Yes is given YesCount times, then No; OK otherwise) and file dialogs (FilePath is typed
-    /// in and Open/Save pressed).
-    /// </summary>
-    class DialogAnswer : IDisposable
-    {
-        public List<string> Texts = new List<string>();
-        public int YesCount = int.MaxValue;
-        public string FilePath = string.Empty;
-        Timer tmr = new Timer();
-        HashSet<Form> hsDone = new HashSet<Form>();
-
-        public DialogAnswer()
-        {
-            tmr.Interval = 30;
-            tmr.Tick += Tick;
-            tmr.Start();
-        }
-
-        void Tick(object sender, EventArgs e)
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                string sType = f.GetType().FullName;
-                if (hsDone.Contains(f) || !(sType.EndsWith("MessageBoxForm") || sType.EndsWith("DialogForm")))
-                {
-                    continue;
-                }
-                hsDone.Add(f);
-                List<Control> lCtl = f.Controls.Cast<Control>().ToList();
-                string sPress = "OK";
-                if (sType.EndsWith("MessageBoxForm"))
-                {
-                    Texts.Add((string)f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f));
-                    if (lCtl.Any(c => c.Text == "Yes"))
-                    {
-                        sPress = YesCount-- > 0 ? "Yes" : "No";
-                    }
-                }
-                else
-                {
-                    lCtl.OfType<ComboBox>().First(c => c.DropDownStyle == ComboBoxStyle.DropDown).Text = FilePath;
-                    sPress = lCtl.Any(c => c is Button && c.Text == "Save") ? "Save" : "Open";
-                }
-                ((Button)lCtl.First(c => c is Button && c.Text == sPress)).PerformClick();
-            }
-        }
-
-        public void Dispose()
-        {
-            tmr.Stop();
-            tmr.Dispose();
-        }
-    }
-
-    /// <summary>
-    /// Rows the tests make: registered malls and their product tables (as mall registration and
-    /// collection would leave them).
-    /// </summary>
-    static class TestDb
-    {
-        public static void Exec(string sqlString)
-        {
-            WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
-            using (SqlConnection sconn = db.Open("welra"))
-            {
-                new SqlCommand(sqlString, sconn).ExecuteNonQuery();
-            }
-        }
-
-        public static int Scalar(string sqlString)
-        {
-            WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
-            using (SqlConnection sconn = db.Open("welra"))
-            {
-                return Convert.ToInt32(new SqlCommand(sqlString, sconn).ExecuteScalar());
-            }
-        }
-
-        static void Create(string sTname, string sCols)
-        {
-            Exec("if not exists (select name from sysobjects where xtype = 'U' and name = '" + sTname + "')"
-                + " begin CREATE TABLE [dbo].[" + sTname + "](" + sCols + ") end");
-        }
-
-        /// <summary>
-        /// Registers the mall in cgQueryMall and gives it a product table cgProdMain_ID_KIND with
-        /// the rows (ProdInc, PnameD, Lprice, Sprice), and empty colour, size and story tables.
-        /// </summary>
-        public static void MakeMall(string sKind, string sMallID, params object[][] aoProd)
-        {
-            string sX = "_" + sMallID + "_" + sKind;
-            Create("cgQueryMall", "[Qinc] [int] IDENTITY(1,1) NOT NULL, [MallKind] [varchar](10) NOT NULL, [MallID] [varchar](30) NOT NULL, [CreateDate8] [char](8) NOT NULL");
-            Create("cgProdMain" + sX, "[ProdInc] [int] NOT NULL, [MallKind] [varchar](10) NOT NULL, [MallID] [varchar](30) NOT NULL, [PnameD] [nvarchar](400) NOT NULL,"
-                + " [Brand] [nvarchar](100) NOT NULL, [SkuD] [varchar](100) NOT NULL, [PurlP] [varchar](1000) NOT NULL, [PimgP] [varchar](1000) NOT NULL,"
-                + " [Lprice] [decimal](13,2) NOT NULL, [Sprice] [decimal](13,2) NOT NULL, [Ccode1] [varchar](10) NOT NULL, [Ccode2] [varchar](10) NOT NULL,"
-                + " [Ccode3] [varchar](10) NOT NULL, [Ccode4] [varchar](10) NOT NULL, [CreateDate8] [char](8) NOT NULL");
-            Create("cgColorMain" + sX, "[Cinc] [int] IDENTITY(1,1) NOT NULL, [ProdInc] [int] NOT NULL, [ColorTxt] [nvarchar](100) NOT NULL, [Bimg] [varchar](1000) NOT NULL, [DeleteYes] [tinyint] NOT NULL");
-            Create("cgSizeMain" + sX, "[Sinc] [int] IDENTITY(1,1) NOT NULL, [ProdInc] [int] NOT NULL, [ColorTxt] [nvarchar](100) NOT NULL, [SizeTxt] [nvarchar](100) NOT NULL,"
-                + " [Lprice] [decimal](13,2) NOT NULL, [Sprice] [decimal](13,2) NOT NULL, [DeleteYes] [tinyint] NOT NULL");
-            Create("cgStoryMain" + sX, "[ProdInc] [int] NOT NULL, [Story] [nvarchar](4000) NOT NULL");
-            Exec("delete from dbo.cgQueryMall where MallKind = '" + sKind + "' and MallID = '" + sMallID + "'");
-            Exec("insert dbo.cgQueryMall (MallKind, MallID, CreateDate8) values ('" + sKind + "', '" + sMallID + "', '20260101')");
-            foreach (string sT in new[] { "cgProdMain", "cgColorMain", "cgSizeMain", "cgStoryMain" })
-            {
-                Exec("delete from dbo." + sT + sX);
-            }
-            foreach (object[] ao in aoProd)
-            {
-                Exec("insert dbo.cgProdMain" + sX + " (ProdInc, MallKind, MallID, PnameD, Brand, SkuD, PurlP, PimgP, Lprice, Sprice, Ccode1, Ccode2, Ccode3, Ccode4, CreateDate8)"
-                    + " values (" + ao[0] + ", '" + sKind + "', '" + sMallID + "', '" + ao[1] + "', 'Brandy', 'SKU" + ao[0] + "', 'http://shop.example/p/" + ao[0] + "',"
-                    + " 'http://shop.example/i/" + ao[0] + ".jpg', " + ao[2] + ", " + ao[3] + ", '10', '1010', '', '', '20260102')");
-            }
         }
     }
 }

@@ -75,9 +75,9 @@ namespace WelraLix.Tests
             {
                 Assert.True(TableExists(sTname), sTname);
             }
-            Assert.True(IndexExists("cgQueryMall", "ix_cgQueryMall_MallKindMallID"));
-            Assert.True(IndexExists("cgBestProd", "ix_cgBestProd_BID"));
-            Assert.True(IndexExists("cgNHConfig", "ix_cgNHConfig_Cinc"));
+            Assert.True(IndexExists("cgQueryMall", "ix_cgQueryMall_MallKindMallID"), "ix_cgQueryMall_MallKindMallID");
+            Assert.True(IndexExists("cgBestProd", "ix_cgBestProd_BID"), "ix_cgBestProd_BID");
+            Assert.True(IndexExists("cgNHConfig", "ix_cgNHConfig_Cinc"), "ix_cgNHConfig_Cinc");
         }
 
         [Fact]
@@ -86,7 +86,9 @@ namespace WelraLix.Tests
             SqlServerStandIn.EnsureStarted();
             Program.SignIn();
             RunSteps();
-            Exec("insert [dbo].cgBestProd (CustID, BID, MallKind, MallID, ProdInc) values ('welra', 'b1', 'US', 'shop', 7)");
+            Exec("insert [dbo].cgBestProd (CustID, BID, MallKind, MallID, ProdInc, PnameD, SkuD, PurlP, PimgP, Lprice, Sprice, Ccode1, Ccode2, Ccode3, Ccode4,"
+                + " CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper)"
+                + " values ('welra', 'b1', 'US', 'shop', 7, 'p', '', '', '', 0, 0, '', '', '', '', '20260101', getdate(), 'test', '20260101', getdate(), 'test')");
             Exec("insert [dbo].cgPriceProd (ProdInc, CustID, Prate) values (" + (DateTime.Now.Ticks % 1000000) + ", 'welra', 1.2)");
             string sBefore = Snapshot();
 
@@ -130,13 +132,13 @@ namespace WelraLix.Tests
             string sT2 = "cgEssayMain" + new cscMallID().GetMallKindID("KR", "essay2");
             cscMakeInitTable makeinittable = new cscMakeInitTable();
 
-            WatchMessageBox(makeinittable.InitMakeTableEssay);
+            DialogAnswer.Quiet(makeinittable.InitMakeTableEssay);
             Assert.True(TableExists("cgEssayForm"));
             Assert.True(IndexExists(sT1, "ix_cgEssayMain_Pname"));
             Assert.True(IndexExists(sT2, "ix_cgEssayMain_Pname"));
 
             Exec("drop index ix_cgEssayMain_Pname on [dbo].[" + sT2 + "]");
-            WatchMessageBox(makeinittable.InitMakeTableEssay);
+            DialogAnswer.Quiet(makeinittable.InitMakeTableEssay);
             Assert.True(IndexExists(sT1, "ix_cgEssayMain_Pname"));
             Assert.True(IndexExists(sT2, "ix_cgEssayMain_Pname"));
         }
@@ -184,7 +186,7 @@ namespace WelraLix.Tests
                     }
                 };
                 timer.Start();
-                WatchMessageBox(() => Application.Run(context));
+                DialogAnswer.Quiet(() => Application.Run(context));
             }
             return shown;
         }
@@ -195,45 +197,13 @@ namespace WelraLix.Tests
         static void RunSteps()
         {
             cscMakeInitTable makeinittable = new cscMakeInitTable();
-            WatchMessageBox(() =>
+            DialogAnswer.Quiet(() =>
             {
                 for (int i = 1; i <= 10; i++)
                 {
                     makeinittable.InitMakeTable(i);
                 }
             });
-        }
-
-        /// <summary>
-        /// Runs the action; a message box (an error of the program) is closed and fails the test.
-        /// </summary>
-        static void WatchMessageBox(Action action)
-        {
-            List<string> lsBox = new List<string>();
-            using (Timer timer = new Timer { Interval = 200 })
-            {
-                timer.Tick += (sender, e) =>
-                {
-                    foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-                    {
-                        if (f.GetType().Name.Contains("MessageBox"))
-                        {
-                            lsBox.Add(f.Text + ": " + BoxText(f));
-                            f.Close();
-                        }
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            Assert.True(lsBox.Count == 0, string.Join("\n", lsBox));
-        }
-
-        static string BoxText(Form f)
-        {
-            System.Reflection.FieldInfo fi = f.GetType().GetField("msgbox_text",
-                System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic);
-            return fi == null ? string.Empty : Convert.ToString(fi.GetValue(f));
         }
 
         static string Snapshot()
@@ -269,18 +239,12 @@ namespace WelraLix.Tests
 
         static string Scalar(string sql)
         {
-            using (SqlConnection conn = Open())
-            {
-                return Convert.ToString(new SqlCommand(sql, conn).ExecuteScalar());
-            }
+            return Convert.ToString(TestDb.Value(sql));
         }
 
         static void Exec(string sql)
         {
-            using (SqlConnection conn = Open())
-            {
-                new SqlCommand(sql, conn).ExecuteNonQuery();
-            }
+            TestDb.Exec(sql);
         }
 
         static SqlConnection Open()

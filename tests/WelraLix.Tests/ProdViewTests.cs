@@ -15,8 +15,6 @@ namespace WelraLix.Tests
     {
         static ProdViewTests()
         {
-            SqlServerStandIn.EnsureStarted();
-            Program.SignIn();
             TestDb.MakeMall("US", "viewus1", new object[] { 7301, "Delta Shirt", 12m, 25m });
             TestDb.Exec("insert dbo.cgColorMain_viewus1_US (ProdInc, ColorTxt, Bimg, DeleteYes) values (7301, 'Navy', 'http://shop.example/c/navy.jpg', 0)");
             TestDb.Exec("insert dbo.cgColorMain_viewus1_US (ProdInc, ColorTxt, Bimg, DeleteYes) values (7301, 'Ivory', 'http://shop.example/c/ivory.jpg', 0)");
