@@ -1,6 +1,4 @@
 using System.Collections;
-using System.Data.SqlClient;
-using System.Net.Sockets;
 using WelraLix.cscCommon;
 using Xunit;
 
@@ -108,38 +106,28 @@ namespace WelraLix.Tests
             Assert.Equal(sResult, sPrice);
         }
 
-        // ---- The tests below need the SQL stand-in (stubs/SqlServer) at App.config's address. ----
+        // ---- The tests below need the SQL stand-in (stubs/SqlServer); their tables are made by
+        // the program's makers, their rows are of the malls ab-1 (US) and zz-9 (none). ----
 
         private static void Sql(string sqlString)
         {
-            cscDB.cscDB db = new cscDB.cscDB();
-            // Fail at once (not in a message box) when the stand-in is not there.
-            SqlConnectionStringBuilder csb = new SqlConnectionStringBuilder(db.GetConString(string.Empty));
-            string[] asServer = csb.DataSource.Split(',');
-            using (TcpClient tcp = new TcpClient())
-            {
-                Assert.True(tcp.ConnectAsync(asServer[0], int.Parse(asServer[1])).Wait(2000), "SQL stand-in not running at " + csb.DataSource);
-            }
-            SqlConnection sconn = db.Open(new cscLogin().GetLoginID());
-            new SqlCommand(sqlString, sconn).ExecuteNonQuery();
-            db.Close(sconn);
+            TestDb.Exec(sqlString);
         }
 
-        private static void NewTable(string sTname, string sColumns)
+        private static void Make(System.Action act)
         {
-            Sql("if exists (select name from sysobjects where xtype = 'U' and name = '" + sTname + "') drop table [dbo].[" + sTname + "]");
-            Sql("create table [dbo].[" + sTname + "] (" + sColumns + ")");
+            TestDb.Start();
+            TestDb.Make(act);
         }
-
-        private const string PriceArrangeCols = "Pinc int identity(1,1), MallKind varchar(10), MallID varchar(50), SpriceS float, SpriceE float, AddValue float, RateValue float";
 
         // Add 1 reads cgAddPriceArrange and add 2 cgAdd2PriceArrange (cscAddCommon.GetAddNumX),
         // through the price correction that names cgAdd{X}PriceArrange.
         [Fact]
         public void AddPriceArrangeReadsTheTableOfTheAddNumber()
         {
-            NewTable("cgAddPriceArrange", PriceArrangeCols);
-            NewTable("cgAdd2PriceArrange", PriceArrangeCols);
+            Make(() => { new cscMakeTable.cscMakeTable_AddPriceArrange().MakeTable("1"); new cscMakeTable.cscMakeTable_AddPriceArrange().MakeTable("2"); });
+            Sql("delete from [dbo].cgAddPriceArrange where MallID = 'ab-1'");
+            Sql("delete from [dbo].cgAdd2PriceArrange where MallID = 'ab-1'");
             Sql("insert [dbo].cgAddPriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 0, 99999, 500, 1.1)");
             Sql("insert [dbo].cgAdd2PriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 0, 99999, 0, 2)");
 
@@ -167,8 +155,9 @@ namespace WelraLix.Tests
         [Fact]
         public void GetAddYesReadsTheMallRow()
         {
-            NewTable("cgAddMall", "MallKind varchar(10), MallID varchar(50), Add0Yes bit, Add1Yes bit, Add2Yes bit, Add3Yes bit, Add4Yes bit, Add5Yes bit");
-            Sql("insert [dbo].cgAddMall values ('US', 'ab-1', 0, 1, 0, 1, 0, 1)");
+            Make(() => { });
+            Sql("delete from [dbo].cgAddMall where MallID in ('ab-1', 'zz-9')");
+            Sql("insert [dbo].cgAddMall (MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes, Add4Yes, Add5Yes) values ('US', 'ab-1', 0, 1, 0, 1, 0, 1)");
             cscAdd.cscAddSetting addsetting = new cscAdd.cscAddSetting();
             bool b0, b1, b2, b3, b4, b5;
             addsetting.GetAddYes("1", "US", "ab-1", out b0, out b1, out b2, out b3, out b4, out b5);
@@ -181,8 +170,9 @@ namespace WelraLix.Tests
         [Fact]
         public void CcodeMappingOfAnAddNumber()
         {
-            NewTable("cgAdd2Mapping", "Ccode1 varchar(20), Ccode2 varchar(20), Ccode3 varchar(20), Ccode4 varchar(20), Ccode1A varchar(20), Ccode2A varchar(20), Ccode3A varchar(20), Ccode4A varchar(20)");
-            Sql("insert [dbo].cgAdd2Mapping values ('10', '20', '0', '0', 'A1', 'B2', 'C3', '0')");
+            Make(() => new cscMakeTable.cscMakeTable_AddMapping().MakeTable("2"));
+            Sql("delete from [dbo].cgAdd2Mapping where Ccode1 = '10' or Ccode1A = 'A1'");
+            Sql("insert [dbo].cgAdd2Mapping (Ccode1, Ccode2, Ccode3, Ccode4, Ccode1A, Ccode2A, Ccode3A, Ccode4A) values ('10', '20', '0', '0', 'A1', 'B2', 'C3', '0')");
             cscAdd.cscAddCommon addcommon = new cscAdd.cscAddCommon();
             string s1, s2, s3, s4, sCate;
             Assert.True(addcommon.GetCcodeAdd("2", "10", "20", "", "", out s1, out s2, out s3, out s4, out sCate));
@@ -200,11 +190,16 @@ namespace WelraLix.Tests
         [Fact]
         public void StillInfoLeavesOutTheMallsRemovedImages()
         {
-            NewTable("cgStillMain_ab1_US", "Sinc int, ProdInc varchar(20), Still varchar(500), ViewYes int, DeleteYes int");
-            Sql("insert [dbo].cgStillMain_ab1_US values (1, 'P1', 'http://img.example/p1_1.jpg', 1, 0)");
-            Sql("insert [dbo].cgStillMain_ab1_US values (2, 'P1', 'http://img.example/LOGO_banner.gif', 1, 0)");
-            Sql("insert [dbo].cgStillMain_ab1_US values (3, 'P1', 'http://img.example/size_chart.jpg', 1, 0)");
-            NewTable("cgImgRemoveMall", "Rinc int identity(1,1), CustID varchar(20), MallKind varchar(10), MallID varchar(50), ImgKind varchar(10), UrlTxt varchar(500), UseYes int, DeleteYes int");
+            Make(() =>
+            {
+                new cscMakeTable.cscMakeTable_Still().MakeTable("F", "US", "ab-1");
+                new cscMakeTable.cscMakeTable_ImgRemoveMall().MakeTable();
+            });
+            Sql("delete from [dbo].cgStillMain_ab1_US");
+            Sql("delete from [dbo].cgImgRemoveMall where MallID = 'ab-1'");
+            Sql("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (1, 'P1', 'http://img.example/p1_1.jpg', 1, 0)");
+            Sql("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (2, 'P1', 'http://img.example/LOGO_banner.gif', 1, 0)");
+            Sql("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (3, 'P1', 'http://img.example/size_chart.jpg', 1, 0)");
             Sql("insert [dbo].cgImgRemoveMall (CustID, MallKind, MallID, ImgKind, UrlTxt, UseYes, DeleteYes) values ('welra', 'US', 'ab-1', 'S', 'logo_', 1, 0)");
             Sql("insert [dbo].cgImgRemoveMall (CustID, MallKind, MallID, ImgKind, UrlTxt, UseYes, DeleteYes) values ('welra', 'US', 'ab-1', 'S', 'size_chart', 1, 1)");
 

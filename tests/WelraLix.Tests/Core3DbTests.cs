@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Data.SqlClient;
 using System.Windows.Forms;
 using WelraLix.cscCommon;
@@ -12,15 +13,26 @@ using Xunit;
 namespace WelraLix.Tests
 {
     /// <summary>
-    /// Core 3 lookups that read the database: they need the SQL Server stand-in
-    /// (SqlServerStandIn.EnsureStarted). Each test makes the tables it reads.
+    /// Core 3 lookups that read the database: they need the SQL Server stand-in. Each test makes
+    /// the tables it reads: through the program's makers, rows of the malls US/amazon, US/ebay and
+    /// UK/asos and of the categories 1 and 2; a table that no maker makes is the test's own and
+    /// dropped after it.
     /// </summary>
-    public class Core3DbTests
+    public class Core3DbTests : IDisposable
     {
+        private readonly List<string> lsOwnTable = new List<string>();
+
         public Core3DbTests()
         {
-            SqlServerStandIn.EnsureStarted();
-            Program.SignIn();
+            TestDb.Start();
+        }
+
+        public void Dispose()
+        {
+            foreach (string sTable in lsOwnTable)
+            {
+                Exec("drop table [dbo].[" + sTable + "]");
+            }
         }
 
         [Fact]
@@ -72,7 +84,8 @@ namespace WelraLix.Tests
         [InlineData("150", "20000", "17000", "0", "1")]
         public void ResultPriceDetailAppliesTheBandOfTheSalePrice(string sSprice, string sLrExpected, string sSrExpected, string sAddExpected, string sRateExpected)
         {
-            Table("cgPriceResultDetail", "MallKind varchar(10), MallID varchar(50), SpriceS decimal(12,2), SpriceE decimal(12,2), AddValue decimal(12,2), RateValue decimal(6,3)");
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_PriceResultDetail().MakeTable());
+            Exec("delete from [dbo].cgPriceResultDetail where MallID = 'amazon'");
             Exec("insert [dbo].cgPriceResultDetail (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'amazon', 0, 100, 1000, 1.1)");
 
             string sLrpriceSize = "20000";
@@ -114,7 +127,8 @@ namespace WelraLix.Tests
         public void PriceViewSavesTheMallRateIntoThePriceRowBeforeReadingIt()
         {
             string sTable = "cgPriceMain" + MallSuffix("US", "amazon");
-            PriceTable(sTable, "ProdInc");
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_Price().MakeTable("F", "US", "amazon"));
+            Exec("delete from [dbo]." + sTable);
             Exec("insert [dbo]." + sTable + " " + PriceInsert("ProdInc", "100", 1200));
             Exec("insert [dbo]." + sTable + " " + PriceInsert("ProdInc", "101", 1200));
             Table("cgPriceMallErate", "Einc int, CustID varchar(30), MallKind varchar(10), MallID varchar(50), Erate decimal(12,2)");
@@ -137,7 +151,8 @@ namespace WelraLix.Tests
         public void PriceMainReadsStockPricesByPcodeAndCountsAMissingRow()
         {
             string sTable = "cgPriceStock" + MallSuffix("US", "amazon");
-            PriceTable(sTable, "Pcode");
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_Price().MakeTable("S", "US", "amazon"));
+            Exec("delete from [dbo]." + sTable);
             Exec("insert [dbo]." + sTable + " " + PriceInsert("Pcode", "S100", 1250));
 
             int iErrCnt = 0;
@@ -198,11 +213,11 @@ namespace WelraLix.Tests
         public void CategoryCombosListTheMallsCategoriesWithTheirNames()
         {
             string sTable = "cgProdMain" + new cscMallID().GetMallKindID("US", "amazon");
-            Table(sTable, "ProdInc varchar(30), Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), Ccode4 varchar(10)");
+            TestDb.MakeMall("US", "amazon");
             Exec("insert [dbo]." + sTable + " (ProdInc, Ccode1, Ccode2, Ccode3, Ccode4) values ('1', '1', '11', '0', '0')");
             Exec("insert [dbo]." + sTable + " (ProdInc, Ccode1, Ccode2, Ccode3, Ccode4) values ('2', '1', '12', '0', '0')");
             Exec("insert [dbo]." + sTable + " (ProdInc, Ccode1, Ccode2, Ccode3, Ccode4) values ('3', '2', '21', '0', '0')");
-            Table("vwcgPriceCate", "Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), Ccode4 varchar(10), Cname1 varchar(50), Cname2 varchar(50), Cname3 varchar(50), Cname4 varchar(50)");
+            Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('1', '2')");
             Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('1', '11', '0', '0', 'Shoes', 'Running', '', '')");
             Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('1', '12', '0', '0', 'Shoes', 'Boots', '', '')");
 
@@ -222,15 +237,19 @@ namespace WelraLix.Tests
         [Fact]
         public void MallKindListHoldsTheKindsOfTheAccountsMalls()
         {
-            Table("cgQueryMall", "MallKind varchar(10), MallID varchar(50), CreateDate8 varchar(8)");
-            Exec("insert [dbo].cgQueryMall (MallKind, MallID, CreateDate8) values ('US', 'amazon', '20260101')");
-            Exec("insert [dbo].cgQueryMall (MallKind, MallID, CreateDate8) values ('US', 'ebay', '20260101')");
-            Exec("insert [dbo].cgQueryMall (MallKind, MallID, CreateDate8) values ('UK', 'asos', '20260101')");
+            TestDb.MakeMall("US", "amazon");
+            TestDb.MakeMall("US", "ebay");
+            TestDb.MakeMall("UK", "asos");
             ComboBox cbo = new ComboBox { BindingContext = new BindingContext() };
 
             new cscDDL_Common().MallKind(cbo, "DEFAULT", true);
 
-            Assert.Equal(new[] { "all|전체", "UK|UK", "US|US" }, Rows(cbo));
+            // The kinds of every registered mall (other test classes register theirs), once each, in order.
+            List<string> lsKind = Rows(cbo).Skip(1).Select(s => s.Split('|')[0]).ToList();
+            Assert.Equal("all|전체", Rows(cbo)[0]);
+            Assert.Subset(new HashSet<string>(lsKind), new HashSet<string> { "UK", "US" });
+            Assert.Equal(lsKind.Distinct().OrderBy(k => k, StringComparer.Ordinal), lsKind);
+            Assert.Equal(TestDb.Scalar("select count(distinct MallKind) from [dbo].cgQueryMall"), lsKind.Count);
             Assert.Equal("all", cbo.SelectedValue);
         }
 
@@ -258,17 +277,6 @@ namespace WelraLix.Tests
         private static readonly string[] asPriceCols = ("Lprice,Sprice,Lrprice,Srprice,Lsprice,Ssprice,CExchangeRate,Shipping,Trate,CWeight,DeliveryFee,Drate,Dadd,Krate,Kadd,"
             + "CDrateP,CDrateM,CDrateS,CDrateF,CDaddP,CDaddM,CDaddS,CDaddF,CKrateP,CKrateM,CKrateS,CKrateF,CKaddP,CKaddM,CKaddS,CKaddF,"
             + "CCrate,CCstdD,CCstdK,CCstdType,Customs,AddTax,Prate,Profit").Split(',');
-
-        private void PriceTable(string sTable, string sKey)
-        {
-            List<string> cols = new List<string> { sKey + " varchar(30)" };
-            foreach (string sCol in asPriceCols)
-            {
-                cols.Add(sCol + (sCol.Equals("CCstdType") ? " varchar(5)" : " decimal(14,4)"));
-            }
-            cols.Add("ModifyDate datetime, ModifyDate8 varchar(8), ModifyOper varchar(12)");
-            Table(sTable, string.Join(", ", cols));
-        }
 
         private string PriceInsert(string sKey, string sProdInc, double dExchangeRate)
         {
@@ -315,24 +323,17 @@ namespace WelraLix.Tests
             return rows.ToArray();
         }
 
-        private static void Table(string sTable, string sColumns)
+        /// <summary>A table that no maker makes: the test's own, dropped after it.</summary>
+        private void Table(string sTable, string sColumns)
         {
             try { Exec("drop table [dbo].[" + sTable + "]"); } catch (SqlException) { }
             Exec("create table [dbo].[" + sTable + "] (" + sColumns + ")");
+            lsOwnTable.Add(sTable);
         }
 
         private static void Exec(string sql)
         {
-            cscDB.cscDB db = new cscDB.cscDB();
-            SqlConnection sconn = db.Open("welra");
-            try
-            {
-                new SqlCommand(sql, sconn).ExecuteNonQuery();
-            }
-            finally
-            {
-                db.Close(sconn);
-            }
+            TestDb.Exec(sql);
         }
     }
 }

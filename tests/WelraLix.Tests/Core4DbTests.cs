@@ -9,7 +9,7 @@ namespace WelraLix.Tests
     /// <summary>
     /// Core 4 against the database (needs the SQL Server stand-in): the transfer values that the
     /// sync reads from the product tables and the account's settings row, each with and without
-    /// its row. Every test makes its own tables for a mall of its own.
+    /// its row. Every test makes its tables (through the program's makers) for a mall of its own.
     /// </summary>
     public class Core4DbTests
     {
@@ -18,8 +18,7 @@ namespace WelraLix.Tests
 
         public Core4DbTests()
         {
-            SqlServerStandIn.EnsureStarted();
-            Program.SignIn();
+            TestDb.Start();
         }
 
         private static object Exec(string sql, bool bScalar = false)
@@ -40,10 +39,11 @@ namespace WelraLix.Tests
 
         private void MakeProductTables()
         {
-            Exec("create table [dbo].cgProdMain_" + sMallID + "_US (ProdInc bigint not null, Brand nvarchar(100) not null,"
-               + " PnameD nvarchar(400) not null, Nation varchar(200) not null, TransYes tinyint not null,"
-               + " TransDate8 char(8) not null, TransDate datetime not null)");
-            Exec("create table [dbo].cgSizeMain_" + sMallID + "_US (ProdInc bigint not null, SizeTxt nvarchar(100) not null, DeleteYes tinyint not null)");
+            TestDb.Make(() =>
+            {
+                new cscMakeTable.cscMakeTable_Prod().MakeTable("F", "US", sMallID);
+                new cscMakeTable.cscMakeTable_Size().MakeTable("F", "US", sMallID);
+            });
             Exec("insert [dbo].cgProdMain_" + sMallID + "_US (ProdInc, Brand, PnameD, Nation, TransYes, TransDate8, TransDate)"
                + " values (7, 'Nike', 'Air Max', 'USD:1.0|CT:0.6|', 0, '', getdate())");
             Exec("insert [dbo].cgSizeMain_" + sMallID + "_US (ProdInc, SizeTxt, DeleteYes) values (7, 'S', 0)");
@@ -94,17 +94,6 @@ namespace WelraLix.Tests
         [Fact]
         public void AccountSettingsComeFromItsLiveCustSetRow()
         {
-            try
-            {
-                Exec("create table [dbo].csCustSet (CustID varchar(30) not null, MyShopID varchar(100) not null, MyShopKey varchar(100) not null,"
-                   + " MyShopUrlMain varchar(200) not null, MyShopUrlImg varchar(200) not null, MyCafeID varchar(100) not null,"
-                   + " MyCafeKey varchar(100) not null, MyCafeServiceType varchar(30) not null, MyCafeImgUrl varchar(200) not null,"
-                   + " TransKind varchar(30) not null, DeleteYes tinyint not null)");
-            }
-            catch (SqlException)
-            {
-                // made by an earlier run
-            }
             var vari = new cscVari.cscVari();
             Exec("delete from [dbo].csCustSet where CustID = 'welra'");
             Assert.Equal("", vari.GetCustSetMyShopUrlMain());

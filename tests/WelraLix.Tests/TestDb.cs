@@ -40,9 +40,8 @@ namespace WelraLix.Tests
             string sX = new cscCommon.cscMallID().GetMallKindID(sKind, sMallID);
             Exec("delete from dbo.cgQueryMall where MallKind = '" + sKind + "' and MallID = '" + sMallID + "'");
             Exec("insert dbo.cgQueryMall (CustID, MallKind, MallID, CreateDate8, CreateDate, CreateOper) values ('welra', '" + sKind + "', '" + sMallID + "', '20260101', getdate(), 'test')");
-            DialogAnswer.Quiet(() =>
+            Make(() =>
             {
-                new cscMakeInitTable().InitMakeTable(1);
                 new cscMakeTable_Prod().MakeTable("F", sKind, sMallID);
                 new cscMakeTable_Price().MakeTable("F", sKind, sMallID);
                 new cscMakeTable_Color().MakeTable("F", sKind, sMallID);
@@ -60,6 +59,19 @@ namespace WelraLix.Tests
                     + " values (" + ao[0] + ", 'welra', '" + sKind + "', '" + sMallID + "', '" + ao[1] + "', 'Brandy', 'SKU" + ao[0] + "', 'http://shop.example/p/" + ao[0] + "',"
                     + " 'http://shop.example/i/" + ao[0] + ".jpg', " + ao[2] + ", " + ao[3] + ", '10', '1010', '20260102')");
             }
+        }
+
+        /// <summary>
+        /// Runs table makers (a maker skips a table of the list read at the start, so the list is
+        /// read again first); a message box on the way fails the test.
+        /// </summary>
+        public static void Make(Action act)
+        {
+            DialogAnswer.Quiet(() =>
+            {
+                new cscMakeInitTable().InitMakeTable(1);
+                act();
+            });
         }
 
         public static void Exec(string sqlString)
