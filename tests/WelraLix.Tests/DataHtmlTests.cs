@@ -29,11 +29,7 @@ namespace WelraLix.Tests
 
         public DataHtmlTests()
         {
-            SqlServerStandIn.EnsureStarted();
-            Program.SignIn();
-            TryExec("create table [dbo].cgQueryMall (MallKind varchar(10), MallID varchar(30))");
-            TryExec("create table [dbo].vwcgPriceCate (Ccode1 varchar(30), Ccode2 varchar(30), Ccode3 varchar(30), Ccode4 varchar(30),"
-                + " Cname1 nvarchar(100), Cname2 nvarchar(100), Cname3 nvarchar(100), Cname4 nvarchar(100))");
+            TestDb.Start();
             Quiet(() => new cscDataHtml_MakeTable().MakeTable_DataHtml());
         }
 
@@ -154,10 +150,10 @@ namespace WelraLix.Tests
         {
             server.Status["/t/bad"] = 400;
             server.Status["/t/down"] = 503;
-            Exec("create table [dbo].cgProdMain_" + sMallID + "_KR (ProdInc bigint, TransYes tinyint, TransDate8 char(8), TransDate datetime)");
+            ProdTable();
             foreach (string sProd in new[] { "11", "12", "13", "14" })
             {
-                Exec("insert [dbo].cgProdMain_" + sMallID + "_KR values (" + sProd + ", 0, '', getdate())");
+                Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, TransDate8, TransDate) values (" + sProd + ", 0, '', getdate())");
             }
             AddTrans("11", "POST", "/t/ok", "{\"price\":100}");
             AddTrans("12", "GET", "/t/ok?a=1", "stock=5");
@@ -217,10 +213,11 @@ namespace WelraLix.Tests
         [Fact]
         public void VisionDetailRunMarksTheLabelsSentAndDeleteRemovesThem()
         {
-            TryExec("insert [dbo].vwcgPriceCate values ('71', '7101', '710101', '', N'가방', N'백팩', N'소형', '')");
-            Exec("create table [dbo].cgProdMain_" + sMallID + "_KR (ProdInc bigint, TransYes tinyint, Ccode1 varchar(30), Ccode2 varchar(30), Ccode3 varchar(30), Ccode4 varchar(30))");
-            Exec("insert [dbo].cgProdMain_" + sMallID + "_KR values (31, 1, '71', '7101', '', '')");
-            Exec("insert [dbo].cgProdMain_" + sMallID + "_KR values (32, 1, '72', '', '', '')");
+            Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('71', '72')");
+            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('71', '7101', '710101', '', N'가방', N'백팩', N'소형', '')");
+            ProdTable();
+            Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, Ccode1, Ccode2, Ccode3, Ccode4) values (31, 1, '71', '7101', '', '')");
+            Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, Ccode1, Ccode2, Ccode3, Ccode4) values (32, 1, '72', '', '', '')");
 
             using (csfMain_DataHtml f = Open())
             {
@@ -260,6 +257,12 @@ namespace WelraLix.Tests
         }
 
         // ---- rows ----
+
+        /// <summary>The mall's product table, as the start makes it.</summary>
+        private void ProdTable()
+        {
+            TestDb.Make(() => new WelraLix.cscMakeTable.cscMakeTable_Prod().MakeTable("F", "KR", sMallID));
+        }
 
         private void AddPage(string sProdCd, string sVariable, string sPath)
         {
@@ -302,35 +305,12 @@ namespace WelraLix.Tests
         /// <summary>Lets the window's timer run until a message box comes; returns its text.</summary>
         private static string RunUntilBox(csfMain_DataHtml f)
         {
-            string sText = null;
-            // The box's modal loop runs inside the tick, so a timer of this thread closes it.
-            Timer tmr = new Timer { Interval = 20 };
-            tmr.Tick += (s, e) =>
+            using (DialogAnswer ans = new DialogAnswer())
             {
-                Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(x => x.GetType().Name.Contains("MessageBox"));
-                if (box != null)
-                {
-                    sText = BoxText(box);
-                    box.Close();
-                }
-            };
-            tmr.Start();
-            try
-            {
-                DateTime until = DateTime.Now.AddSeconds(60);
-                while (sText == null && DateTime.Now < until)
-                {
-                    Application.DoEvents();
-                    Thread.Sleep(5);
-                }
+                DialogAnswer.PumpUntil(() => ans.Texts.Count > 0);
+                Assert.NotEmpty(ans.Texts);
+                return ans.Texts[0];
             }
-            finally
-            {
-                tmr.Stop();
-                tmr.Dispose();
-            }
-            Assert.NotNull(sText);
-            return sText;
         }
 
         private static T Field<T>(object o, string sName)
@@ -346,7 +326,7 @@ namespace WelraLix.Tests
         /// <summary>Runs a handler of the window; a message box on the way fails the test unless bBoxYes.</summary>
         private static void Call(object o, string sHandler, bool bBoxYes = false)
         {
-            string[] asBox = Boxes(() => Invoke(o, sHandler));
+            string[] asBox = DialogAnswer.Said(() => Invoke(o, sHandler));
             if (!bBoxYes && asBox.Length > 0)
             {
                 throw new Xunit.Sdk.XunitException("message box: " + string.Join(" / ", asBox));
@@ -355,7 +335,7 @@ namespace WelraLix.Tests
 
         private static string[] Said(object o, string sHandler)
         {
-            return Boxes(() => Invoke(o, sHandler));
+            return DialogAnswer.Said(() => Invoke(o, sHandler));
         }
 
         private static void Invoke(object o, string sHandler)
@@ -373,46 +353,7 @@ namespace WelraLix.Tests
 
         private static void Quiet(Action act)
         {
-            string[] asBox = Boxes(act);
-            if (asBox.Length > 0)
-            {
-                throw new Xunit.Sdk.XunitException("message box: " + string.Join(" / ", asBox));
-            }
-        }
-
-        /// <summary>
-        /// Runs the action and closes every message box it opens (Mono's boxes are forms that a
-        /// timer of this thread sees during their modal loop); returns their texts.
-        /// </summary>
-        private static string[] Boxes(Action act)
-        {
-            List<string> alText = new List<string>();
-            Timer tmr = new Timer { Interval = 50 };
-            tmr.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    alText.Add(BoxText(box));
-                    box.Close();
-                }
-            };
-            tmr.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                tmr.Stop();
-                tmr.Dispose();
-            }
-            return alText.ToArray();
-        }
-
-        private static string BoxText(Form box)
-        {
-            FieldInfo fi = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-            return fi == null ? box.Text : (string)fi.GetValue(box);
+            DialogAnswer.Quiet(act);
         }
 
         private static string[] Values(ComboBox cbo)
@@ -427,35 +368,19 @@ namespace WelraLix.Tests
 
         // ---- database ----
 
-        private static object Exec(string sql, bool bScalar = false)
+        private static void Exec(string sql)
         {
-            cscDB.cscDB db = new cscDB.cscDB();
-            string sLoginID = new cscLogin().GetLoginID();
-            SqlConnection sconn = db.Open(sLoginID);
-            try
-            {
-                SqlCommand sCmd = new SqlCommand(sql.Replace("[dbo]", "[" + db.GetDBO(sLoginID) + "]"), sconn);
-                return bScalar ? sCmd.ExecuteScalar() : sCmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                db.Close(sconn);
-            }
-        }
-
-        private static void TryExec(string sql)
-        {
-            try { Exec(sql); } catch (SqlException) { }
+            TestDb.Exec(sql);
         }
 
         private static object Scalar(string sql)
         {
-            return Exec(sql, true);
+            return TestDb.Value(sql);
         }
 
         private static int Count(string sql)
         {
-            return Convert.ToInt32(Exec(sql, true));
+            return TestDb.Scalar(sql);
         }
 
         /// <summary>

@@ -12,31 +12,29 @@ namespace WelraLix.Tests
 {
     /// <summary>
     /// The web-collection window (csfWebCol) through its own handlers, on malls and products made
-    /// here; needs the SQL Server stand-in. A page never loads under Mono, so what the page
-    /// step (webbMain_DocumentCompleted) hands on is put where it puts it (richMainHtml).
+    /// here (wcshopa, wcshopb: US; wcshopc: JP; categories 10 and 20); needs the SQL Server
+    /// stand-in. A page never loads under Mono, so what the page step (webbMain_DocumentCompleted)
+    /// hands on is put where it puts it (richMainHtml).
     /// </summary>
     public class WebColTests
     {
         public WebColTests()
         {
-            SqlServerStandIn.EnsureStarted();
-            Program.SignIn();
-
-            Table("csCustSet", "CustID varchar(30), TransKind varchar(30), DeleteYes tinyint");
-            Table("cgQueryMall", "MallKind varchar(10), MallID varchar(30)");
-            Exec("insert [dbo].cgQueryMall (MallKind, MallID) values ('US', 'shopa')");
-            Exec("insert [dbo].cgQueryMall (MallKind, MallID) values ('US', 'shopb')");
-            Exec("insert [dbo].cgQueryMall (MallKind, MallID) values ('JP', 'shopc')");
-            Table("vwcgPriceCate", "Ccode1 varchar(30), Ccode2 varchar(30), Ccode3 varchar(30), Ccode4 varchar(30), Cname1 nvarchar(100), Cname2 nvarchar(100), Cname3 nvarchar(100), Cname4 nvarchar(100)");
-            Exec("insert [dbo].vwcgPriceCate values ('10', '1010', '', '', N'의류', N'셔츠', '', '')");
-            Exec("insert [dbo].vwcgPriceCate values ('20', '', '', '', N'신발', '', '', '')");
-            ProdTable("shopa", "US", "(101, 'http://shopa.test/p/101', '10', '1010', 1, 0)", "(102, 'http://shopa.test/p/102', '10', '1010', 0, 0)",
-                "(103, 'http://shopa.test/p/103', '20', '', 0, 1)", "(104, '', '20', '', 0, 0)");
-            ProdTable("shopb", "US", "(201, 'http://shopb.test/p/201', '10', '', 0, 0)");
-            foreach (string sMall in new[] { "_shopa_US", "_shopb_US" })
+            TestDb.MakeMall("US", "wcshopa");
+            TestDb.MakeMall("US", "wcshopb");
+            TestDb.MakeMall("JP", "wcshopc");
+            Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('10', '20')");
+            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('10', '1010', '', '', N'의류', N'셔츠', '', '')");
+            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('20', '', '', '', N'신발', '', '', '')");
+            ProdRows("wcshopa", "US", "(101, 'http://wcshopa.test/p/101', '10', '1010', 1, 0)", "(102, 'http://wcshopa.test/p/102', '10', '1010', 0, 0)",
+                "(103, 'http://wcshopa.test/p/103', '20', '', 0, 1)", "(104, '', '20', '', 0, 0)");
+            ProdRows("wcshopb", "US", "(201, 'http://wcshopb.test/p/201', '10', '', 0, 0)");
+            foreach (string sMall in new[] { "_wcshopa_US", "_wcshopb_US" })
             {
                 try { Exec("drop table [dbo].[cgWebCol" + sMall + "]"); } catch (SqlException) { }
             }
+            // The table list that the makers look in, read again as at a start.
+            TestDb.Make(() => { });
         }
 
         [Fact]
@@ -45,7 +43,11 @@ namespace WelraLix.Tests
             using (csfWebCol f = Open())
             {
                 Assert.Contains("웹수집 / 상품등록 ID : welra", f.Text);
-                Assert.Equal(new[] { "JP", "US" }, Values(Field<ComboBox>(f, "cboMainMallMallKindS")));
+                // The kinds of the registered malls (other test classes register theirs too).
+                string[] asKind = Values(Field<ComboBox>(f, "cboMainMallMallKindS"));
+                Assert.Subset(new HashSet<string>(asKind), new HashSet<string> { "JP", "US" });
+                Assert.Equal(asKind.Distinct().OrderBy(k => k, StringComparer.Ordinal), asKind);
+                Assert.Equal(TestDb.Scalar("select count(distinct MallKind) from [dbo].cgQueryMall"), asKind.Length);
                 Assert.Equal("5", Field<ComboBox>(f, "cboMainMaxSec").SelectedValue);
                 Assert.Equal("all", Field<ComboBox>(f, "cboMainCcode1").SelectedValue);
                 using (RegistryKey rk = Registry.CurrentUser.OpenSubKey(@"SOFTWARE\Microsoft\Internet Explorer\Main\FeatureControl\FEATURE_BROWSER_EMULATION"))
@@ -63,11 +65,13 @@ namespace WelraLix.Tests
                 ListView lvwMall = Field<ListView>(f, "lvwMainMall");
                 Field<ComboBox>(f, "cboMainMallMallKindS").SelectedValue = "US";
                 Call(f, "btnMain쇼핑몰보기_Click");
-                Assert.Equal(new[] { "1|shopa|US", "2|shopb|US" }, Rows(lvwMall, 0, 1, 2));
+                string[] asMall = Rows(lvwMall, 1, 2);
+                Assert.Subset(new HashSet<string>(asMall), new HashSet<string> { "wcshopa|US", "wcshopb|US" });
+                Assert.All(asMall, s => Assert.EndsWith("|US", s));
 
-                Field<TextBox>(f, "txtMainMallKeyword").Text = "b";
+                Field<TextBox>(f, "txtMainMallKeyword").Text = "wcshopb";
                 Call(f, "btnMain쇼핑몰보기_Click");
-                Assert.Equal(new[] { "1|shopb|US" }, Rows(lvwMall, 0, 1, 2));
+                Assert.Equal(new[] { "1|wcshopb|US" }, Rows(lvwMall, 0, 1, 2));
             }
         }
 
@@ -80,7 +84,7 @@ namespace WelraLix.Tests
                 Field<ListView>(f, "lvwMainMall").Items[0].Selected = true;
                 Call(f, "lvwMainMall_SelectedIndexChanged");
                 Assert.Equal("US", Field<Label>(f, "lblMainMallKind").Text);
-                Assert.Equal("shopa", Field<Label>(f, "lblMainMallID").Text);
+                Assert.Equal("wcshopa", Field<Label>(f, "lblMainMallID").Text);
                 Assert.Equal(new[] { "0", "10", "20" }, Values(Field<ComboBox>(f, "cboMainCcode1")));
 
                 Quiet(() => Field<ComboBox>(f, "cboMainCcode1").SelectedValue = "10");
@@ -100,9 +104,9 @@ namespace WelraLix.Tests
 
                 CheckAllMalls(f);
                 Call(f, "btnMain목록보기_Click");
-                Assert.Equal(new[] { "1|US|shopa|101|http://shopa.test/p/101|O", "2|US|shopa|102|http://shopa.test/p/102|X",
-                    "3|US|shopa|103|http://shopa.test/p/103|X", "4|US|shopb|201|http://shopb.test/p/201|X" }, Rows(lvwMain, 0, 1, 2, 3, 11, 12));
-                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_shopb_US"));
+                Assert.Equal(new[] { "1|US|wcshopa|101|http://wcshopa.test/p/101|O", "2|US|wcshopa|102|http://wcshopa.test/p/102|X",
+                    "3|US|wcshopa|103|http://wcshopa.test/p/103|X", "4|US|wcshopb|201|http://wcshopb.test/p/201|X" }, Rows(lvwMain, 0, 1, 2, 3, 11, 12));
+                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_wcshopb_US"));
 
                 Field<TextBox>(f, "txtMainProdIncS").Text = "102";
                 Field<TextBox>(f, "txtMainProdIncE").Text = "103";
@@ -137,20 +141,20 @@ namespace WelraLix.Tests
                 Assert.Equal("●", lvwMain.Items[0].SubItems[5].Text);
                 Assert.Equal("1", Field<TextBox>(f, "txtMainNo").Text);
                 Assert.Equal("101", Field<TextBox>(f, "txtMainProdInc").Text);
-                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_shopa_US"));
+                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_wcshopa_US"));
 
                 // What the page step leaves for the next tick, which saves it and opens 201.
                 Field<RichTextBox>(f, "richMainHtml").Text = "<div>Shirt 101</div>";
                 Call(f, "tmrWebCol_Tick");
-                Assert.Equal("<div>Shirt 101</div>", Scalar("select HtmlTxt from [dbo].cgWebCol_shopa_US where ProdInc = 101 and DevTxt = ''"));
-                Assert.Equal("http://shopa.test/p/101", Scalar("select Durl from [dbo].cgWebCol_shopa_US where ProdInc = 101"));
+                Assert.Equal("<div>Shirt 101</div>", Scalar("select HtmlTxt from [dbo].cgWebCol_wcshopa_US where ProdInc = 101 and DevTxt = ''"));
+                Assert.Equal("http://wcshopa.test/p/101", Scalar("select Durl from [dbo].cgWebCol_wcshopa_US where ProdInc = 101"));
                 Assert.Equal("201", Field<TextBox>(f, "txtMainProdInc").Text);
-                Assert.Equal("shopb", Field<TextBox>(f, "txtMainMallID").Text);
+                Assert.Equal("wcshopb", Field<TextBox>(f, "txtMainMallID").Text);
                 Assert.Equal("●", lvwMain.Items[3].SubItems[5].Text);
 
                 Field<RichTextBox>(f, "richMainHtml").Text = "<div>201</div>";
                 Assert.Equal(new[] { "2건의 상품에 대한 웹분석이 완료 되었습니다." }, Said(f, "tmrWebCol_Tick"));
-                Assert.Equal(1L, Scalar("select count(*) from [dbo].cgWebCol_shopb_US where ProdInc = 201"));
+                Assert.Equal(1L, Scalar("select count(*) from [dbo].cgWebCol_wcshopb_US where ProdInc = 201"));
                 Assert.Equal(0, (int)Field(f, "piWebColIndex"));
 
                 // The list now shows when the collected pages changed.
@@ -209,14 +213,14 @@ namespace WelraLix.Tests
             {
                 ListProducts(f);
                 string sErr = null;
-                Quiet(() => new cscWebCol.cscWebCol().SaveDevTxtDurl("US", "shopa", "101",
+                Quiet(() => new cscWebCol.cscWebCol().SaveDevTxtDurl("US", "wcshopa", "101",
                     "<select><option value=\"\">Choose</option><option value=\"/p/101?c=red\">Red</option>" +
-                    "<option value=\"12\">Size 12</option><OPTION value=http://shopa.test/p/101-blue>Blue</OPTION></select>", out sErr));
+                    "<option value=\"12\">Size 12</option><OPTION value=http://wcshopa.test/p/101-blue>Blue</OPTION></select>", out sErr));
                 Assert.Equal(string.Empty, sErr);
 
                 Assert.Equal(new[] { "옵션 수집이 완료되었습니다." }, Said(f, "btnMain옵션수집_Click"));
                 Call(f, "btnMain옵션목록_Click");
-                Assert.Equal(new[] { "1|101|Blue|http://shopa.test/p/101-blue", "2|101|Red|http://shopa.test/p/101?c=red" },
+                Assert.Equal(new[] { "1|101|Blue|http://wcshopa.test/p/101-blue", "2|101|Red|http://wcshopa.test/p/101?c=red" },
                     Rows(Field<ListView>(f, "lvwMain"), 0, 3, 4, 11));
             }
         }
@@ -246,7 +250,7 @@ namespace WelraLix.Tests
         public void StopRuleOfALoadedPage(string sHtml, bool bStop, string sReason)
         {
             string sErrTxt;
-            Assert.Equal(bStop, new cscWebColStopSetting().WebColStopYes("US", "shopa", sHtml, out sErrTxt));
+            Assert.Equal(bStop, new cscWebColStopSetting().WebColStopYes("US", "wcshopa", sHtml, out sErrTxt));
             Assert.Equal(sReason, sErrTxt);
         }
 
@@ -257,21 +261,21 @@ namespace WelraLix.Tests
             string sErr = null;
             Quiet(() =>
             {
-                new cscMakeTable.cscMakeTable_WebCol().MakeTable("US", "shopa");
-                webcolsave.SaveMain("prod", "US", "shopa", "", "", "http://x", "<p>none</p>", out sErr);
-                webcolsave.SaveMain("prod", "US", "shopa", "101", "", "http://shopa.test/p/101", "<p>one</p>", out sErr);
-                webcolsave.SaveMain("option", "US", "shopa", "101", "Red", "http://shopa.test/p/101?c=red", "<p>red</p>", out sErr);
-                webcolsave.SaveMain("prod", "US", "shopa", "101", "", "http://shopa.test/p/101b", "<p>two</p>", out sErr);
+                new cscMakeTable.cscMakeTable_WebCol().MakeTable("US", "wcshopa");
+                webcolsave.SaveMain("prod", "US", "wcshopa", "", "", "http://x", "<p>none</p>", out sErr);
+                webcolsave.SaveMain("prod", "US", "wcshopa", "101", "", "http://wcshopa.test/p/101", "<p>one</p>", out sErr);
+                webcolsave.SaveMain("option", "US", "wcshopa", "101", "Red", "http://wcshopa.test/p/101?c=red", "<p>red</p>", out sErr);
+                webcolsave.SaveMain("prod", "US", "wcshopa", "101", "", "http://wcshopa.test/p/101b", "<p>two</p>", out sErr);
             });
 
             Assert.Equal(string.Empty, sErr);
-            Assert.Equal(2L, Scalar("select count(*) from [dbo].cgWebCol_shopa_US"));
-            Assert.Equal("<p>two</p>|http://shopa.test/p/101b|prod|welra|MALL|US|shopa",
-                Scalar("select HtmlTxt + '|' + Durl + '|' + ModifyOper + '|' + CustID + '|' + ServiceID + '|' + MallKind + '|' + MallID from [dbo].cgWebCol_shopa_US where ProdInc = 101 and DevTxt = ''"));
-            Assert.Equal("<p>red</p>|option", Scalar("select HtmlTxt + '|' + CreateOper from [dbo].cgWebCol_shopa_US where DevTxt = 'Red'"));
+            Assert.Equal(2L, Scalar("select count(*) from [dbo].cgWebCol_wcshopa_US"));
+            Assert.Equal("<p>two</p>|http://wcshopa.test/p/101b|prod|welra|MALL|US|wcshopa",
+                Scalar("select HtmlTxt + '|' + Durl + '|' + ModifyOper + '|' + CustID + '|' + ServiceID + '|' + MallKind + '|' + MallID from [dbo].cgWebCol_wcshopa_US where ProdInc = 101 and DevTxt = ''"));
+            Assert.Equal("<p>red</p>|option", Scalar("select HtmlTxt + '|' + CreateOper from [dbo].cgWebCol_wcshopa_US where DevTxt = 'Red'"));
 
-            Quiet(() => webcolsave.SaveMain("prod", "US", "shopa", "102", "", "u", "<p>\"q\" it's\r\n</p>", out sErr));
-            Assert.Equal("<p>^q^ it^s</p>", Scalar("select HtmlTxt from [dbo].cgWebCol_shopa_US where ProdInc = 102"));
+            Quiet(() => webcolsave.SaveMain("prod", "US", "wcshopa", "102", "", "u", "<p>\"q\" it's\r\n</p>", out sErr));
+            Assert.Equal("<p>^q^ it^s</p>", Scalar("select HtmlTxt from [dbo].cgWebCol_wcshopa_US where ProdInc = 102"));
         }
 
         // ---- helpers ----
@@ -283,9 +287,11 @@ namespace WelraLix.Tests
             return f;
         }
 
+        /// <summary>The US malls of this class (the keyword leaves out other classes' malls).</summary>
         private static void ShowMalls(csfWebCol f)
         {
             Field<ComboBox>(f, "cboMainMallMallKindS").SelectedValue = "US";
+            Field<TextBox>(f, "txtMainMallKeyword").Text = "wcshop";
             Call(f, "btnMain쇼핑몰보기_Click");
         }
 
@@ -301,13 +307,11 @@ namespace WelraLix.Tests
             Call(f, "btnMain목록보기_Click");
         }
 
-        private static void ProdTable(string sMallID, string sMallKind, params string[] asRows)
+        private static void ProdRows(string sMallID, string sMallKind, params string[] asRows)
         {
-            string sTable = "cgProdMain_" + sMallID + "_" + sMallKind;
-            Table(sTable, "ProdInc bigint, PurlD nvarchar(1000), Ccode1 varchar(30), Ccode2 varchar(30), Ccode3 varchar(30) default '', Ccode4 varchar(30) default '', DetailYes tinyint, TransYes tinyint");
             foreach (string sRow in asRows)
             {
-                Exec("insert [dbo]." + sTable + " (ProdInc, PurlD, Ccode1, Ccode2, DetailYes, TransYes) values " + sRow);
+                Exec("insert [dbo].cgProdMain_" + sMallID + "_" + sMallKind + " (ProdInc, PurlD, Ccode1, Ccode2, DetailYes, TransYes) values " + sRow);
             }
         }
 
@@ -335,7 +339,7 @@ namespace WelraLix.Tests
         /// <summary>Runs a handler of the window and returns the texts of its message boxes.</summary>
         private static string[] Said(object o, string sHandler)
         {
-            return Boxes(() => Invoke(o, sHandler, null));
+            return DialogAnswer.Said(() => Invoke(o, sHandler, null));
         }
 
         private static void Invoke(object o, string sHandler, EventArgs e)
@@ -353,11 +357,7 @@ namespace WelraLix.Tests
 
         private static void Quiet(Action act)
         {
-            string[] asBox = Boxes(act);
-            if (asBox.Length > 0)
-            {
-                throw new Xunit.Sdk.XunitException("message box: " + string.Join(" / ", asBox));
-            }
+            DialogAnswer.Quiet(act);
         }
 
         private static string[] Values(ComboBox cbo)
@@ -370,69 +370,15 @@ namespace WelraLix.Tests
             return lvw.Items.Cast<ListViewItem>().Select(i => string.Join("|", aiCol.Select(c => i.SubItems[c].Text))).ToArray();
         }
 
-        /// <summary>
-        /// Runs the action and closes every message box it opens (Mono's boxes are forms that a
-        /// timer of this thread sees during their modal loop); returns their texts.
-        /// </summary>
-        private static string[] Boxes(Action act)
-        {
-            List<string> alText = new List<string>();
-            Timer tmr = new Timer { Interval = 50 };
-            tmr.Tick += (s, e) =>
-            {
-                foreach (Form box in Application.OpenForms.Cast<Form>().Where(x => x.GetType().Name.Contains("MessageBox")).ToList())
-                {
-                    FieldInfo fi = box.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                    alText.Add(fi == null ? box.Text : (string)fi.GetValue(box));
-                    box.Close();
-                }
-            };
-            tmr.Start();
-            try
-            {
-                act();
-            }
-            finally
-            {
-                tmr.Stop();
-                tmr.Dispose();
-            }
-            return alText.ToArray();
-        }
-
         private static object Scalar(string sql)
         {
-            cscDB.cscDB db = new cscDB.cscDB();
-            SqlConnection sconn = db.Open("welra");
-            try
-            {
-                object o = new SqlCommand(sql, sconn).ExecuteScalar();
-                return o is int ? (long)(int)o : o;
-            }
-            finally
-            {
-                db.Close(sconn);
-            }
-        }
-
-        private static void Table(string sTable, string sColumns)
-        {
-            try { Exec("drop table [dbo].[" + sTable + "]"); } catch (SqlException) { }
-            Exec("create table [dbo].[" + sTable + "] (" + sColumns + ")");
+            object o = TestDb.Value(sql);
+            return o is int ? (long)(int)o : o;
         }
 
         private static void Exec(string sql)
         {
-            cscDB.cscDB db = new cscDB.cscDB();
-            SqlConnection sconn = db.Open("welra");
-            try
-            {
-                new SqlCommand(sql, sconn).ExecuteNonQuery();
-            }
-            finally
-            {
-                db.Close(sconn);
-            }
+            TestDb.Exec(sql);
         }
     }
 }
