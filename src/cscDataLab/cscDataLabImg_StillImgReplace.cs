@@ -307,8 +307,9 @@ namespace WelraLix.cscDataLab
         }
 
         /// <summary>
-        /// Adds the code range (numeric ends only) and the chosen categories (not the "all"
-        /// caption row) of the product table p to the where clause.
+        /// Adds the code range (numeric ends only) and the chosen categories (not the caption row:
+        /// "all" of cscSelect, "0" of the mall's lists of cscQueryMall_ComboBox) of the product
+        /// table p to the where clause.
         /// </summary>
         private void AddFilter(StringBuilder sb, SqlCommand sCmd, TextBox txtProdIncS, TextBox txtProdIncE, ComboBox cboCcode1, ComboBox cboCcode2, ComboBox cboCcode3, ComboBox cboCcode4)
         {
@@ -321,7 +322,7 @@ namespace WelraLix.cscDataLab
             for (int i = 0; i < acboCcode.Length; i++)
             {
                 string sCcode = acboCcode[i].SelectedValue == null ? "all" : acboCcode[i].SelectedValue.ToString().Trim();
-                if (sCcode.Length > 0 && !sCcode.Equals("all"))
+                if (sCcode.Length > 0 && !sCcode.Equals("all") && !sCcode.Equals("0"))
                 {
                     sb.AppendLine(" and p.Ccode" + (i + 1) + " = @Ccode" + (i + 1));
                     sCmd.Parameters.AddWithValue("@Ccode" + (i + 1), sCcode);

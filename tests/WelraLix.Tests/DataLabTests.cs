@@ -18,28 +18,26 @@ namespace WelraLix.Tests
     /// The data-lab window (csfDataLab) on the SQL Server stand-in: one test a job through the
     /// window's own handlers on a shown form, then the rules the jobs rest on. Two malls of rows
     /// are made once: dlab1 (US) with products, prices, colours, still cuts and sizes, dlab2 (JP)
-    /// with products and sizes. Message boxes and file dialogs are answered from the test.
+    /// with products and sizes, in the tables that the program's makers make. Message boxes and file
+    /// dialogs are answered from the test (DialogAnswer; a box is noted as "caption:text").
     /// </summary>
     public class DataLabTests : IDisposable
     {
         static bool bRowsMade;
 
         readonly csfDataLab form;
-        readonly Timer timer = new Timer { Interval = 50 };
-        readonly List<string> lstBox = new List<string>();
-        string sFileAnswer = string.Empty;
+        readonly DialogAnswer ans = new DialogAnswer();
+        readonly List<string> lstBox;
 
         public DataLabTests()
         {
-            SqlServerStandIn.EnsureStarted();
-            Program.SignIn();
+            TestDb.Start();
             if (!bRowsMade)
             {
                 MakeRows();
                 bRowsMade = true;
             }
-            timer.Tick += AnswerDialogs;
-            timer.Start();
+            lstBox = ans.Boxes;
             form = new csfDataLab();
             // Mono's browser control has no navigation while the form's handle is being made, so
             // InitWeb's Navigate in the Load event would throw: it is started once before.
@@ -55,7 +53,7 @@ namespace WelraLix.Tests
         public void Dispose()
         {
             form.Dispose();
-            timer.Stop();
+            ans.Dispose();
         }
 
         [Fact]
@@ -76,7 +74,7 @@ namespace WelraLix.Tests
             Assert.Equal(new[] { "103", "102", "101" }, lvwPrice.Items.Cast<ListViewItem>().Select(l => l.SubItems[3].Text));
             Assert.Equal("12000", Price(lvwPrice.Items[2].SubItems[9].Text));
 
-            sFileAnswer = WriteCsv("국가,쇼핑몰,상품코드,상품명,브랜드,달러정가,달러판매가,원화정가,원화판매가",
+            ans.FilePath = WriteCsv("국가,쇼핑몰,상품코드,상품명,브랜드,달러정가,달러판매가,원화정가,원화판매가",
                 "US,dlab1,101,Red Shirt,BrandA,11.5,9.5,16000,13000");
             Click("btnPriceUpdateCSV열기_Click");
             Assert.Single(lvwPrice.Items);
@@ -87,9 +85,9 @@ namespace WelraLix.Tests
             Assert.Equal(3, lvwPrice.Items.Count);
 
             lvwPrice.Items[2].Checked = true;
-            sFileAnswer = Path.Combine(Path.GetTempPath(), "dlab_price_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            ans.FilePath = Path.Combine(Path.GetTempPath(), "dlab_price_" + Guid.NewGuid().ToString("N") + ".xlsx");
             Click("btnPriceUpdate엑셀다운_Click");
-            using (XLWorkbook wb = new XLWorkbook(sFileAnswer))
+            using (XLWorkbook wb = new XLWorkbook(ans.FilePath))
             {
                 IXLWorksheet ws = wb.Worksheet(1);
                 Assert.Equal("국가", ws.Cell(1, 1).GetString());
@@ -225,9 +223,9 @@ namespace WelraLix.Tests
             Click("btnDLOptionSizeNew복구_Click");
             Assert.Equal("0", Scalar("select DeleteYes from cgSizeMain_dlab1_US where Sinc = " + sSinc));
 
-            sFileAnswer = Path.Combine(Path.GetTempPath(), "dlab_size_" + Guid.NewGuid().ToString("N") + ".xlsx");
+            ans.FilePath = Path.Combine(Path.GetTempPath(), "dlab_size_" + Guid.NewGuid().ToString("N") + ".xlsx");
             Click("btnDLOptionSizeNew엑셀_Click");
-            Assert.True(File.Exists(sFileAnswer));
+            Assert.True(File.Exists(ans.FilePath));
 
             int iCnt = lvwSize.Items.Count;
             Click("btnDLOptionSizeNew완전삭제_Click");
@@ -282,34 +280,14 @@ namespace WelraLix.Tests
 
         static void MakeRows()
         {
-            new cscMakeTable.cscMakeTable_ImgReplace().MakeTable();
-            new cscMakeTable.cscMakeTable_ImgRemove().MakeTable();
-            string sProd = " (ProdInc bigint not null primary key, CustID varchar(30) not null default '', MallKind varchar(10) not null default '',"
-                + " MallID varchar(30) not null default '', PnameD nvarchar(400) not null default '', Brand nvarchar(100) not null default '',"
-                + " SkuP varchar(100) not null default '', Lprice decimal(13,2) not null default 0, Sprice decimal(13,2) not null default 0,"
-                + " Ccode1 varchar(30) not null default '', Ccode2 varchar(30) not null default '', Ccode3 varchar(30) not null default '',"
-                + " Ccode4 varchar(30) not null default '', DetailYes tinyint not null default 0, CreateDate8 char(8) not null default '',"
-                + " DetailDate8 char(8) not null default '', TransDate8 char(8) not null default '', ModifyDate8 char(8) not null default '',"
-                + " ModifyDate smalldatetime null, ModifyOper varchar(12) not null default '')";
-            string sPrice = " (ProdInc bigint not null primary key, CustID varchar(30) not null default '', MallKind varchar(10) not null default '',"
-                + " MallID varchar(30) not null default '', Lrprice decimal(13,2) not null default 0, Srprice decimal(13,2) not null default 0,"
-                + " CreateDate8 char(8) not null default '', CreateDate smalldatetime null, CreateOper varchar(12) not null default '',"
-                + " ModifyDate8 char(8) not null default '', ModifyDate smalldatetime null, ModifyOper varchar(12) not null default '')";
-            StringBuilder sbZimg = new StringBuilder();
-            for (int i = 1; i <= 12; i++) { sbZimg.Append(" Zimg" + i + " nvarchar(1000) not null default '',"); }
-            string sColor = " (Cinc int identity(1,1) not null primary key, ProdInc bigint not null, ColorTxt nvarchar(100) not null default '',"
-                + " Bimg nvarchar(1000) not null default ''," + sbZimg + " DeleteYes tinyint not null default 0, CreateDate8 char(8) not null default '')";
-            string sStill = " (Sinc int identity(1,1) not null primary key, ProdInc bigint not null, Still nvarchar(1000) not null default '',"
-                + " DeleteYes tinyint not null default 0, CreateDate8 char(8) not null default '')";
-            string sSize = " (Sinc int identity(1,1) not null primary key, ProdKind varchar(10) not null default '', ProdInc bigint not null,"
-                + " ColorTxt nvarchar(100) not null default '', SizeTxt nvarchar(100) not null default '', Lprice decimal(13,2) not null default 0,"
-                + " Sprice decimal(13,2) not null default 0, DeleteYes tinyint not null default 0, CreateDate8 char(8) not null default '',"
-                + " StockDate8 char(8) not null default '')";
-
-            Exec("create table cgProdMain_dlab1_US" + sProd, "create table cgPriceMain_dlab1_US" + sPrice,
-                "create table cgColorMain_dlab1_US" + sColor, "create table cgStillMain_dlab1_US" + sStill, "create table cgSizeMain_dlab1_US" + sSize,
-                "create table cgProdMain_dlab2_JP" + sProd, "create table cgPriceMain_dlab2_JP" + sPrice, "create table cgSizeMain_dlab2_JP" + sSize,
-                "insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (101, 'Red Shirt', 'BrandA', 10, 8, '10', 1, '20260105')",
+            TestDb.Make(() =>
+            {
+                new cscMakeTable.cscMakeTable_ImgReplace().MakeTable();
+                new cscMakeTable.cscMakeTable_ImgRemove().MakeTable();
+            });
+            TestDb.MakeMall("US", "dlab1");
+            TestDb.MakeMall("JP", "dlab2");
+            Exec("insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (101, 'Red Shirt', 'BrandA', 10, 8, '10', 1, '20260105')",
                 "insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (102, 'Blue Pants', 'BrandB', 20, 15, '20', 0, '20260106')",
                 "insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (103, 'Black Hat', 'BrandA', 5, 0, '10', 0, '20260106')",
                 "insert cgPriceMain_dlab1_US (ProdInc, MallKind, MallID, Lrprice, Srprice) values (101, 'US', 'dlab1', 15000, 12000)",
@@ -398,44 +376,6 @@ namespace WelraLix.Tests
             mi.Invoke(form, new object[] { form, EventArgs.Empty });
             Application.DoEvents();
             Environment.CurrentDirectory = sDir;
-        }
-
-        /// <summary>
-        /// Answers what a job opens modally: a message box is noted ("caption:text") and
-        /// answered Yes or OK; a file dialog gets sFileAnswer as its file name.
-        /// </summary>
-        void AnswerDialogs(object sender, EventArgs e)
-        {
-            foreach (Form f in Application.OpenForms.Cast<Form>().ToList())
-            {
-                if (f == form || !f.Visible)
-                {
-                    continue;
-                }
-                List<Control> lstCtl = Controls(f).ToList();
-                if (f.GetType().FullName.Contains("MessageBox"))
-                {
-                    FieldInfo fi = f.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance);
-                    lstBox.Add(f.Text + ":" + (fi == null ? string.Empty : fi.GetValue(f)));
-                    Button btn = lstCtl.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "Yes") ?? lstCtl.OfType<Button>().FirstOrDefault(b => b.Text.Replace("&", "") == "OK");
-                    if (btn != null) { btn.PerformClick(); } else { f.Close(); }
-                }
-                else if (f.GetType().FullName.Contains("DialogForm"))
-                {
-                    ComboBox cbo = lstCtl.OfType<ComboBox>().First(c => c.GetType() == typeof(ComboBox) && c.DropDownStyle != ComboBoxStyle.DropDownList);
-                    cbo.Text = sFileAnswer;
-                    lstCtl.OfType<Button>().First(b => b.Text.Replace("&", "") == "Open" || b.Text.Replace("&", "") == "Save").PerformClick();
-                }
-            }
-        }
-
-        static IEnumerable<Control> Controls(Control ctl)
-        {
-            foreach (Control c in ctl.Controls)
-            {
-                yield return c;
-                foreach (Control d in Controls(c)) { yield return d; }
-            }
         }
     }
 }
