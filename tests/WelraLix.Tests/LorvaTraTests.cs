@@ -43,7 +43,7 @@ namespace WelraLix.Tests
         {
             Seed();
             Exec("if exists (select name from sysobjects where xtype = 'U' and name = 'csCBTDB_welra_lvtrab_US') drop table [dbo].[csCBTDB_welra_lvtrab_US]");
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
@@ -66,7 +66,7 @@ namespace WelraLix.Tests
         {
             Seed();
             Exec("delete from [dbo].cgCBTMain_lvtraa_US");
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
@@ -85,7 +85,7 @@ namespace WelraLix.Tests
         {
             Seed();
             Exec("delete from [dbo].cgCBTMain_lvtraa_US");
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 AddMallRow(Get<ListView>(f, "lvwMainMall"), MallA);
@@ -107,7 +107,7 @@ namespace WelraLix.Tests
             Seed();
             Download(MallA);
             Download(MallB);
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
@@ -135,7 +135,7 @@ namespace WelraLix.Tests
             Seed();
             Download(MallA);
             Download(MallB);
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
@@ -154,7 +154,7 @@ namespace WelraLix.Tests
             Download(MallA);
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
@@ -179,7 +179,7 @@ namespace WelraLix.Tests
             Download(MallA);
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
@@ -198,7 +198,7 @@ namespace WelraLix.Tests
             Download(MallA);
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
@@ -224,7 +224,7 @@ namespace WelraLix.Tests
             Download(MallB);
             Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
             Exec("delete from [dbo].csCBTDB_welra_lvtrab_US");
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
@@ -247,7 +247,7 @@ namespace WelraLix.Tests
             Download(MallB);
             string sFile = Shop.EnsureStarted();
             int iPosts = File.ReadAllLines(sFile).Length;
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
@@ -276,7 +276,7 @@ namespace WelraLix.Tests
             Download(MallA);
             Download(MallB);
             Shop.EnsureStarted();
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
@@ -297,7 +297,7 @@ namespace WelraLix.Tests
             Seed();
             Download(MallA);
             Download(MallB);
-            using (Dialogs dlg = new Dialogs())
+            using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
@@ -359,53 +359,7 @@ namespace WelraLix.Tests
 
         static bool PumpUntil(Func<bool> done, int iSeconds = 60)
         {
-            DateTime until = DateTime.Now.AddSeconds(iSeconds);
-            while (DateTime.Now < until)
-            {
-                Application.DoEvents();
-                if (done())
-                {
-                    return true;
-                }
-                Thread.Sleep(5);
-            }
-            return false;
-        }
-
-        /// <summary>
-        /// Answers the message boxes on a WinForms timer (it ticks inside their modal loops): keeps
-        /// their text and presses Yes, or OK.
-        /// </summary>
-        class Dialogs : IDisposable
-        {
-            public List<string> Texts = new List<string>();
-            Timer tmr = new Timer();
-            HashSet<Form> hsDone = new HashSet<Form>();
-
-            public Dialogs()
-            {
-                tmr.Interval = 20;
-                tmr.Tick += (s, e) =>
-                {
-                    foreach (Form box in Application.OpenForms.Cast<Form>().Where(b => b.GetType().Name.EndsWith("MessageBoxForm")).ToList())
-                    {
-                        if (!hsDone.Add(box))
-                        {
-                            continue;
-                        }
-                        Texts.Add((string)box.GetType().GetField("msgbox_text", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(box));
-                        List<Button> lBtn = box.Controls.OfType<Button>().ToList();
-                        (lBtn.FirstOrDefault(b => b.Text == "Yes") ?? lBtn.First(b => b.Text == "OK")).PerformClick();
-                    }
-                };
-                tmr.Start();
-            }
-
-            public void Dispose()
-            {
-                tmr.Stop();
-                tmr.Dispose();
-            }
+            return DialogAnswer.PumpUntil(done, iSeconds);
         }
 
         // ---------------------------------------------------------------- the rows
@@ -423,13 +377,8 @@ namespace WelraLix.Tests
                 {
                     return;
                 }
-                Program.SignIn();
-                SqlServerStandIn.EnsureStarted();
-                using (Dialogs dlg = new Dialogs())
-                {
-                    MakeRows();
-                    Assert.Empty(dlg.Texts);
-                }
+                TestDb.Start();
+                DialogAnswer.Quiet(MakeRows);
                 bSeeded = true;
             }
         }
@@ -510,19 +459,12 @@ namespace WelraLix.Tests
 
         static void Exec(string sqlString)
         {
-            WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
-            SqlConnection sconn = db.Open("welra");
-            new SqlCommand(sqlString, sconn).ExecuteNonQuery();
-            db.Close(sconn);
+            TestDb.Exec(sqlString);
         }
 
         static long Scalar(string sqlString)
         {
-            WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
-            SqlConnection sconn = db.Open("welra");
-            long l = Convert.ToInt64(new SqlCommand(sqlString, sconn).ExecuteScalar());
-            db.Close(sconn);
-            return l;
+            return Convert.ToInt64(TestDb.Value(sqlString));
         }
 
         static Dictionary<string, string> Row(string sqlString)

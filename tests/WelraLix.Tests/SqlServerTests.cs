@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
-using System.Reflection;
 using System.Windows.Forms;
 using WelraLix.cscMakeTable;
 using WelraLix.velmerixMain;
@@ -28,12 +27,12 @@ namespace WelraLix.Tests
             string sIndexName = "ix_" + sTname + "_Sinc";
             Exec("if exists (select name from sysobjects where xtype='U' and name = '" + sTname + "') drop table [dbo].[" + sTname + "]");
 
-            Assert.Empty(MessageBoxes(() => new cscMakeTable_LinkerSetAdd().MakeTable("0")));
+            Assert.Empty(DialogAnswer.Said(() => new cscMakeTable_LinkerSetAdd().MakeTable("0")));
             Assert.True(new cscMakeTable_Common().ExistIndexCheck(sTname, sIndexName));
             Exec("insert [dbo].[" + sTname + "] (HeaderTxt, FooterTxt, MemoTxt, CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper)"
                 + " values ('h', 'f', N'메모', convert(varchar,getdate(),112), getdate(), 'md01', convert(varchar,getdate(),112), getdate(), 'md01')");
 
-            Assert.Empty(MessageBoxes(() => new cscMakeTable_LinkerSetAdd().MakeTable("0")));
+            Assert.Empty(DialogAnswer.Said(() => new cscMakeTable_LinkerSetAdd().MakeTable("0")));
             Assert.Equal(1, Scalar("select count(*) from sysobjects where xtype = 'U' and name = '" + sTname + "'"));
             Assert.Equal(1, Scalar("select count(*) from sysindexes where name = '" + sIndexName + "'"));
             Assert.Equal("메모", Scalar("select top 1 MemoTxt from [dbo].[" + sTname + "]"));
@@ -51,7 +50,7 @@ namespace WelraLix.Tests
             velmerixMain_Add1_CateTelsanor cate = new velmerixMain_Add1_CateTelsanor();
             ListView lvw = new ListView { CheckBoxes = true };
 
-            List<string> boxes = MessageBoxes(() =>
+            string[] boxes = DialogAnswer.Said(() =>
             {
                 cate.DisplayExcelTelsanorNet(dt, lvw);
                 cate.UpdateExcelTelsanorNet(lvw);
@@ -71,7 +70,7 @@ namespace WelraLix.Tests
         {
             Exec("if exists (select name from sysobjects where xtype='U' and name = 'cgAddCateTelsanor') drop table [dbo].cgAddCateTelsanor");
 
-            List<string> boxes = MessageBoxes(() => new velmerixMain_Add1_CateTelsanor().InitExcelTelsanorNet());
+            string[] boxes = DialogAnswer.Said(() => new velmerixMain_Add1_CateTelsanor().InitExcelTelsanorNet());
 
             string box = Assert.Single(boxes);
             Assert.Contains("truncate table [dbo].cgAddCateTelsanor", box);
@@ -128,29 +127,6 @@ namespace WelraLix.Tests
             }
             db.Close(sconn);
             return rows;
-        }
-
-        /// <summary>Runs the action; the message boxes it shows (cscMsgBox) are closed and their texts returned.</summary>
-        static List<string> MessageBoxes(Action action)
-        {
-            List<string> texts = new List<string>();
-            using (Timer timer = new Timer { Interval = 50 })
-            {
-                timer.Tick += (s, e) =>
-                {
-                    foreach (Form f in Application.OpenForms)
-                    {
-                        if (!f.GetType().Name.Contains("MessageBox")) continue;
-                        FieldInfo text = f.GetType().GetField("msgbox_text", BindingFlags.Instance | BindingFlags.NonPublic);
-                        texts.Add(text != null ? (string)text.GetValue(f) : f.Text);
-                        f.Close();
-                        break;
-                    }
-                };
-                timer.Start();
-                action();
-            }
-            return texts;
         }
     }
 }
