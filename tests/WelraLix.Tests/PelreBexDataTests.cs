@@ -642,17 +642,17 @@ namespace WelraLix.Tests
                     NewTable("cgStoryMain" + sT, "ProdInc bigint, Story ntext");
                     NewTable("cgNHMain" + sT, NHMainColumns);
                 }
-                NewTable("cgQueryMall", "Qinc int identity(1,1) not null, CustID varchar(30), MallKind varchar(10), MallID varchar(30), CreateDate8 char(8), CreateDate datetime, CreateOper varchar(12)");
-                NewTable("cgAddMall", "CustID varchar(30), MallKind varchar(10), MallID varchar(30), Add0Yes tinyint, Add1Yes tinyint, Add2Yes tinyint, Add3Yes tinyint, Add4Yes tinyint, Add5Yes tinyint");
+                // The shared tables as the start makes them; the rows of these malls only.
+                TestDb.Start();
                 foreach (string sMall in new[] { MallA, MallB, MallC })
                 {
+                    Exec("delete from [dbo].cgQueryMall where MallID = '" + sMall + "'");
+                    Exec("delete from [dbo].cgAddMall where MallID = '" + sMall + "'");
                     Exec("insert [dbo].cgQueryMall (CustID, MallKind, MallID, CreateDate8, CreateDate, CreateOper) values ('welra', 'US', '" + sMall + "', '20260101', getdate(), 'test')");
                     Exec("insert [dbo].cgAddMall (CustID, MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes, Add4Yes, Add5Yes) values ('welra', 'US', '" + sMall + "', 1, 0, 0, 0, 0, 0)");
                 }
                 // The category names and NH category codes of categories 81 and 82.
-                NewTable("vwcgPriceCate", "Cinc int identity(1,1) not null, CustID varchar(30) not null default '', Ccode1 varchar(30) not null default '', Ccode2 varchar(30) not null default '',"
-                    + " Ccode3 varchar(30) not null default '', Ccode4 varchar(30) not null default '', Cname1 nvarchar(100) not null default '', Cname2 nvarchar(100) not null default '',"
-                    + " Cname3 nvarchar(100) not null default '', Cname4 nvarchar(100) not null default ''");
+                Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('81', '82')");
                 Exec("insert [dbo].vwcgPriceCate (CustID, Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('welra', '81', '8110', '811010', '81101010', N'신발', N'운동화', N'러닝', N'남성')");
                 Exec("insert [dbo].vwcgPriceCate (CustID, Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('welra', '82', '8210', '821010', '82101010', N'가방', N'백팩', N'소형', N'공용')");
                 EnsureTable("cgConfigCateCode", "Cinc int identity(1,1) not null, CustID varchar(30) not null, Ccode1 varchar(30) not null, Ccode2 varchar(30) not null, CateCode1 varchar(30) not null,"
