@@ -111,7 +111,7 @@ namespace WelraLix.Tests
             using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
-                Click(f, "btnMainMall쇼핑몰보기");
+                ShowMalls(f);
 
                 ListViewItem lviA = lvw.Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == MallA);
                 ListViewItem lviB = lvw.Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == MallB);
@@ -301,7 +301,7 @@ namespace WelraLix.Tests
             using (csfLorvaTra f = Open())
             {
                 ListView lvw = Get<ListView>(f, "lvwMainMall");
-                Click(f, "btnMainMall쇼핑몰보기");
+                ShowMalls(f);
                 lvw.Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == MallB).Checked = true;
 
                 Click(f, "btnMainMall몰별삭제");
@@ -341,9 +341,19 @@ namespace WelraLix.Tests
             lvi.Checked = true;
         }
 
+        /// <summary>
+        /// 쇼핑몰보기 of kind US: the kind combo starts at the first kind of the registered malls,
+        /// which other test classes' malls may put before US.
+        /// </summary>
+        static void ShowMalls(csfLorvaTra f)
+        {
+            Get<ComboBox>(f, "cboMainMallMallKind").SelectedValue = Kind;
+            Click(f, "btnMainMall쇼핑몰보기");
+        }
+
         static void PickMall(csfLorvaTra f, string sMallID)
         {
-            Click(f, "btnMainMall쇼핑몰보기");
+            ShowMalls(f);
             Get<ListView>(f, "lvwMainMall").Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == sMallID).Selected = true;
         }
 
