@@ -38,7 +38,7 @@ namespace WelraLix.Tests
             {
                 string sType = f.GetType().FullName;
                 bool bBox = sType.EndsWith("MessageBoxForm");
-                if (!f.Visible || hsBusy.Contains(f) || !(bBox || sType.EndsWith("DialogForm")))
+                if (!f.Visible || !f.IsHandleCreated || hsBusy.Contains(f) || !(bBox || sType.EndsWith("DialogForm")))
                 {
                     continue;
                 }
@@ -67,7 +67,13 @@ namespace WelraLix.Tests
                 hsBusy.Add(f);
                 f.BeginInvoke((Action)(() =>
                 {
-                    try { if (btn != null && iTry <= 10) { btn.PerformClick(); } else { f.Close(); } }
+                    try
+                    {
+                        // Gone meanwhile (answered by another answerer): nothing to press.
+                        if (f.IsDisposed || !f.Visible) { }
+                        else if (btn != null && iTry <= 10) { btn.PerformClick(); }
+                        else { f.Close(); }
+                    }
                     finally { hsBusy.Remove(f); }
                 }));
             }
