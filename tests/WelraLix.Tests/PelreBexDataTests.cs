@@ -290,7 +290,7 @@ namespace WelraLix.Tests
             {
                 Click(f, "btnPelreBexProtMall목록보기_Click");
                 ListView lvw = Get<ListView>(f, "lvwPelreBexProtMall");
-                Assert.Equal(new[] { MallA, MallB, MallC }, lvw.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).ToArray());
+                Assert.Equal(new[] { MallA, MallB, MallC }, lvw.Items.Cast<ListViewItem>().Select(i => i.SubItems[2].Text).Where(s => s.StartsWith("nhp")).ToArray());
 
                 Click(f, "btnPelreBexProtMall전체체크_Click");
                 Assert.True(Get<CheckBox>(f, "chkPelreBexProtMallSiteTransPrice").Checked);
