@@ -33,6 +33,7 @@ namespace WelraLix.cscMakeTable
         cscMakeTable_PriceSaleMain maketable_pricesalemain = new cscMakeTable_PriceSaleMain();
         cscMakeTable_PriceShipping maketable_priceshipping = new cscMakeTable_PriceShipping();
         cscMakeTable_PriceWeight maketable_priceweight = new cscMakeTable_PriceWeight();
+        cscMakeTable_PriceMallErate maketable_pricemallerate = new cscMakeTable_PriceMallErate();
         cscMakeTable_AddPriceArrange maketable_addpricearrange = new cscMakeTable_AddPriceArrange();
         cscMakeTable_PriceExchangeRate maketable_priceexchangerate = new cscMakeTable_PriceExchangeRate();
         cscMakeTable_PricePnameShipping maketable_pricepnameshipping = new cscMakeTable_PricePnameShipping();
@@ -112,6 +113,7 @@ namespace WelraLix.cscMakeTable
                     maketable_pricesalemain.MakeTable();
                     maketable_priceshipping.MakeTable();
                     maketable_priceweight.MakeTable();
+                    maketable_pricemallerate.MakeTable();
                     foreach (string sAddNum in GetAddNumList(sAddNumNH, sAddNumCBT))
                     {
                         maketable_addpricearrange.MakeTable(sAddNum);

@@ -131,15 +131,16 @@ namespace WelraLix.Tests
             Exec("delete from [dbo]." + sTable);
             Exec("insert [dbo]." + sTable + " " + PriceInsert("ProdInc", "100", 1200));
             Exec("insert [dbo]." + sTable + " " + PriceInsert("ProdInc", "101", 1200));
-            Table("cgPriceMallErate", "Einc int, CustID varchar(30), MallKind varchar(10), MallID varchar(50), Erate decimal(12,2)");
-            Exec("insert [dbo].cgPriceMallErate (Einc, CustID, MallKind, MallID, Erate) values (1, 'welra', 'US', 'amazon', 1350)");
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_PriceMallErate().MakeTable());
+            Exec("delete from [dbo].cgPriceMallErate where MallKind = 'US' and MallID = 'amazon'");
+            Exec("insert [dbo].cgPriceMallErate (CustID, MallKind, MallID, Erate) values ('welra', 'US', 'amazon', 1350)");
 
             string sExchangeRate, sLrprice;
             Assert.True(ViewGetPrice("US", "amazon", "100", out sExchangeRate, out sLrprice));
             Assert.Equal(1350.0, double.Parse(sExchangeRate));
             Assert.Equal(30000.0, double.Parse(sLrprice));
 
-            Exec("delete from [dbo].cgPriceMallErate");
+            Exec("delete from [dbo].cgPriceMallErate where MallKind = 'US' and MallID = 'amazon'");
             Assert.True(ViewGetPrice("US", "amazon", "101", out sExchangeRate, out sLrprice));
             Assert.Equal(1200.0, double.Parse(sExchangeRate));
 
