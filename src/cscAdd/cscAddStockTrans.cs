@@ -10,6 +10,7 @@ namespace WelraLix.cscAdd
     /// </summary>
     class cscAddStockTrans
     {
+        cscSyncCommon.cscSyncCommonPostForm postform = new cscSyncCommon.cscSyncCommonPostForm();
         WelraLix.cscSetting.cscSettingYes settingyes = new WelraLix.cscSetting.cscSettingYes();
 
         /// <summary>
@@ -104,7 +105,7 @@ namespace WelraLix.cscAdd
                 nvc.Add("Srprice1", sSrprice1 ?? string.Empty);
                 nvc.Add("SapriceP_Trans", sSapriceP_Trans ?? string.Empty);
             }
-            return Post(sUrlStock_Add1, nvc, "TRANS-STOCK-UPLOAD-ERROR:");
+            return postform.Post(sUrlStock_Add1, nvc, "TRANS-STOCK-UPLOAD-ERROR:");
         }
 
         /// <summary>
@@ -199,7 +200,7 @@ namespace WelraLix.cscAdd
                 nvc.Add("SrpriceAdd", sSrpriceAdd ?? string.Empty);
                 nvc.Add("OLprice1", sOLprice1 ?? string.Empty);
             }
-            return Post(sAddUrl, nvc, "TRANS-STOCK-UPLOAD-ERROR:");
+            return postform.Post(sAddUrl, nvc, "TRANS-STOCK-UPLOAD-ERROR:");
         }
 
         /// <summary>
@@ -296,42 +297,7 @@ namespace WelraLix.cscAdd
                 nvc.Add("SrpriceAdd", sSrpriceAdd ?? string.Empty);
                 nvc.Add("OLprice1", sOLprice1 ?? string.Empty);
             }
-            return GetForm(sAddUrl, nvc);
-        }
-
-        // 폼 값을 POST 로 보내고 응답을 돌려준다. 주소에 http 가 없으면 보내지 않고 ""
-        private string Post(string sUrl, NameValueCollection nvc, string sErrHead)
-        {
-            if ((sUrl ?? string.Empty).IndexOf("http") < 0)
-            {
-                return string.Empty;
-            }
-
-            try
-            {
-                using (WebClient wc = new WebClient())
-                {
-                    byte[] abResponse = wc.UploadValues(sUrl, "POST", nvc);
-                    return Encoding.UTF8.GetString(abResponse);
-                }
-            }
-            catch (Exception ex)
-            {
-                return sErrHead + ex.ToString();
-            }
-        }
-
-        // 보낼 폼 값을 손으로 확인하고 보낼 수 있는 HTML 폼 (보내지 않는다)
-        private string GetForm(string sUrl, NameValueCollection nvc)
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.Append("<form action='" + WebUtility.HtmlEncode(sUrl) + "' method='post' name='MyForm' target=_blank><br>\n");
-            foreach (string sKey in nvc.AllKeys)
-            {
-                sb.Append("<input type='text' name='" + sKey + "' value= '" + WebUtility.HtmlEncode(nvc[sKey]) + "'><br>\n");
-            }
-            sb.Append("<input type='submit' value='전송'></form>");
-            return sb.ToString();
+            return postform.GetForm(sAddUrl, nvc);
         }
     }
 }

@@ -10,6 +10,7 @@ namespace WelraLix.cscLorvaTra
     /// </summary>
     class cscLorvaTra_Trans_Stock_TV
     {
+        cscSyncCommon.cscSyncCommonPostForm postform = new cscSyncCommon.cscSyncCommonPostForm();
         WelraLix.cscSetting.cscSettingYes settingyes = new WelraLix.cscSetting.cscSettingYes();
 
         /// <summary>
@@ -18,7 +19,7 @@ namespace WelraLix.cscLorvaTra
         public string TransPostStock(string sCustID, string sMallKind, string sMallID, string sServiceID, string sPcodeCM, string sProdInc, string sUrlSeller, string sPinc, string sPurl, string sPimg, string sPimgP, string sPimgD, string sPname, string sBrand, string sSku, string sNation, string sMaker, string sLprice, string sSprice, string sLpriceL, string sSpriceL, string sLpriceChange, string sSpriceChange, string sLogoImg, string sStory, string sStock, string sStockL, string sStockChange, string sStockMsg, string sOutMsg, string sColorCnt, string sSizeCnt, string sStillCnt, string sColorInfo, string sColorInfoSell, string sSizeInfo, string sSizeInfoP, string sStillInfo, string sLpriceP, string sSpriceP, string sLrprice, string sSrprice, string sSapriceMin, string sLrpriceAdd, string sSrpriceAdd, string sSapriceMinAdd, string sSaleYN, string sSaleYNMsg, string sLsprice, string sSsprice, string sExchangeRate, string sShipping, string sTrate, string sWeight, string sDeliveryFee, string sDrate, string sDadd, string sKrate, string sKadd, string sCrate, string sCstdD, string sCstdK, string sCstdType, string sCustoms, string sAddTax, string sPrate, string sProfit, string sUserIdP, string sColorInfoZimg1Same, string sCommuCodeP, string sMDID, bool bPrice, bool bAddTransYes)
         {
             NameValueCollection nvc = GetStockValues(sCustID, sMallKind, sMallID, sServiceID, sPcodeCM, sProdInc, sUrlSeller, sPinc, sPurl, sPimg, sPimgP, sPimgD, sPname, sBrand, sSku, sNation, sMaker, sLprice, sSprice, sLpriceL, sSpriceL, sLpriceChange, sSpriceChange, sLogoImg, sStory, sStock, sStockL, sStockChange, sStockMsg, sOutMsg, sColorCnt, sSizeCnt, sStillCnt, sColorInfo, sColorInfoSell, sSizeInfo, sSizeInfoP, sStillInfo, sLpriceP, sSpriceP, sLrprice, sSrprice, sSapriceMin, sLrpriceAdd, sSrpriceAdd, sSapriceMinAdd, sSaleYN, sSaleYNMsg, sLsprice, sSsprice, sExchangeRate, sShipping, sTrate, sWeight, sDeliveryFee, sDrate, sDadd, sKrate, sKadd, sCrate, sCstdD, sCstdK, sCstdType, sCustoms, sAddTax, sPrate, sProfit, sUserIdP, sColorInfoZimg1Same, sCommuCodeP, sMDID, bPrice, bAddTransYes);
-            return Post(sUrlSeller, nvc, "TRANS-STOCK-UPLOAD-ERROR:");
+            return postform.Post(sUrlSeller, nvc, "TRANS-STOCK-UPLOAD-ERROR:");
         }
 
         /// <summary>
@@ -26,7 +27,7 @@ namespace WelraLix.cscLorvaTra
         /// </summary>
         public string ViewStock(string sCustID, string sMallKind, string sMallID, string sServiceID, string sPcodeCM, string sProdInc, string sUrlSeller, string sPinc, string sPurl, string sPimg, string sPimgP, string sPimgD, string sPname, string sBrand, string sSku, string sNation, string sMaker, string sLprice, string sSprice, string sLpriceL, string sSpriceL, string sLpriceChange, string sSpriceChange, string sLogoImg, string sStory, string sStock, string sStockL, string sStockChange, string sStockMsg, string sOutMsg, string sColorCnt, string sSizeCnt, string sStillCnt, string sColorInfo, string sColorInfoSell, string sSizeInfo, string sSizeInfoP, string sStillInfo, string sLpriceP, string sSpriceP, string sLrprice, string sSrprice, string sSapriceMin, string sLrpriceAdd, string sSrpriceAdd, string sSapriceMinAdd, string sSaleYN, string sSaleYNMsg, string sLsprice, string sSsprice, string sExchangeRate, string sShipping, string sTrate, string sWeight, string sDeliveryFee, string sDrate, string sDadd, string sKrate, string sKadd, string sCrate, string sCstdD, string sCstdK, string sCstdType, string sCustoms, string sAddTax, string sPrate, string sProfit, string sUserIdP, string sColorInfoZimg1Same, string sCommuCodeP, string sMDID, bool bPrice, bool bAddTransYes)
         {
-            return GetForm(sUrlSeller, GetStockValues(sCustID, sMallKind, sMallID, sServiceID, sPcodeCM, sProdInc, sUrlSeller, sPinc, sPurl, sPimg, sPimgP, sPimgD, sPname, sBrand, sSku, sNation, sMaker, sLprice, sSprice, sLpriceL, sSpriceL, sLpriceChange, sSpriceChange, sLogoImg, sStory, sStock, sStockL, sStockChange, sStockMsg, sOutMsg, sColorCnt, sSizeCnt, sStillCnt, sColorInfo, sColorInfoSell, sSizeInfo, sSizeInfoP, sStillInfo, sLpriceP, sSpriceP, sLrprice, sSrprice, sSapriceMin, sLrpriceAdd, sSrpriceAdd, sSapriceMinAdd, sSaleYN, sSaleYNMsg, sLsprice, sSsprice, sExchangeRate, sShipping, sTrate, sWeight, sDeliveryFee, sDrate, sDadd, sKrate, sKadd, sCrate, sCstdD, sCstdK, sCstdType, sCustoms, sAddTax, sPrate, sProfit, sUserIdP, sColorInfoZimg1Same, sCommuCodeP, sMDID, bPrice, bAddTransYes));
+            return postform.GetForm(sUrlSeller, GetStockValues(sCustID, sMallKind, sMallID, sServiceID, sPcodeCM, sProdInc, sUrlSeller, sPinc, sPurl, sPimg, sPimgP, sPimgD, sPname, sBrand, sSku, sNation, sMaker, sLprice, sSprice, sLpriceL, sSpriceL, sLpriceChange, sSpriceChange, sLogoImg, sStory, sStock, sStockL, sStockChange, sStockMsg, sOutMsg, sColorCnt, sSizeCnt, sStillCnt, sColorInfo, sColorInfoSell, sSizeInfo, sSizeInfoP, sStillInfo, sLpriceP, sSpriceP, sLrprice, sSrprice, sSapriceMin, sLrpriceAdd, sSrpriceAdd, sSapriceMinAdd, sSaleYN, sSaleYNMsg, sLsprice, sSsprice, sExchangeRate, sShipping, sTrate, sWeight, sDeliveryFee, sDrate, sDadd, sKrate, sKadd, sCrate, sCstdD, sCstdK, sCstdType, sCustoms, sAddTax, sPrate, sProfit, sUserIdP, sColorInfoZimg1Same, sCommuCodeP, sMDID, bPrice, bAddTransYes));
         }
 
         /// <summary>
@@ -111,41 +112,6 @@ namespace WelraLix.cscLorvaTra
                 nvc.Add("Profit", sProfit ?? string.Empty);
             }
             return nvc;
-        }
-
-        // 폼 값을 POST 로 보내고 응답을 돌려준다. 주소에 http 가 없으면 보내지 않고 ""
-        private string Post(string sUrl, NameValueCollection nvc, string sErrHead)
-        {
-            if ((sUrl ?? string.Empty).IndexOf("http") < 0)
-            {
-                return string.Empty;
-            }
-
-            try
-            {
-                using (WebClient wc = new WebClient())
-                {
-                    byte[] abResponse = wc.UploadValues(sUrl, "POST", nvc);
-                    return Encoding.UTF8.GetString(abResponse);
-                }
-            }
-            catch (Exception ex)
-            {
-                return sErrHead + ex.ToString();
-            }
-        }
-
-        // 보낼 폼 값을 손으로 확인하고 보낼 수 있는 HTML 폼 (보내지 않는다)
-        private string GetForm(string sUrl, NameValueCollection nvc)
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.Append("<form action='" + WebUtility.HtmlEncode(sUrl) + "' method='post' name='MyForm' target=_blank><br>\n");
-            foreach (string sKey in nvc.AllKeys)
-            {
-                sb.Append("<input type='text' name='" + sKey + "' value= '" + WebUtility.HtmlEncode(nvc[sKey]) + "'><br>\n");
-            }
-            sb.Append("<input type='submit' value='전송'></form>");
-            return sb.ToString();
         }
     }
 }

@@ -10,6 +10,7 @@ namespace WelraLix.cscSyncTrans
     /// </summary>
     class cscSyncTransPostGodo5TV
     {
+        cscSyncCommon.cscSyncCommonPostForm postform = new cscSyncCommon.cscSyncCommonPostForm();
         WelraLix.cscSetting.cscSettingYes settingyes = new WelraLix.cscSetting.cscSettingYes();
 
         /// <summary>
@@ -18,7 +19,7 @@ namespace WelraLix.cscSyncTrans
         public string TransPostProd(string sAddNum, string sLoginID, string sMallKind, string sMallID, string sServiceID, string sProdInc, string sPostUrl, string sPname, string sBrand, string sSku, string sNationPg, string sMaker, string sCcode1, string sCcode2, string sCcode3, string sCcode4, string sCateProd, string sLprice, string sSprice, string sPurl, string sPimg, string sPimgP, string sPimgD, string sLogoImg, string sStock, string sStory, string sLpriceP, string sSpriceP, string sLrprice, string sSrprice, string sSpriceASize, string sLrpriceA, string sSrpriceA, string ssSpriceSize, string sSchPriceYesS, string sSchPriceYesA, string sLsprice, string sSsprice, string sExchangeRate, string sShipping, string sTrate, string sWeight, string sDeliveryFee, string sDrate, string sDadd, string sKrate, string sKadd, string sCrate, string sCstdD, string sCstdK, string sCstdType, string sCustoms, string sAddTax, string sPrate, string sProfit, string sColorInfo, string sColorInfoBZinc, string sStill, string sSizeInfo, string sSizeInfoP, string sBrandName, string sSameZimgYes, string sMakerName, string sMDID, bool bDataStockMallYes, bool bAddTransYes)
         {
             NameValueCollection nvc = GetProdValues(sAddNum, sLoginID, sMallKind, sMallID, sServiceID, sProdInc, sPostUrl, sPname, sBrand, sSku, sNationPg, sMaker, sCcode1, sCcode2, sCcode3, sCcode4, sCateProd, sLprice, sSprice, sPurl, sPimg, sPimgP, sPimgD, sLogoImg, sStock, sStory, sLpriceP, sSpriceP, sLrprice, sSrprice, sSpriceASize, sLrpriceA, sSrpriceA, ssSpriceSize, sSchPriceYesS, sSchPriceYesA, sLsprice, sSsprice, sExchangeRate, sShipping, sTrate, sWeight, sDeliveryFee, sDrate, sDadd, sKrate, sKadd, sCrate, sCstdD, sCstdK, sCstdType, sCustoms, sAddTax, sPrate, sProfit, sColorInfo, sColorInfoBZinc, sStill, sSizeInfo, sSizeInfoP, sBrandName, sSameZimgYes, sMakerName, sMDID, bDataStockMallYes, bAddTransYes);
-            return Post(sPostUrl, nvc, "TRANS-PROD-UPLOAD-ERROR:");
+            return postform.Post(sPostUrl, nvc, "TRANS-PROD-UPLOAD-ERROR:");
         }
 
         /// <summary>
@@ -26,7 +27,7 @@ namespace WelraLix.cscSyncTrans
         /// </summary>
         public string ViewProd(string sAddNum, string sLoginID, string sMallKind, string sMallID, string sServiceID, string sProdInc, string sPostUrl, string sPname, string sBrand, string sSku, string sNationPg, string sMaker, string sCcode1, string sCcode2, string sCcode3, string sCcode4, string sCateProd, string sLprice, string sSprice, string sPurl, string sPimg, string sPimgP, string sPimgD, string sLogoImg, string sStock, string sStory, string sLpriceP, string sSpriceP, string sLrprice, string sSrprice, string sSpriceASize, string sLrpriceA, string sSrpriceA, string ssSpriceSize, string sSchPriceYesS, string sSchPriceYesA, string sLsprice, string sSsprice, string sExchangeRate, string sShipping, string sTrate, string sWeight, string sDeliveryFee, string sDrate, string sDadd, string sKrate, string sKadd, string sCrate, string sCstdD, string sCstdK, string sCstdType, string sCustoms, string sAddTax, string sPrate, string sProfit, string sColorInfo, string sColorInfoBZinc, string sStill, string sSizeInfo, string sSizeInfoP, string sBrandName, string sSameZimgYes, string sMakerName, string sMDID, bool bDataStockMallYes, bool bAddTransYes)
         {
-            return GetForm(sPostUrl, GetProdValues(sAddNum, sLoginID, sMallKind, sMallID, sServiceID, sProdInc, sPostUrl, sPname, sBrand, sSku, sNationPg, sMaker, sCcode1, sCcode2, sCcode3, sCcode4, sCateProd, sLprice, sSprice, sPurl, sPimg, sPimgP, sPimgD, sLogoImg, sStock, sStory, sLpriceP, sSpriceP, sLrprice, sSrprice, sSpriceASize, sLrpriceA, sSrpriceA, ssSpriceSize, sSchPriceYesS, sSchPriceYesA, sLsprice, sSsprice, sExchangeRate, sShipping, sTrate, sWeight, sDeliveryFee, sDrate, sDadd, sKrate, sKadd, sCrate, sCstdD, sCstdK, sCstdType, sCustoms, sAddTax, sPrate, sProfit, sColorInfo, sColorInfoBZinc, sStill, sSizeInfo, sSizeInfoP, sBrandName, sSameZimgYes, sMakerName, sMDID, bDataStockMallYes, bAddTransYes));
+            return postform.GetForm(sPostUrl, GetProdValues(sAddNum, sLoginID, sMallKind, sMallID, sServiceID, sProdInc, sPostUrl, sPname, sBrand, sSku, sNationPg, sMaker, sCcode1, sCcode2, sCcode3, sCcode4, sCateProd, sLprice, sSprice, sPurl, sPimg, sPimgP, sPimgD, sLogoImg, sStock, sStory, sLpriceP, sSpriceP, sLrprice, sSrprice, sSpriceASize, sLrpriceA, sSrpriceA, ssSpriceSize, sSchPriceYesS, sSchPriceYesA, sLsprice, sSsprice, sExchangeRate, sShipping, sTrate, sWeight, sDeliveryFee, sDrate, sDadd, sKrate, sKadd, sCrate, sCstdD, sCstdK, sCstdType, sCustoms, sAddTax, sPrate, sProfit, sColorInfo, sColorInfoBZinc, sStill, sSizeInfo, sSizeInfoP, sBrandName, sSameZimgYes, sMakerName, sMDID, bDataStockMallYes, bAddTransYes));
         }
 
         /// <summary>
@@ -104,41 +105,6 @@ namespace WelraLix.cscSyncTrans
                 nvc.Add("Profit", sProfit ?? string.Empty);
             }
             return nvc;
-        }
-
-        // 폼 값을 POST 로 보내고 응답을 돌려준다. 주소에 http 가 없으면 보내지 않고 ""
-        private string Post(string sUrl, NameValueCollection nvc, string sErrHead)
-        {
-            if ((sUrl ?? string.Empty).IndexOf("http") < 0)
-            {
-                return string.Empty;
-            }
-
-            try
-            {
-                using (WebClient wc = new WebClient())
-                {
-                    byte[] abResponse = wc.UploadValues(sUrl, "POST", nvc);
-                    return Encoding.UTF8.GetString(abResponse);
-                }
-            }
-            catch (Exception ex)
-            {
-                return sErrHead + ex.ToString();
-            }
-        }
-
-        // 보낼 폼 값을 손으로 확인하고 보낼 수 있는 HTML 폼 (보내지 않는다)
-        private string GetForm(string sUrl, NameValueCollection nvc)
-        {
-            StringBuilder sb = new StringBuilder();
-            sb.Append("<form action='" + WebUtility.HtmlEncode(sUrl) + "' method='post' name='MyForm' target=_blank><br>\n");
-            foreach (string sKey in nvc.AllKeys)
-            {
-                sb.Append("<input type='text' name='" + sKey + "' value= '" + WebUtility.HtmlEncode(nvc[sKey]) + "'><br>\n");
-            }
-            sb.Append("<input type='submit' value='전송'></form>");
-            return sb.ToString();
         }
     }
 }
