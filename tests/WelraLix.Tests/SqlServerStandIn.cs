@@ -31,7 +31,7 @@ namespace WelraLix.Tests
                 if (server != null && !server.HasExited) return;
                 if (failed != null) throw failed;
 
-                string dll = FindDll();
+                string dll = StandIns.FindUp(Path.Combine("stubs", "SqlServer", "bin", "Debug", "net10.0", "SqlServer.dll"));
                 if (folder == null)
                 {
                     folder = Path.Combine(Path.GetTempPath(), "welralix-sql-" + Guid.NewGuid().ToString("N"));
@@ -81,19 +81,6 @@ namespace WelraLix.Tests
                 server = null;
                 try { if (folder != null) Directory.Delete(folder, true); } catch (IOException) { } catch (UnauthorizedAccessException) { }
             }
-        }
-
-        /// <summary>stubs/SqlServer's build output, found upwards from the test assembly.</summary>
-        static string FindDll()
-        {
-            DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-            while (dir != null)
-            {
-                string dll = Path.Combine(dir.FullName, "stubs", "SqlServer", "bin", "Debug", "net10.0", "SqlServer.dll");
-                if (File.Exists(dll)) return dll;
-                dir = dir.Parent;
-            }
-            throw new FileNotFoundException("stubs/SqlServer is not built (the test project's build does it).");
         }
     }
 }

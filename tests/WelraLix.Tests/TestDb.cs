@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data.SqlClient;
 using WelraLix.cscMakeTable;
 
@@ -95,6 +96,25 @@ namespace WelraLix.Tests
         public static int Scalar(string sqlString)
         {
             return Convert.ToInt32(Value(sqlString));
+        }
+
+        /// <summary>The first row of the statement: column name to its text, trimmed (empty when there is none).</summary>
+        public static Dictionary<string, string> Row(string sqlString)
+        {
+            Dictionary<string, string> row = new Dictionary<string, string>();
+            cscDB.cscDB db = new cscDB.cscDB();
+            using (SqlConnection sconn = db.Open("welra"))
+            using (SqlDataReader rdr = new SqlCommand(sqlString, sconn).ExecuteReader())
+            {
+                if (rdr.Read())
+                {
+                    for (int i = 0; i < rdr.FieldCount; i++)
+                    {
+                        row[rdr.GetName(i)] = rdr[i].ToString().Trim();
+                    }
+                }
+            }
+            return row;
         }
     }
 }
