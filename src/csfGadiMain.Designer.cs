@@ -332,6 +332,7 @@ namespace WelraLix
             this.btnGadiMainWeb경로검색.TabIndex = 79;
             this.btnGadiMainWeb경로검색.Text = "경로검색";
             this.btnGadiMainWeb경로검색.UseVisualStyleBackColor = true;
+            this.btnGadiMainWeb경로검색.Click += new System.EventHandler(this.btnGadiMainWeb경로검색_Click);
             // 
             // btnGadiMainWeb새로고침
             // 
@@ -341,6 +342,7 @@ namespace WelraLix
             this.btnGadiMainWeb새로고침.Size = new System.Drawing.Size(33, 22);
             this.btnGadiMainWeb새로고침.TabIndex = 97;
             this.btnGadiMainWeb새로고침.UseVisualStyleBackColor = true;
+            this.btnGadiMainWeb새로고침.Click += new System.EventHandler(this.btnGadiMainWeb새로고침_Click);
             // 
             // btnGadiMainWeb중지
             // 
@@ -350,6 +352,7 @@ namespace WelraLix
             this.btnGadiMainWeb중지.Size = new System.Drawing.Size(33, 22);
             this.btnGadiMainWeb중지.TabIndex = 96;
             this.btnGadiMainWeb중지.UseVisualStyleBackColor = true;
+            this.btnGadiMainWeb중지.Click += new System.EventHandler(this.btnGadiMainWeb중지_Click);
             // 
             // btnGadiMainWeb뒤로
             // 
@@ -359,6 +362,7 @@ namespace WelraLix
             this.btnGadiMainWeb뒤로.Size = new System.Drawing.Size(33, 22);
             this.btnGadiMainWeb뒤로.TabIndex = 91;
             this.btnGadiMainWeb뒤로.UseVisualStyleBackColor = true;
+            this.btnGadiMainWeb뒤로.Click += new System.EventHandler(this.btnGadiMainWeb뒤로_Click);
             // 
             // btnGadiMainWeb앞으로
             // 
@@ -368,6 +372,7 @@ namespace WelraLix
             this.btnGadiMainWeb앞으로.Size = new System.Drawing.Size(33, 22);
             this.btnGadiMainWeb앞으로.TabIndex = 92;
             this.btnGadiMainWeb앞으로.UseVisualStyleBackColor = true;
+            this.btnGadiMainWeb앞으로.Click += new System.EventHandler(this.btnGadiMainWeb앞으로_Click);
             // 
             // btnGadiMainWeb경로초기화
             // 
@@ -377,6 +382,7 @@ namespace WelraLix
             this.btnGadiMainWeb경로초기화.TabIndex = 100;
             this.btnGadiMainWeb경로초기화.Text = "Clear";
             this.btnGadiMainWeb경로초기화.UseVisualStyleBackColor = true;
+            this.btnGadiMainWeb경로초기화.Click += new System.EventHandler(this.btnGadiMainWeb경로초기화_Click);
             // 
             // groupBox5
             // 

@@ -46,6 +46,30 @@ namespace WelraLix
             tchrome.NavigateUrl(pnlGadiMain, wRtnWeb);
 
         }
+        private void btnGadiMainWeb경로검색_Click(object sender, EventArgs e)
+        {
+            tchrome.NavigateUrl(pnlGadiMain, txtGadiMainUrl.Text);
+        }
+        private void btnGadiMainWeb새로고침_Click(object sender, EventArgs e)
+        {
+            tchrome.Reload_Chrome();
+        }
+        private void btnGadiMainWeb중지_Click(object sender, EventArgs e)
+        {
+            tchrome.Stop_Chrome();
+        }
+        private void btnGadiMainWeb뒤로_Click(object sender, EventArgs e)
+        {
+            tchrome.Back_Chrome();
+        }
+        private void btnGadiMainWeb앞으로_Click(object sender, EventArgs e)
+        {
+            tchrome.Forward_Chrome();
+        }
+        private void btnGadiMainWeb경로초기화_Click(object sender, EventArgs e)
+        {
+            txtGadiMainUrl.Clear();
+        }
         #endregion -----------------------------------------------------------------------------------------------
 
     }

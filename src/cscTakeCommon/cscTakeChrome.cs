@@ -52,5 +52,37 @@ namespace WelraLix.cscTakeCommon
             }
             return chromeMain.GetSourceAsync().Result ?? string.Empty;
         }
+
+        /// <summary>
+        /// Loads the address the browser shows again.
+        /// </summary>
+        public void Reload_Chrome()
+        {
+            chromeMain.Reload();
+        }
+
+        /// <summary>
+        /// Stops the loading of the page.
+        /// </summary>
+        public void Stop_Chrome()
+        {
+            chromeMain.Stop();
+        }
+
+        /// <summary>
+        /// Goes back to the address opened before.
+        /// </summary>
+        public void Back_Chrome()
+        {
+            chromeMain.Back();
+        }
+
+        /// <summary>
+        /// Goes forth to the address gone back from.
+        /// </summary>
+        public void Forward_Chrome()
+        {
+            chromeMain.Forward();
+        }
     }
 }

@@ -1,44 +1,30 @@
 // Stand-in for CefSharp.Cef and CefSharp.WinForms.CefSettings, the start-up of the Chromium
-// engine of CefSharp, which cannot run here: Initialize keeps the settings (the stand-in browser
-// sends their Accept-Language) and makes the cache folder. Only the members the program calls.
-using System.IO;
-
+// engine of CefSharp, which cannot run here: Initialize keeps the settings, whose Accept-Language
+// the stand-in browser sends (it keeps no cache, so CachePath goes unread). Only the members the
+// program calls.
 namespace CefSharp
 {
-    public class CefSettingsBase
-    {
-        public string CachePath { get; set; }
-        public string AcceptLanguageList { get; set; }
-    }
-
     public static class Cef
     {
-        internal static CefSettingsBase Settings;
+        internal static WinForms.CefSettings Settings;
 
         public static bool IsInitialized
         {
             get { return Settings != null; }
         }
 
-        public static bool Initialize(CefSettingsBase settings)
+        public static void Initialize(WinForms.CefSettings settings)
         {
-            if (Settings != null)
-            {
-                return false;
-            }
-            if (!string.IsNullOrEmpty(settings.CachePath))
-            {
-                Directory.CreateDirectory(settings.CachePath);
-            }
             Settings = settings;
-            return true;
         }
     }
 }
 
 namespace CefSharp.WinForms
 {
-    public class CefSettings : CefSettingsBase
+    public class CefSettings
     {
+        public string CachePath { get; set; }
+        public string AcceptLanguageList { get; set; }
     }
 }
