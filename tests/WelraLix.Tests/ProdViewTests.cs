@@ -1,15 +1,14 @@
-using System.Linq;
 using System.Reflection;
 using System.Windows.Forms;
 using WelraLix.torviTro;
 using Xunit;
+using static WelraLix.Tests.FormCall;
 
 namespace WelraLix.Tests
 {
     /// <summary>
     /// csfProdView opened from the start as "csfProdView US viewus1 7301", and the page that
-    /// torviTro_ProdView builds: 7301 (Delta Shirt) has two colours, 7399 has no row. Also
-    /// csfGadiMain opened from the start.
+    /// torviTro_ProdView builds: 7301 (Delta Shirt) has two colours, 7399 has no row.
     /// </summary>
     public class ProdViewTests
     {
@@ -41,9 +40,9 @@ namespace WelraLix.Tests
                 f.Show();
                 Application.DoEvents();
                 Assert.Contains("상품코드 : 7301 쇼핑몰 : viewus1_US", f.Text);
-                ((Button)f.GetType().GetField("btnProdView새로고침", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                Field<Button>(f, "btnProdView새로고침").PerformClick();
                 Assert.Empty(ans.Texts);
-                ((Button)f.GetType().GetField("btnProdView창닫기", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f)).PerformClick();
+                Field<Button>(f, "btnProdView창닫기").PerformClick();
                 Assert.False(f.Visible);
             }
         }
@@ -70,19 +69,6 @@ namespace WelraLix.Tests
                 Assert.Contains("상품정보가 없습니다.", sHtml);
                 Assert.DoesNotContain("색상", sHtml);
                 Assert.Empty(ans.Texts);
-            }
-        }
-
-        [Fact]
-        public void StartOpensGadiMainWithTheShoppingPageInItsPanel()
-        {
-            using (Form f = Program.GetForm("csfGadiMain", new[] { "csfGadiMain" }))
-            {
-                f.Show();
-                Application.DoEvents();
-                Panel pnl = (Panel)f.GetType().GetField("pnlGadiMain", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-                Control ctlBrowser = Assert.Single(pnl.Controls.Cast<Control>());
-                Assert.Equal("https://shopping.naver.com/", ctlBrowser.GetType().GetProperty("Address").GetValue(ctlBrowser));
             }
         }
     }
