@@ -8,55 +8,28 @@ namespace WelraLix.cscMakeTable
 {
     /// <summary>
     /// Schema helpers of the table builders: table name lists and columns added to or changed on
-    /// tables that an older version created.
+    /// tables that an older version created; columns and name arrays through SelveVia's cscMakeCommon.
     /// </summary>
     class cscMakeCommon
     {
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
         cscDB.cscDB db = new cscDB.cscDB();
-        cscVari.cscVari vari = new cscVari.cscVari();
+        SelveVia.cscTree.cscMakeTable.cscMakeCommon makecommon = new SelveVia.cscTree.cscMakeTable.cscMakeCommon();
 
         /// <summary>
         /// 컬럼 추가 : 없을 때만 추가 (not null default sDefault)
         /// </summary>
         public void AddColMain(string sTname, string sColName, string sColDataType, string sDefault)
         {
-            AddColMain_Cust(vari.GetCustID(), sTname, sColName, sColDataType, sDefault);
+            makecommon.AddColMain(sTname, sColName, sColDataType, sDefault);
         }
 
         /// <summary>
-        /// 컬럼 추가 : sDBName 의 데이터베이스에서, 없을 때만 추가
+        /// 컬럼 추가 : sDBName 의 데이터베이스에서, 없을 때만 추가 (cscDB 는 어느 이름에도 같은 연결을 연다)
         /// </summary>
         public void AddColMain_Cust(string sDBName, string sTname, string sColName, string sColDataType, string sDefault)
         {
-            string sqlString = string.Empty;
-            string sDBO = db.GetDBO(sDBName);
-            try
-            {
-                SqlConnection sconn = db.Open(sDBName);
-
-                StringBuilder sb = new StringBuilder();
-                sb.AppendLine("if not exists(select column_name from information_schema.columns where");
-                sb.AppendLine(" table_name = @tname and column_name = @colname)");
-                sb.AppendLine(" begin");
-                sb.AppendLine(" alter table [" + sDBO + "].[" + sTname + "] add " + sColName + " " + sColDataType +
-                    " not null default " + sDefault);
-                sb.AppendLine(" end");
-                sqlString = sb.ToString().Trim();
-
-                SqlCommand sCmd = new SqlCommand();
-                sCmd.Connection = sconn;
-                sCmd.CommandType = CommandType.Text;
-                sCmd.CommandText = sqlString;
-                sCmd.Parameters.AddWithValue("@tname", sTname ?? string.Empty);
-                sCmd.Parameters.AddWithValue("@colname", sColName ?? string.Empty);
-                sCmd.ExecuteNonQuery();
-                db.Close(sconn);
-            }
-            catch (Exception ex)
-            {
-                msgbox.Error("컬럼 추가:Query:" + sqlString, ex, true);
-            }
+            makecommon.AddColMain(sTname, sColName, sColDataType, sDefault);
         }
 
         /// <summary>
@@ -64,34 +37,7 @@ namespace WelraLix.cscMakeTable
         /// </summary>
         public void AlterColMain(string sTname, string sColName, string sColDataType)
         {
-            string sqlString = string.Empty;
-            string sCustID = vari.GetCustID();
-            string sDBO = db.GetDBO(sCustID);
-            try
-            {
-                SqlConnection sconn = db.Open(sCustID);
-
-                StringBuilder sb = new StringBuilder();
-                sb.AppendLine("if exists(select column_name from information_schema.columns where");
-                sb.AppendLine(" table_name = @tname and column_name = @colname)");
-                sb.AppendLine(" begin");
-                sb.AppendLine(" alter table [" + sDBO + "].[" + sTname + "] alter column " + sColName + " " + sColDataType + " not null");
-                sb.AppendLine(" end");
-                sqlString = sb.ToString().Trim();
-
-                SqlCommand sCmd = new SqlCommand();
-                sCmd.Connection = sconn;
-                sCmd.CommandType = CommandType.Text;
-                sCmd.CommandText = sqlString;
-                sCmd.Parameters.AddWithValue("@tname", sTname ?? string.Empty);
-                sCmd.Parameters.AddWithValue("@colname", sColName ?? string.Empty);
-                sCmd.ExecuteNonQuery();
-                db.Close(sconn);
-            }
-            catch (Exception ex)
-            {
-                msgbox.Error("컬럼 조정:Query:" + sqlString, ex, true);
-            }
+            makecommon.AlterColMain(sTname, sColName, " " + sColDataType);
         }
 
         /// <summary>
@@ -99,9 +45,7 @@ namespace WelraLix.cscMakeTable
         /// </summary>
         public void GetArrayTname(string sDBName, string sTname, ref string[] asTname)
         {
-            ArrayList alTname = new ArrayList();
-            GetArrayListTname(sDBName, sTname, ref alTname);
-            FillArray(alTname, ref asTname, sTname);
+            makecommon.GetArrayTname(sDBName, sTname, ref asTname);
         }
 
         /// <summary>
@@ -109,9 +53,7 @@ namespace WelraLix.cscMakeTable
         /// </summary>
         public void GetArrayTnameNH(string sLoginID, string sTname, ref string[] asTname)
         {
-            ArrayList alTname = new ArrayList();
-            GetArrayListTnameNH(sLoginID, sTname, ref alTname);
-            FillArray(alTname, ref asTname, sTname);
+            makecommon.GetArrayTname("mynhdata", sTname, ref asTname);
         }
 
         /// <summary>
@@ -135,20 +77,7 @@ namespace WelraLix.cscMakeTable
         /// </summary>
         public bool TnameExist(string sTname, string[] asTname)
         {
-            bool bExist = false;
-            foreach (string sTname1 in asTname)
-            {
-                if (sTname1 == null || sTname1.Length == 0)
-                {
-                    break;
-                }
-                if (sTname.Equals(sTname1))
-                {
-                    bExist = true;
-                    break;
-                }
-            }
-            return bExist;
+            return makecommon.TnameExist(sTname, asTname);
         }
 
         /// <summary>
@@ -185,21 +114,6 @@ namespace WelraLix.cscMakeTable
             catch (Exception ex)
             {
                 msgbox.Error("테이블생성정보배열:" + sqlString, ex, true);
-            }
-        }
-
-        private void FillArray(ArrayList alTname, ref string[] asTname, string sTname)
-        {
-            try
-            {
-                for (int i = 0; i < alTname.Count; i++)
-                {
-                    asTname[i] = alTname[i].ToString();
-                }
-            }
-            catch (Exception ex)
-            {
-                msgbox.Error("테이블생성정보배열:" + sTname, ex, true);
             }
         }
     }
