@@ -110,7 +110,7 @@ namespace WelraLix.cscVari
         /// <summary>
         /// One column of the account's csCustSet row; empty without a row.
         /// </summary>
-        private string GetCustSet(string sColName)
+        public string GetCustSet(string sColName)
         {
             string sValue = string.Empty;
             string sqlString = string.Empty;
