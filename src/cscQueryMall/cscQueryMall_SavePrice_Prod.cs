@@ -26,6 +26,14 @@ namespace WelraLix.cscQueryMall
         /// </summary>
         public void SavePrice_Prod(string sCustID, string sMallKind, string sMallID, string sProdInc)
         {
+            SavePrice_Tname(sCustID, sMallKind, sMallID, "cgPriceMain", "ProdInc", sProdInc, "몰별환율 가격저장:ProdInc:" + sProdInc);
+        }
+
+        /// <summary>
+        /// 몰별환율 저장 : sTname(+몰) 의 sKeyCol = sKey 인 가격행의 CExchangeRate 를 그 몰의 환율로 (cgPriceMain 또는 cgPriceStock)
+        /// </summary>
+        public void SavePrice_Tname(string sCustID, string sMallKind, string sMallID, string sTname, string sKeyCol, string sKey, string sErrMsg)
+        {
             string sMall = string.Empty;
             if (settingquery.QueryMallYes() == true)
             {
@@ -53,23 +61,23 @@ namespace WelraLix.cscQueryMall
                 if (common.IsNumeric(sErate) == true && double.Parse(sErate) > 0.0)
                 {
                     StringBuilder sbSql = new StringBuilder();
-                    sbSql.Append("update [" + sDBO + "].cgPriceMain" + sMall);
+                    sbSql.Append("update [" + sDBO + "]." + sTname + sMall);
                     sbSql.Append(" set CExchangeRate = @Erate,");
                     sbSql.Append(" ModifyDate=getdate(), ModifyDate8=convert(varchar,getdate(),112), ModifyOper=@ModifyOper");
-                    sbSql.Append(" where ProdInc = @ProdInc");
+                    sbSql.Append(" where " + sKeyCol + " = @Key");
                     sqlString = sbSql.ToString();
 
                     SqlCommand sCmdU = new SqlCommand { Connection = sconn, CommandType = CommandType.Text, CommandText = sqlString };
                     sCmdU.Parameters.AddWithValue("@Erate", double.Parse(sErate));
                     sCmdU.Parameters.AddWithValue("@ModifyOper", login.GetMDID() ?? string.Empty);
-                    sCmdU.Parameters.AddWithValue("@ProdInc", sProdInc ?? string.Empty);
+                    sCmdU.Parameters.AddWithValue("@Key", sKey ?? string.Empty);
                     sCmdU.ExecuteNonQuery();
                 }
                 db.Close(sconn);
             }
             catch (Exception ex)
             {
-                msgbox.Error("몰별환율 가격저장:ProdInc:" + sProdInc + ":Query:" + sqlString, ex, true);
+                msgbox.Error(sErrMsg + ":Query:" + sqlString, ex, true);
             }
         }
 

@@ -1,7 +1,4 @@
 using System;
-using System.Data;
-using System.Data.SqlClient;
-using System.Text;
 
 namespace WelraLix.cscQueryStock
 {
@@ -12,13 +9,8 @@ namespace WelraLix.cscQueryStock
     /// </summary>
     class cscQueryStock_SavePrice_Prod
     {
-        cscCommon.cscCommon common = new cscCommon.cscCommon();
-        cscCommon.cscLogin login = new cscCommon.cscLogin();
-        cscCommon.cscMallID mallid = new cscCommon.cscMallID();
-        cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
-        cscDB.cscDB db = new cscDB.cscDB();
         cscPrice.cscPriceMain pricemain = new cscPrice.cscPriceMain();
-        cscSetting.cscSettingQuery settingquery = new cscSetting.cscSettingQuery();
+        cscQueryMall.cscQueryMall_SavePrice_Prod querymall_saveprice_prod = new cscQueryMall.cscQueryMall_SavePrice_Prod();
 
         /// <summary>
         /// 재고 전송시의 몰별환율 저장. With a numeric rate above 0 saved for the mall, the stock
@@ -27,51 +19,7 @@ namespace WelraLix.cscQueryStock
         /// </summary>
         public void SavePrice_Prod(string sCustID, string sMallKind, string sMallID, string sPcode, string sProdInc)
         {
-            string sMall = string.Empty;
-            if (settingquery.QueryMallYes() == true)
-            {
-                sMall = mallid.GetMallKindID(sMallKind, sMallID);
-            }
-
-            string sqlString = string.Empty;
-            try
-            {
-                SqlConnection sconn = db.Open(sCustID);
-                string sDBO = db.GetDBO(sCustID);
-
-                sqlString = "select top 1 Erate from [" + sDBO + "].cgPriceMallErate where MallKind = @MallKind and MallID = @MallID";
-                SqlCommand sCmd = new SqlCommand { Connection = sconn, CommandType = CommandType.Text, CommandText = sqlString };
-                sCmd.Parameters.AddWithValue("@MallKind", sMallKind ?? string.Empty);
-                sCmd.Parameters.AddWithValue("@MallID", sMallID ?? string.Empty);
-                string sErate = string.Empty;
-                SqlDataReader rdr = sCmd.ExecuteReader();
-                while (rdr.Read())
-                {
-                    sErate = rdr["Erate"].ToString().Trim();
-                }
-                rdr.Close();
-
-                if (common.IsNumeric(sErate) == true && double.Parse(sErate) > 0.0)
-                {
-                    StringBuilder sbSql = new StringBuilder();
-                    sbSql.Append("update [" + sDBO + "].cgPriceStock" + sMall);
-                    sbSql.Append(" set CExchangeRate = @Erate,");
-                    sbSql.Append(" ModifyDate=getdate(), ModifyDate8=convert(varchar,getdate(),112), ModifyOper=@ModifyOper");
-                    sbSql.Append(" where Pcode = @Pcode");
-                    sqlString = sbSql.ToString();
-
-                    SqlCommand sCmdU = new SqlCommand { Connection = sconn, CommandType = CommandType.Text, CommandText = sqlString };
-                    sCmdU.Parameters.AddWithValue("@Erate", double.Parse(sErate));
-                    sCmdU.Parameters.AddWithValue("@ModifyOper", login.GetMDID() ?? string.Empty);
-                    sCmdU.Parameters.AddWithValue("@Pcode", sPcode ?? string.Empty);
-                    sCmdU.ExecuteNonQuery();
-                }
-                db.Close(sconn);
-            }
-            catch (Exception ex)
-            {
-                msgbox.Error("재고 몰별환율 가격저장:Pcode:" + sPcode + ":ProdInc:" + sProdInc + ":Query:" + sqlString, ex, true);
-            }
+            querymall_saveprice_prod.SavePrice_Tname(sCustID, sMallKind, sMallID, "cgPriceStock", "Pcode", sPcode, "재고 몰별환율 가격저장:Pcode:" + sPcode + ":ProdInc:" + sProdInc);
         }
 
         /// <summary>
