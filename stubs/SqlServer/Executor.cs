@@ -13,7 +13,7 @@ namespace SqlServerStandIn
     class Executor
     {
         static readonly Regex StoredDate = new Regex(@"^\d{4}-\d\d-\d\d \d\d:\d\d:\d\d\.\d\d\d$");
-        static readonly Regex CatalogRef = new Regex(@"\b(sysobjects|sysindexes|sys_indexes|sys_objects|sys_tables|information_schema_columns)\b", RegexOptions.IgnoreCase);
+        static readonly Regex CatalogRef = new Regex(@"\b(sysobjects|sysindexes|sys_indexes|information_schema_columns)\b", RegexOptions.IgnoreCase);
 
         readonly SqliteConnection conn;
         readonly object gate = new object();
@@ -37,8 +37,8 @@ namespace SqlServerStandIn
             conn.CreateFunction("charindex", (string find, string s) => Index(find, s, 1));
             conn.CreateFunction("charindex", (string find, string s, long start) => Index(find, s, start));
             conn.CreateFunction("substring", (string s, long start, long length) => Substring(s, start, length));
-            conn.CreateFunction("convert", (string type, object v) => Convert(type, v, -1));
-            conn.CreateFunction("convert", (string type, object v, long style) => Convert(type, v, style));
+            conn.CreateFunction("convert", (string type, object v) => Convert(v, -1));
+            conn.CreateFunction("convert", (string type, object v, long style) => Convert(v, style));
         }
 
         static object Index(string find, string s, long start)
@@ -56,29 +56,12 @@ namespace SqlServerStandIn
             return last < first ? string.Empty : s.Substring((int)first - 1, (int)(last - first + 1));
         }
 
-        /// <summary>convert(type, value[, style]): strings, numbers, and the date styles 112/120/121/23/108.</summary>
-        static object Convert(string type, object v, long style)
+        /// <summary>convert(varchar, value[, 112]): the value as text, a date as yyyyMMdd with style 112.</summary>
+        static object Convert(object v, long style)
         {
             if (IsNull(v)) return null;
-            string t = type.ToLowerInvariant();
-            if (t.Contains("char") || t.Contains("text"))
-            {
-                if (style >= 0 && (v is string) && TryDate(v, out DateTime d))
-                {
-                    switch (style)
-                    {
-                        case 112: return d.ToString("yyyyMMdd");
-                        case 23: return d.ToString("yyyy-MM-dd");
-                        case 108: return d.ToString("HH:mm:ss");
-                        case 120: return d.ToString("yyyy-MM-dd HH:mm:ss");
-                        case 121: return d.ToString("yyyy-MM-dd HH:mm:ss.fff");
-                    }
-                }
-                return Text(v);
-            }
-            if (t.Contains("int") || t == "bit") return System.Convert.ToInt64(v is string s1 ? decimal.Parse(s1, CultureInfo.InvariantCulture) : v, CultureInfo.InvariantCulture);
-            if (t.Contains("date")) return TryDate(v, out DateTime dd) ? dd.ToString("yyyy-MM-dd HH:mm:ss.fff") : throw new FormatException("Conversion failed when converting date and/or time from character string.");
-            return System.Convert.ToDouble(v, CultureInfo.InvariantCulture);
+            if (style == 112 && (v is string) && TryDate(v, out DateTime d)) return d.ToString("yyyyMMdd");
+            return Text(v);
         }
 
         static bool IsNull(object v) => v == null || v is DBNull;
@@ -185,15 +168,12 @@ namespace SqlServerStandIn
             return c;
         }
 
-        /// <summary>RPC values as SQLite stores them: dates as text, decimals as doubles, bits as 0/1.</summary>
+        /// <summary>RPC values as SQLite stores them: decimals as doubles.</summary>
         static object Bindable(object v)
         {
             switch (v)
             {
-                case DateTime d: return d.ToString("yyyy-MM-dd HH:mm:ss.fff");
                 case decimal m: return (double)m;
-                case bool b: return b ? 1L : 0L;
-                case Guid g: return g.ToString().ToUpperInvariant();
                 default: return v ?? DBNull.Value;
             }
         }
@@ -257,7 +237,7 @@ namespace SqlServerStandIn
                     break;
                 case "datetime": case "smalldatetime": case "date": case "datetime2": c.Type = SqlType.DateTime; break;
                 case "image": case "varbinary": case "binary": c.Type = SqlType.VarBinary; break;
-                case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "xml": case "uniqueidentifier":
+                case "char": case "varchar": case "nchar": case "nvarchar": case "text": case "ntext": case "xml":
                     c.Type = SqlType.NVarChar; break;
                 default:
                     // an expression: SQLite's storage classes of its values
@@ -305,10 +285,10 @@ namespace SqlServerStandIn
             StringComparer ci = StringComparer.OrdinalIgnoreCase;
             textColumns = new Dictionary<string, HashSet<string>>(ci)
             {
-                ["sysobjects"] = new HashSet<string>(ci) { "name", "xtype", "type" },
+                ["sysobjects"] = new HashSet<string>(ci) { "name", "xtype" },
                 ["sysindexes"] = new HashSet<string>(ci) { "name" },
                 ["sys_indexes"] = new HashSet<string>(ci) { "name" },
-                ["information_schema_columns"] = new HashSet<string>(ci) { "table_catalog", "table_schema", "table_name", "column_name", "data_type", "is_nullable" },
+                ["information_schema_columns"] = new HashSet<string>(ci) { "table_name", "column_name" },
             };
             declaredTypes = new Dictionary<string, string>(ci);
             using (SqliteCommand c = conn.CreateCommand())
@@ -320,7 +300,7 @@ namespace SqlServerStandIn
                         string type = r.GetString(2).ToLowerInvariant();
                         declaredTypes[r.GetString(0) + "." + r.GetString(1)] = type;
                         if (!textColumns.ContainsKey(r.GetString(0))) textColumns[r.GetString(0)] = new HashSet<string>(ci);
-                        if (Regex.IsMatch(type, "char|text|xml|uniqueidentifier")) textColumns[r.GetString(0)].Add(r.GetString(1));
+                        if (Regex.IsMatch(type, "char|text|xml")) textColumns[r.GetString(0)].Add(r.GetString(1));
                     }
             }
         }
@@ -341,12 +321,12 @@ namespace SqlServerStandIn
             }
             StringBuilder sb = new StringBuilder();
             sb.Append("drop table if exists temp.sysobjects; drop table if exists temp.sysindexes; drop table if exists temp.sys_indexes; drop table if exists temp.information_schema_columns;");
-            sb.Append("create temp table sysobjects (id integer, name text collate nocase, xtype text, type text);");
+            sb.Append("create temp table sysobjects (id integer, name text collate nocase, xtype text);");
             sb.Append("create temp table sysindexes (id integer, indid integer, name text collate nocase, rows integer);");
-            sb.Append("create temp table sys_indexes (object_id integer, index_id integer, name text collate nocase, type integer);");
-            sb.Append("create temp table information_schema_columns (table_catalog text, table_schema text, table_name text collate nocase, column_name text collate nocase, ordinal_position integer, data_type text, is_nullable text);");
-            sb.Append("insert into sysobjects select rowid, name, case type when 'table' then 'U' else 'V' end, case type when 'table' then 'U' else 'V' end from main.sqlite_master where type in ('table', 'view') and name not like 'sqlite_%';");
-            sb.Append("insert into information_schema_columns select 'WelraLix', 'dbo', m.name, p.name, p.cid + 1, lower(p.type), case when p.\"notnull\" then 'NO' else 'YES' end from main.sqlite_master m, pragma_table_info(m.name) p where m.type = 'table' and m.name not like 'sqlite_%';");
+            sb.Append("create temp table sys_indexes (name text collate nocase);");
+            sb.Append("create temp table information_schema_columns (table_name text collate nocase, column_name text collate nocase);");
+            sb.Append("insert into sysobjects select rowid, name, case type when 'table' then 'U' else 'V' end from main.sqlite_master where type in ('table', 'view') and name not like 'sqlite_%';");
+            sb.Append("insert into information_schema_columns select m.name, p.name from main.sqlite_master m, pragma_table_info(m.name) p where m.type = 'table' and m.name not like 'sqlite_%';");
             Exec(sb.ToString());
 
             foreach (var t in objs.Where(o => o.type == "table"))
@@ -380,7 +360,7 @@ namespace SqlServerStandIn
         {
             using (SqliteCommand c = conn.CreateCommand())
             {
-                c.CommandText = "insert into sysindexes values (@id, @indid, @name, @rows); insert into sys_indexes values (@id, @indid, @name, case @indid when 0 then 0 when 1 then 1 else 2 end)";
+                c.CommandText = "insert into sysindexes values (@id, @indid, @name, @rows); insert into sys_indexes values (@name)";
                 c.Parameters.AddWithValue("@id", id);
                 c.Parameters.AddWithValue("@indid", indid);
                 c.Parameters.AddWithValue("@name", name);

@@ -1,8 +1,11 @@
 // Stand-in for Microsoft SQL Server, the database server that WelraLix reaches through
 // System.Data.SqlClient (App.config's connection string, cscDB.cscDB). SQL Server cannot be had here.
 // It listens on 127.0.0.1, speaks TDS 7.4 as Mono's SqlClient uses it (pre-login without
-// encryption, login7, SQL batches, RPC sp_executesql, errors as ERROR tokens) and hands each
-// T-SQL statement, translated (Translator.cs), to SQLite (Executor.cs) in the file it is given.
+// encryption, login7, SQL batches, RPC sp_executesql with the parameter types this code sends:
+// int, bigint, float, decimal, nvarchar, varchar; errors as ERROR tokens) and hands each T-SQL
+// statement, translated (Translator.cs), to SQLite (Executor.cs) in the file it is given. Of SQL
+// Server's catalog it answers what the code asks: sysobjects, sysindexes, sys.indexes (names) and
+// information_schema.columns (table and column names); of convert, convert(varchar, x[, 112]).
 //
 // Usage: dotnet stubs/SqlServer/bin/Debug/net10.0/SqlServer.dll --port 14330 --db /path/file.db [--parent PID]
 // Prints "listening" once bound; exits with 1 if the port is taken; with --parent, ends when that process does.

@@ -236,26 +236,25 @@ namespace SqlServerStandIn
             if (b.Length >= 4) { uint total = BitConverter.ToUInt32(b, 0); if (total <= b.Length) p = (int)total; }
         }
 
-        /// <summary>TYPE_INFO followed by the value, as SqlClient sends RPC parameters.</summary>
+        /// <summary>
+        /// TYPE_INFO followed by the value, as SqlClient sends the parameters this code gives: int, long,
+        /// double, decimal, string (DBNull goes as a null string) and SqlDbType.VarChar.
+        /// </summary>
         public object TypedValue()
         {
             byte type = U8();
             switch (type)
             {
-                case 0x26: case 0x68: case 0x6D: case 0x6F: case 0x6E: case 0x24:   // INTN BITN FLTN DATETIMN MONEYN GUID
+                case 0x26: case 0x6D:   // INTN FLTN
                     {
                         U8();
                         int len = U8();
                         if (len == 0) return DBNull.Value;
                         byte[] v = Bytes(len);
-                        if (type == 0x26) return len == 1 ? v[0] : len == 2 ? BitConverter.ToInt16(v, 0) : len == 4 ? BitConverter.ToInt32(v, 0) : (object)BitConverter.ToInt64(v, 0);
-                        if (type == 0x68) return v[0] != 0;
-                        if (type == 0x6D) return len == 4 ? BitConverter.ToSingle(v, 0) : BitConverter.ToDouble(v, 0);
-                        if (type == 0x24) return new Guid(v);
-                        if (type == 0x6E) return len == 4 ? BitConverter.ToInt32(v, 0) / 10000m : (((long)BitConverter.ToInt32(v, 0) << 32) | BitConverter.ToUInt32(v, 4)) / 10000m;
-                        return TdsWriter.FromDateTime(BitConverter.ToInt32(v, 0), len == 8 ? BitConverter.ToUInt32(v, 4) : 0);
+                        if (type == 0x6D) return BitConverter.ToDouble(v, 0);
+                        return len == 1 ? v[0] : len == 2 ? BitConverter.ToInt16(v, 0) : len == 4 ? BitConverter.ToInt32(v, 0) : (object)BitConverter.ToInt64(v, 0);
                     }
-                case 0x6A: case 0x6C:   // DECIMALN NUMERICN
+                case 0x6C:   // NUMERICN (decimal)
                     {
                         U8();
                         U8();
@@ -267,28 +266,13 @@ namespace SqlServerStandIn
                         decimal d = (decimal)mant / (decimal)BigInteger.Pow(10, scale);
                         return positive ? d : -d;
                     }
-                case 0xE7: case 0xEF: case 0xA7: case 0xAF:   // NVARCHAR NCHAR BIGVARCHAR BIGCHAR
+                case 0xE7: case 0xA7:   // NVARCHAR (string), BIGVARCHAR (SqlDbType.VarChar)
                     {
                         int max = U16();
                         byte[] coll = Bytes(5);
                         byte[] data = max == 0xFFFF ? Plp() : VarLen16();
                         if (data == null) return DBNull.Value;
-                        return type == 0xE7 || type == 0xEF ? Encoding.Unicode.GetString(data) : CodePage(coll).GetString(data);
-                    }
-                case 0xA5: case 0xAD:   // BIGVARBINARY BIGBINARY
-                    {
-                        int max = U16();
-                        byte[] data = max == 0xFFFF ? Plp() : VarLen16();
-                        return data ?? (object)DBNull.Value;
-                    }
-                case 0x63: case 0x23: case 0x22:   // NTEXT TEXT IMAGE
-                    {
-                        U32();
-                        byte[] coll = type == 0x22 ? null : Bytes(5);
-                        uint len = U32();
-                        if (len == 0xFFFFFFFF) return DBNull.Value;
-                        byte[] data = Bytes((int)len);
-                        return type == 0x63 ? Encoding.Unicode.GetString(data) : type == 0x23 ? CodePage(coll).GetString(data) : (object)data;
+                        return type == 0xE7 ? Encoding.Unicode.GetString(data) : CodePage(coll).GetString(data);
                     }
                 default:
                     throw new NotSupportedException("parameter type 0x" + type.ToString("x2"));
@@ -486,10 +470,5 @@ namespace SqlServerStandIn
         static int IntSize(SqlType t) => t == SqlType.BigInt ? 8 : t == SqlType.SmallInt ? 2 : t == SqlType.TinyInt ? 1 : 4;
 
         static int DecimalSize(int precision) => precision <= 9 ? 5 : precision <= 19 ? 9 : precision <= 28 ? 13 : 17;
-
-        public static DateTime FromDateTime(int days, uint ticks300)
-        {
-            return Epoch.AddDays(days).AddTicks((long)Math.Round(ticks300 * (TimeSpan.TicksPerMillisecond * 10m / 3m)));
-        }
     }
 }

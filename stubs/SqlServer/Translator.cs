@@ -147,7 +147,7 @@ namespace SqlServerStandIn
 
         static readonly HashSet<string> TextTypes = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         {
-            "char", "varchar", "nchar", "nvarchar", "text", "ntext", "xml", "sysname", "uniqueidentifier"
+            "char", "varchar", "nchar", "nvarchar", "text", "ntext", "xml", "sysname"
         };
 
         readonly IDictionary<string, object> prms;
@@ -610,15 +610,9 @@ namespace SqlServerStandIn
                     continue;
                 }
                 if (t[i].Is("isnull")) t[i] = new Tok(K.Word, "ifnull");
-                // convert(varchar(n), x, style) -> convert('varchar', x, style): a function of Executor
+                // convert(varchar, x, style) -> convert('varchar', x, style): a function of Executor
                 if (t[i].Is("convert") && i + 3 < t.Count && t[i + 1].IsOp("(") && t[i + 2].Kind == K.Word)
-                {
-                    string type = t[i + 2].Text;
-                    int end = i + 3;
-                    if (t[end].IsOp("(")) end = Match(t, end) + 1;
-                    t.RemoveRange(i + 2, end - (i + 2));
-                    t.Insert(i + 2, new Tok(K.Str, type));
-                }
+                    t[i + 2] = new Tok(K.Str, t[i + 2].Text);
             }
             for (int i = t.Count - 1; i >= 0; i--)
                 if (t[i].Is("select")) Select(t, i);
