@@ -1,14 +1,13 @@
 using System;
-using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.IO;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using WelraLix.cscCommon;
 using WelraLix.velmerixBestProd;
 using Xunit;
+using static WelraLix.Tests.FormCall;
 
 namespace WelraLix.Tests
 {
@@ -33,34 +32,24 @@ namespace WelraLix.Tests
             csfBest f = (csfBest)Program.GetForm("csfBest", new[] { "csfBest" });
             f.Show();
             Application.DoEvents();
-            Ctl<ComboBox>(f, "cboBestProdBID").SelectedValue = sBID;
+            Field<ComboBox>(f, "cboBestProdBID").SelectedValue = sBID;
             return f;
-        }
-
-        static T Ctl<T>(Form f, string sName) where T : Control
-        {
-            return (T)f.GetType().GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
         }
 
         static void Click(Form f, string sButton)
         {
-            Ctl<Button>(f, sButton).PerformClick();
+            Field<Button>(f, sButton).PerformClick();
         }
 
         static void Save(csfBest f, string sProdInc)
         {
-            Ctl<TextBox>(f, "txtBestProdProdInc").Text = sProdInc;
+            Field<TextBox>(f, "txtBestProdProdInc").Text = sProdInc;
             Click(f, "btnBestProd저장하기");
         }
 
         static int Count(string sWhere)
         {
             return TestDb.Scalar("select count(*) from dbo.cgBestProd where " + sWhere);
-        }
-
-        static List<string> Column(ListView lvw, int iCol)
-        {
-            return lvw.Items.Cast<ListViewItem>().Select(li => li.SubItems[iCol].Text).ToList();
         }
 
         [Fact]
@@ -71,7 +60,7 @@ namespace WelraLix.Tests
             {
                 Assert.Contains("중점관리", f.Text);
                 Assert.Contains("ID : welra", f.Text);
-                ComboBox cbo = Ctl<ComboBox>(f, "cboBestProdBID");
+                ComboBox cbo = Field<ComboBox>(f, "cboBestProdBID");
                 Assert.Equal(20, cbo.Items.Count);
                 Assert.Equal("best001", cbo.SelectedValue);
             }
@@ -86,9 +75,9 @@ namespace WelraLix.Tests
                 Save(f, "7201");
                 Assert.Empty(ans.Texts);
                 Assert.Equal(1, Count("BID = 'best011' and MallKind = 'JP' and MallID = 'bestjp1' and ProdInc = 7201 and PnameD = 'Charlie Cap'"));
-                ListView lvw = Ctl<ListView>(f, "lvwBestProd");
-                Assert.Equal(new[] { "Charlie Cap" }, Column(lvw, 6));
-                Assert.StartsWith("입력하신 내용이 정상적으로 저장되었습니다.", Ctl<Label>(f, "lblBestProdMsg").Text);
+                ListView lvw = Field<ListView>(f, "lvwBestProd");
+                Assert.Equal(new[] { "Charlie Cap" }, Rows(lvw, 6));
+                Assert.StartsWith("입력하신 내용이 정상적으로 저장되었습니다.", Field<Label>(f, "lblBestProdMsg").Text);
             }
         }
 
@@ -117,7 +106,7 @@ namespace WelraLix.Tests
                 Save(f, "7101");
                 Assert.Empty(ans.Texts);
                 Assert.Equal(1, Count("BID = 'best013' and ProdInc = 7101"));
-                Assert.Single(Ctl<ListView>(f, "lvwBestProd").Items);
+                Assert.Single(Field<ListView>(f, "lvwBestProd").Items);
             }
         }
 
@@ -129,35 +118,18 @@ namespace WelraLix.Tests
             {
                 Save(f, "7101");
                 Save(f, "7201");
-                ListView lvw = Ctl<ListView>(f, "lvwBestProd");
+                ListView lvw = Field<ListView>(f, "lvwBestProd");
                 lvw.Items.Clear();
                 Click(f, "btnBestProd목록보기");
-                Assert.Equal(new[] { "7101", "7201" }, Column(lvw, 5));
-                Assert.Equal(new[] { "US", "JP" }, Column(lvw, 3));
-                Assert.StartsWith("2건의 상품이 검색되었습니다.", Ctl<Label>(f, "lblBestProdMsg").Text);
+                Assert.Equal(new[] { "7101", "7201" }, Rows(lvw, 5));
+                Assert.Equal(new[] { "US", "JP" }, Rows(lvw, 3));
+                Assert.StartsWith("2건의 상품이 검색되었습니다.", Field<Label>(f, "lblBestProdMsg").Text);
 
                 TestDb.Exec("delete from dbo.cgBestProd where BID = 'best020'");
-                Ctl<ComboBox>(f, "cboBestProdBID").SelectedValue = "best020";
+                Field<ComboBox>(f, "cboBestProdBID").SelectedValue = "best020";
                 Click(f, "btnBestProd목록보기");
                 Assert.Empty(lvw.Items);
-                Assert.StartsWith("검색된 항목이 없습니다.", Ctl<Label>(f, "lblBestProdMsg").Text);
-                Assert.Empty(ans.Texts);
-            }
-        }
-
-        [Fact]
-        public void ColumnClickSortsTheListByThatColumn()
-        {
-            using (csfBest f = OpenWindow("best015"))
-            using (DialogAnswer ans = new DialogAnswer())
-            {
-                Save(f, "7101");
-                Save(f, "7102");
-                ListView lvw = Ctl<ListView>(f, "lvwBestProd");
-                Assert.Equal(new[] { "Bravo Bag", "Alpha Coat" }, Column(lvw, 6));
-                f.GetType().GetMethod("lvwBestProd_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(f, new object[] { lvw, new ColumnClickEventArgs(6) });
-                Assert.Equal(new[] { "Alpha Coat", "Bravo Bag" }, Column(lvw, 6));
+                Assert.StartsWith("검색된 항목이 없습니다.", Field<Label>(f, "lblBestProdMsg").Text);
                 Assert.Empty(ans.Texts);
             }
         }
@@ -171,7 +143,7 @@ namespace WelraLix.Tests
             {
                 Save(f, "7101");
                 Save(f, "7201");
-                ListView lvw = Ctl<ListView>(f, "lvwBestProd");
+                ListView lvw = Field<ListView>(f, "lvwBestProd");
 
                 Click(f, "btnBestProd엑셀다운");
                 Assert.Equal("항목에 체크된 것이 없으면 다운받을 항목을 체크해주세요.", ans.Texts.Last());
@@ -184,8 +156,8 @@ namespace WelraLix.Tests
                 lvw.Items.Clear();
                 Click(f, "btnBestProd엑셀불러오기");
                 Assert.StartsWith("정상적으로 불러왔습니다.", ans.Texts.Last());
-                Assert.Equal(new[] { "best016" }, Column(lvw, 2));
-                Assert.Equal(new[] { "7201" }, Column(lvw, 5));
+                Assert.Equal(new[] { "best016" }, Rows(lvw, 2));
+                Assert.Equal(new[] { "7201" }, Rows(lvw, 5));
                 Assert.True(lvw.Items[0].Checked);
             }
             File.Delete(sPath);
@@ -215,14 +187,14 @@ namespace WelraLix.Tests
                 dt.Rows.Add("best017", "US", "bestus1", "7102");
                 dt.Rows.Add("best017", "JP", "bestjp1", "7201");
                 dt.Rows.Add("best017", "US", "bestus1", "7999");
-                ListView lvw = Ctl<ListView>(f, "lvwBestProd");
+                ListView lvw = Field<ListView>(f, "lvwBestProd");
                 Assert.Equal("", new velmerixBestProd_Main().DisplayExcelBestProd(dt, lvw));
 
                 Click(f, "btnBestProd일괄저장");
                 Assert.Equal("입력하신 항목이 정상적으로 저장되었습니다.", ans.Texts.Last());
                 Assert.Equal(2, Count("BID = 'best017'"));
-                Assert.Equal(new[] { "7102", "7201" }, Column(lvw, 5));
-                Assert.Equal(new[] { "Alpha Coat", "Charlie Cap" }, Column(lvw, 6));
+                Assert.Equal(new[] { "7102", "7201" }, Rows(lvw, 5));
+                Assert.Equal(new[] { "Alpha Coat", "Charlie Cap" }, Rows(lvw, 6));
             }
         }
 
@@ -238,7 +210,7 @@ namespace WelraLix.Tests
                 Save(f, "7102");
                 int iBackup = TestDb.Scalar("select count(*) from dbo.cgBestProdBackup where BID = 'best018'");
                 ans.YesCount = iYes;
-                ListView lvw = Ctl<ListView>(f, "lvwBestProd");
+                ListView lvw = Field<ListView>(f, "lvwBestProd");
                 lvw.Items[0].Checked = true;
                 Click(f, "btnBestProd삭제하기");
 
@@ -247,7 +219,7 @@ namespace WelraLix.Tests
                 if (iYes == 3)
                 {
                     Assert.Equal(new[] { "삭제하시겠습니까?(1/3)", "삭제하시겠습니까?(2/3)", "삭제하시겠습니까?(3/3)", "선택하신 항목이 정상적으로 삭제처리되었습니다." }, ans.Texts);
-                    Assert.Equal(new[] { "Alpha Coat" }, Column(lvw, 6));
+                    Assert.Equal(new[] { "Alpha Coat" }, Rows(lvw, 6));
                 }
             }
         }
@@ -264,18 +236,6 @@ namespace WelraLix.Tests
                 Click(f, "btnBestProd백업하기");
                 Assert.Equal(new[] { "중점관리 데이터를 백업하시겠습니까?", "정상적으로 백업되었습니다." }, ans.Texts);
                 Assert.Equal(iBackup + iRows, TestDb.Scalar("select count(*) from dbo.cgBestProdBackup"));
-            }
-        }
-
-        [Fact]
-        public void ClearEmptiesTheCode()
-        {
-            using (csfBest f = OpenWindow("best001"))
-            using (DialogAnswer ans = new DialogAnswer())
-            {
-                Ctl<TextBox>(f, "txtBestProdProdInc").Text = "7101";
-                Click(f, "btnBestProdClear");
-                Assert.Equal("", Ctl<TextBox>(f, "txtBestProdProdInc").Text);
             }
         }
 

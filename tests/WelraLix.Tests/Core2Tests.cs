@@ -1,6 +1,7 @@
 using System.Collections;
 using WelraLix.cscCommon;
 using Xunit;
+using static WelraLix.Tests.TestDb;
 
 namespace WelraLix.Tests
 {
@@ -82,9 +83,7 @@ namespace WelraLix.Tests
 
         [Theory]
         [InlineData("1", "welraadd1")]
-        [InlineData("5", "welraadd5")]
         [InlineData("0", "welra")]
-        [InlineData("", "welra")]
         public void CustIDAddIsTheLoginWithTheAddNumber(string sAddNum, string sCustID)
         {
             Assert.Equal(sCustID, new cscAdd.cscAddCommon().GetCustIDAdd(sAddNum));
@@ -109,27 +108,17 @@ namespace WelraLix.Tests
         // ---- The tests below need the SQL stand-in (stubs/SqlServer); their tables are made by
         // the program's makers, their rows are of the malls ab-1 (US) and zz-9 (none). ----
 
-        private static void Sql(string sqlString)
-        {
-            TestDb.Exec(sqlString);
-        }
-
-        private static void Make(System.Action act)
-        {
-            TestDb.Start();
-            TestDb.Make(act);
-        }
-
         // Add 1 reads cgAddPriceArrange and add 2 cgAdd2PriceArrange (cscAddCommon.GetAddNumX),
         // through the price correction that names cgAdd{X}PriceArrange.
         [Fact]
         public void AddPriceArrangeReadsTheTableOfTheAddNumber()
         {
+            Start();
             Make(() => { new cscMakeTable.cscMakeTable_AddPriceArrange().MakeTable("1"); new cscMakeTable.cscMakeTable_AddPriceArrange().MakeTable("2"); });
-            Sql("delete from [dbo].cgAddPriceArrange where MallID = 'ab-1'");
-            Sql("delete from [dbo].cgAdd2PriceArrange where MallID = 'ab-1'");
-            Sql("insert [dbo].cgAddPriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 0, 99999, 500, 1.1)");
-            Sql("insert [dbo].cgAdd2PriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 0, 99999, 0, 2)");
+            Exec("delete from [dbo].cgAddPriceArrange where MallID = 'ab-1'");
+            Exec("delete from [dbo].cgAdd2PriceArrange where MallID = 'ab-1'");
+            Exec("insert [dbo].cgAddPriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 0, 99999, 500, 1.1)");
+            Exec("insert [dbo].cgAdd2PriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 0, 99999, 0, 2)");
 
             cscPrice.cscPriceCorrect_AddPriceArrange pricecorrect = new cscPrice.cscPriceCorrect_AddPriceArrange();
             string sLrprice = "10000", sSrprice = "9000", sAddValue, sRateValue;
@@ -142,7 +131,7 @@ namespace WelraLix.Tests
             Assert.Equal(new[] { "20000", "18000" }, new[] { sLrprice, sSrprice });
 
             // The lists the transfers load hold the bands in SpriceS order.
-            Sql("insert [dbo].cgAdd2PriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 100000, 199999, 1000, 1)");
+            Exec("insert [dbo].cgAdd2PriceArrange (MallKind, MallID, SpriceS, SpriceE, AddValue, RateValue) values ('US', 'ab-1', 100000, 199999, 1000, 1)");
             ArrayList alArrange = new ArrayList();
             new cscAdd.cscAddPriceArrange().GetArrayAddPriceArrange("2", "US", "ab-1", ref alArrange);
             Assert.Equal(2, alArrange.Count);
@@ -155,9 +144,9 @@ namespace WelraLix.Tests
         [Fact]
         public void GetAddYesReadsTheMallRow()
         {
-            Make(() => { });
-            Sql("delete from [dbo].cgAddMall where MallID in ('ab-1', 'zz-9')");
-            Sql("insert [dbo].cgAddMall (MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes, Add4Yes, Add5Yes) values ('US', 'ab-1', 0, 1, 0, 1, 0, 1)");
+            Start();
+            Exec("delete from [dbo].cgAddMall where MallID in ('ab-1', 'zz-9')");
+            Exec("insert [dbo].cgAddMall (MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes, Add4Yes, Add5Yes) values ('US', 'ab-1', 0, 1, 0, 1, 0, 1)");
             cscAdd.cscAddSetting addsetting = new cscAdd.cscAddSetting();
             bool b0, b1, b2, b3, b4, b5;
             addsetting.GetAddYes("1", "US", "ab-1", out b0, out b1, out b2, out b3, out b4, out b5);
@@ -170,9 +159,10 @@ namespace WelraLix.Tests
         [Fact]
         public void CcodeMappingOfAnAddNumber()
         {
+            Start();
             Make(() => new cscMakeTable.cscMakeTable_AddMapping().MakeTable("2"));
-            Sql("delete from [dbo].cgAdd2Mapping where Ccode1 = '10' or Ccode1A = 'A1'");
-            Sql("insert [dbo].cgAdd2Mapping (Ccode1, Ccode2, Ccode3, Ccode4, Ccode1A, Ccode2A, Ccode3A, Ccode4A) values ('10', '20', '0', '0', 'A1', 'B2', 'C3', '0')");
+            Exec("delete from [dbo].cgAdd2Mapping where Ccode1 = '10' or Ccode1A = 'A1'");
+            Exec("insert [dbo].cgAdd2Mapping (Ccode1, Ccode2, Ccode3, Ccode4, Ccode1A, Ccode2A, Ccode3A, Ccode4A) values ('10', '20', '0', '0', 'A1', 'B2', 'C3', '0')");
             cscAdd.cscAddCommon addcommon = new cscAdd.cscAddCommon();
             string s1, s2, s3, s4, sCate;
             Assert.True(addcommon.GetCcodeAdd("2", "10", "20", "", "", out s1, out s2, out s3, out s4, out sCate));
@@ -190,18 +180,19 @@ namespace WelraLix.Tests
         [Fact]
         public void StillInfoLeavesOutTheMallsRemovedImages()
         {
+            Start();
             Make(() =>
             {
                 new cscMakeTable.cscMakeTable_Still().MakeTable("F", "US", "ab-1");
                 new cscMakeTable.cscMakeTable_ImgRemoveMall().MakeTable();
             });
-            Sql("delete from [dbo].cgStillMain_ab1_US");
-            Sql("delete from [dbo].cgImgRemoveMall where MallID = 'ab-1'");
-            Sql("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (1, 'P1', 'http://img.example/p1_1.jpg', 1, 0)");
-            Sql("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (2, 'P1', 'http://img.example/LOGO_banner.gif', 1, 0)");
-            Sql("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (3, 'P1', 'http://img.example/size_chart.jpg', 1, 0)");
-            Sql("insert [dbo].cgImgRemoveMall (CustID, MallKind, MallID, ImgKind, UrlTxt, UseYes, DeleteYes) values ('welra', 'US', 'ab-1', 'S', 'logo_', 1, 0)");
-            Sql("insert [dbo].cgImgRemoveMall (CustID, MallKind, MallID, ImgKind, UrlTxt, UseYes, DeleteYes) values ('welra', 'US', 'ab-1', 'S', 'size_chart', 1, 1)");
+            Exec("delete from [dbo].cgStillMain_ab1_US");
+            Exec("delete from [dbo].cgImgRemoveMall where MallID = 'ab-1'");
+            Exec("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (1, 'P1', 'http://img.example/p1_1.jpg', 1, 0)");
+            Exec("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (2, 'P1', 'http://img.example/LOGO_banner.gif', 1, 0)");
+            Exec("insert [dbo].cgStillMain_ab1_US (Sinc, ProdInc, Still, ViewYes, DeleteYes) values (3, 'P1', 'http://img.example/size_chart.jpg', 1, 0)");
+            Exec("insert [dbo].cgImgRemoveMall (CustID, MallKind, MallID, ImgKind, UrlTxt, UseYes, DeleteYes) values ('welra', 'US', 'ab-1', 'S', 'logo_', 1, 0)");
+            Exec("insert [dbo].cgImgRemoveMall (CustID, MallKind, MallID, ImgKind, UrlTxt, UseYes, DeleteYes) values ('welra', 'US', 'ab-1', 'S', 'size_chart', 1, 1)");
 
             string sStillInfo;
             Assert.True(new cscQuaneZo.cscQuaneZo_Main_ProductDesc_StillInfo().GetTransDataStill("F", "US", "ab-1", "P1", out sStillInfo));

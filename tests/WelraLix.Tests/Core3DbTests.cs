@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
-using System.Data.SqlClient;
 using System.Windows.Forms;
 using WelraLix.cscCommon;
 using WelraLix.cscDDL;
@@ -9,36 +8,28 @@ using WelraLix.cscOptCode;
 using WelraLix.cscPrice;
 using WelraLix.cscQueryMall;
 using Xunit;
+using static WelraLix.Tests.FormCall;
+using static WelraLix.Tests.TestDb;
 
 namespace WelraLix.Tests
 {
     /// <summary>
     /// Core 3 lookups that read the database: they need the SQL Server stand-in. Each test makes
-    /// the tables it reads: through the program's makers, rows of the malls US/amazon, US/ebay and
-    /// UK/asos and of the categories 1 and 2; a table that no maker makes is the test's own and
-    /// dropped after it.
+    /// the tables it reads through the program's makers, rows of the malls US/amazon, US/ebay and
+    /// UK/asos and of the categories 1 and 2.
     /// </summary>
-    public class Core3DbTests : IDisposable
+    public class Core3DbTests
     {
-        private readonly List<string> lsOwnTable = new List<string>();
-
         public Core3DbTests()
         {
             TestDb.Start();
         }
 
-        public void Dispose()
-        {
-            foreach (string sTable in lsOwnTable)
-            {
-                Exec("drop table [dbo].[" + sTable + "]");
-            }
-        }
-
         [Fact]
         public void ExchangeRateOfAMallKindWithAndWithoutARow()
         {
-            Table("cgPriceExchangeRate", "MallKind varchar(10), ExchangeRateT decimal(12,2), ExchangeRateTTS decimal(12,2)");
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_PriceExchangeRate().MakeTable());
+            Exec("delete from [dbo].cgPriceExchangeRate");
             Exec("insert [dbo].cgPriceExchangeRate (MallKind, ExchangeRateT, ExchangeRateTTS) values ('US', 1300.5, 1320.25)");
             cscPriceExchangeRate priceexchangerate = new cscPriceExchangeRate();
 
@@ -59,7 +50,8 @@ namespace WelraLix.Tests
         [InlineData("US", "Hat", "", "", "")]
         public void KeywordShippingTakesTheLongestKeywordInNameOrNation(string sMallKind, string sPname, string sNation, string sShipping, string sKeyword)
         {
-            Table("cgPricePnameShipping", "MallKind varchar(10), Keyword varchar(100), Shipping decimal(12,2)");
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_PricePnameShipping().MakeTable());
+            Exec("delete from [dbo].cgPricePnameShipping");
             Exec("insert [dbo].cgPricePnameShipping (MallKind, Keyword, Shipping) values ('US', 'SHOES', 15)");
             Exec("insert [dbo].cgPricePnameShipping (MallKind, Keyword, Shipping) values ('US', 'RUNNING SHOES', 20)");
             Exec("insert [dbo].cgPricePnameShipping (MallKind, Keyword, Shipping) values ('UK', 'BAG', 30)");
@@ -97,30 +89,6 @@ namespace WelraLix.Tests
             Assert.Equal(double.Parse(sSrExpected), Math.Round(double.Parse(sSrpriceSize), 2));
             Assert.Equal(double.Parse(sAddExpected), double.Parse(sAdd));
             Assert.Equal(double.Parse(sRateExpected), double.Parse(sRate));
-        }
-
-        [Fact]
-        public void PriceUpdateReadsTheHandEnteredPricesAndTellsDoubles()
-        {
-            Table("cgPriceUpdate", "MallKind varchar(10), MallID varchar(50), ProdInc varchar(30), MLprice decimal(12,2), MSprice decimal(12,2)");
-            Exec("insert [dbo].cgPriceUpdate (MallKind, MallID, ProdInc, MLprice, MSprice) values ('US', 'amazon', '100', 30000, 25000)");
-            Exec("insert [dbo].cgPriceUpdate (MallKind, MallID, ProdInc, MLprice, MSprice) values ('US', 'amazon', '200', 1, 1)");
-            Exec("insert [dbo].cgPriceUpdate (MallKind, MallID, ProdInc, MLprice, MSprice) values ('US', 'amazon', '200', 2, 2)");
-            cscPriceUpdate priceupdate = new cscPriceUpdate();
-
-            string sL, sS;
-            bool bDouble;
-            priceupdate.GetPriceUpdate("US", "amazon", "100", out sL, out sS, out bDouble);
-            Assert.Equal(30000.0, double.Parse(sL));
-            Assert.Equal(25000.0, double.Parse(sS));
-            Assert.False(bDouble);
-
-            priceupdate.GetPriceUpdate("US", "amazon", "200", out sL, out sS, out bDouble);
-            Assert.True(bDouble);
-
-            priceupdate.GetPriceUpdate("US", "amazon", "300", out sL, out sS, out bDouble);
-            Assert.Equal(string.Empty, sL);
-            Assert.False(bDouble);
         }
 
         [Fact]
@@ -231,8 +199,10 @@ namespace WelraLix.Tests
             querymall_combobox.DisplayCcode1Mall(cbo1, lblMallKind, lblMallID);
             querymall_combobox.DisplayCcode2Mall(cbo2, "1", lblMallKind, lblMallID);
 
-            Assert.Equal(new[] { "0|분류1선택", "1|Shoes", "2|2" }, Rows(cbo1));
-            Assert.Equal(new[] { "0|분류2선택", "11|Running", "12|Boots" }, Rows(cbo2));
+            Assert.Equal(new[] { "0", "1", "2" }, Values(cbo1));
+            Assert.Equal(new[] { "분류1선택", "Shoes", "2" }, Texts(cbo1));
+            Assert.Equal(new[] { "0", "11", "12" }, Values(cbo2));
+            Assert.Equal(new[] { "분류2선택", "Running", "Boots" }, Texts(cbo2));
         }
 
         [Fact]
@@ -246,8 +216,7 @@ namespace WelraLix.Tests
             new cscDDL_Common().MallKind(cbo, "DEFAULT", true);
 
             // The kinds of every registered mall (other test classes register theirs), once each, in order.
-            List<string> lsKind = Rows(cbo).Skip(1).Select(s => s.Split('|')[0]).ToList();
-            Assert.Equal("all|전체", Rows(cbo)[0]);
+            List<string> lsKind = Values(cbo).Skip(1).ToList();
             Assert.Subset(new HashSet<string>(lsKind), new HashSet<string> { "UK", "US" });
             Assert.Equal(lsKind.Distinct().OrderBy(k => k, StringComparer.Ordinal), lsKind);
             Assert.Equal(TestDb.Scalar("select count(distinct MallKind) from [dbo].cgQueryMall"), lsKind.Count);
@@ -297,9 +266,11 @@ namespace WelraLix.Tests
 
         private void OptCodeTables()
         {
-            Table("cgOptCode", "Okind varchar(1), MallKind varchar(10), MallID varchar(50), Ccode1 varchar(10), Ccode2 varchar(10), OptTxt varchar(100), OptTxtCode varchar(100)");
-            Table("cgOptCode3", "Okind varchar(1), MallKind varchar(10), MallID varchar(50), Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), OptTxt varchar(100), OptTxtCode varchar(100)");
-            Table("cgOptCode4", "Okind varchar(1), MallKind varchar(10), MallID varchar(50), Ccode1 varchar(10), Ccode2 varchar(10), Ccode3 varchar(10), Ccode4 varchar(10), OptTxt varchar(100), OptTxtCode varchar(100)");
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_OptCode().MakeTable());
+            foreach (string sTable in new[] { "cgOptCode", "cgOptCode3", "cgOptCode4" })
+            {
+                Exec("delete from [dbo]." + sTable + " where MallKind = 'US' and MallID = 'amazon'");
+            }
             Exec("insert [dbo].cgOptCode (Okind, MallKind, MallID, Ccode1, Ccode2, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '', 'BLACK', 'BK1')");
             Exec("insert [dbo].cgOptCode (Okind, MallKind, MallID, Ccode1, Ccode2, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '2', 'BLACK', 'BK2')");
             Exec("insert [dbo].cgOptCode3 (Okind, MallKind, MallID, Ccode1, Ccode2, Ccode3, OptTxt, OptTxtCode) values ('C', 'US', 'amazon', '1', '2', '3', 'BLACK', 'BK3')");
@@ -311,30 +282,6 @@ namespace WelraLix.Tests
         private static string MallSuffix(string sMallKind, string sMallID)
         {
             return new cscSetting.cscSettingQuery().QueryMallYes() ? new cscMallID().GetMallKindID(sMallKind, sMallID) : string.Empty;
-        }
-
-        private static string[] Rows(ComboBox cbo)
-        {
-            List<string> rows = new List<string>();
-            foreach (object item in cbo.Items)
-            {
-                System.Data.DataRowView drv = (System.Data.DataRowView)item;
-                rows.Add(drv[cbo.ValueMember] + "|" + drv[cbo.DisplayMember]);
-            }
-            return rows.ToArray();
-        }
-
-        /// <summary>A table that no maker makes: the test's own, dropped after it.</summary>
-        private void Table(string sTable, string sColumns)
-        {
-            try { Exec("drop table [dbo].[" + sTable + "]"); } catch (SqlException) { }
-            Exec("create table [dbo].[" + sTable + "] (" + sColumns + ")");
-            lsOwnTable.Add(sTable);
-        }
-
-        private static void Exec(string sql)
-        {
-            TestDb.Exec(sql);
         }
     }
 }

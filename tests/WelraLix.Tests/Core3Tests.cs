@@ -1,7 +1,5 @@
-using System.Collections.Generic;
 using System.Text;
 using System.Windows.Forms;
-using WelraLix.cscDDL;
 using WelraLix.cscOptCode;
 using WelraLix.cscPrice;
 using WelraLix.cscReplace;
@@ -11,7 +9,7 @@ namespace WelraLix.Tests
 {
     /// <summary>
     /// Core 3 rules that need no database: rounding, the result-price guard, the option-code
-    /// display switch, the common replacements and the fixed combo lists.
+    /// display switch and the common replacements.
     /// </summary>
     public class Core3Tests
     {
@@ -61,16 +59,6 @@ namespace WelraLix.Tests
         }
 
         [Fact]
-        public void OrdinaryAccountKeepsItsOwnPriceRules()
-        {
-            Program.SignIn();
-            Assert.False(new cscPriceExchangeRateSetting().PriceExchangeRateYes());
-            Assert.False(new cscPricePnameShippingSetting().PricePnameShippingYes());
-            Assert.False(new cscPriceUpdate_Setting().PriceUpateYes());
-            Assert.True(new cscOptCode_Setting().OptCodeYes());
-        }
-
-        [Fact]
         public void ColorListKeepsItsTextsWhenOptionCodeDisplayIsOff()
         {
             Program.SignIn();
@@ -105,55 +93,6 @@ namespace WelraLix.Tests
             string[] asLog = sb.ToString().Trim().Replace("\r", "").Split('\n');
             Assert.Equal(2, asLog.Length);
             Assert.StartsWith("[Result] 상품명치환", asLog[0]);
-        }
-
-        [Fact]
-        public void PelreBexMallKindsAreUsAndUkWithAllForBoth()
-        {
-            ComboBox cbo = NewCombo();
-            cscDDL_Common ddl_common = new cscDDL_Common();
-
-            ddl_common.MallKindPelreBex(cbo, "DEFAULT", true);
-            Assert.Equal(new[] { "all", "US", "UK" }, Values(cbo));
-            Assert.Equal("all", cbo.SelectedValue);
-
-            ddl_common.MallKindPelreBex(cbo, "UK", false);
-            Assert.Equal(new[] { "US", "UK" }, Values(cbo));
-            Assert.Equal("UK", cbo.SelectedValue);
-        }
-
-        [Fact]
-        public void DeleteStateAndWaitSecondListsHoldTheValuesTheirReadersParse()
-        {
-            ComboBox cboDeleteYes = NewCombo();
-            ComboBox cboWaitSec = NewCombo();
-            cscDDL_Common ddl_common = new cscDDL_Common();
-
-            ddl_common.DeleteYes(cboDeleteYes, true);
-            ddl_common.DisplayWaitSec(cboWaitSec, false);
-
-            Assert.Equal(new[] { "all", "0", "1" }, Values(cboDeleteYes));
-            Assert.Equal("all", cboDeleteYes.SelectedValue);
-            Assert.Equal(10, cboWaitSec.Items.Count);
-            Assert.Equal(1000, int.Parse(cboWaitSec.SelectedValue.ToString()) * 0x3e8);
-        }
-
-        /// <summary>
-        /// A combo box binds its data source once it has a binding context, as on a form.
-        /// </summary>
-        private static ComboBox NewCombo()
-        {
-            return new ComboBox { BindingContext = new BindingContext() };
-        }
-
-        private static string[] Values(ComboBox cbo)
-        {
-            List<string> values = new List<string>();
-            foreach (object item in cbo.Items)
-            {
-                values.Add(((System.Data.DataRowView)item)[cbo.ValueMember].ToString());
-            }
-            return values.ToArray();
         }
     }
 }

@@ -1,8 +1,7 @@
 using System;
-using System.Data.SqlClient;
-using WelraLix.cscCommon;
 using WelraLix.cscSyncTrans;
 using Xunit;
+using static WelraLix.Tests.TestDb;
 
 namespace WelraLix.Tests
 {
@@ -19,22 +18,6 @@ namespace WelraLix.Tests
         public Core4DbTests()
         {
             TestDb.Start();
-        }
-
-        private static object Exec(string sql, bool bScalar = false)
-        {
-            var db = new cscDB.cscDB();
-            string sLoginID = new cscLogin().GetLoginID();
-            SqlConnection sconn = db.Open(sLoginID);
-            try
-            {
-                var sCmd = new SqlCommand(sql.Replace("[dbo]", "[" + db.GetDBO(sLoginID) + "]"), sconn);
-                return bScalar ? sCmd.ExecuteScalar() : sCmd.ExecuteNonQuery();
-            }
-            finally
-            {
-                db.Close(sconn);
-            }
         }
 
         private void MakeProductTables()
@@ -86,9 +69,9 @@ namespace WelraLix.Tests
             synctranscommon.UpdateTransYes_To_ProdMain("US", sMallID, "7", "1");
             synctranscommon.UpdateTransYes_To_ProdMain("US", sMallID, "9", "1");
             synctranscommon.UpdateTransYes_To_ProdMain("US", sMallID, "7", "done");
-            Assert.Equal("1", Exec("select TransYes from [dbo].cgProdMain_" + sMallID + "_US where ProdInc = 7", true).ToString());
-            Assert.Equal("1", Exec("select count(*) from [dbo].cgProdMain_" + sMallID + "_US", true).ToString());
-            Assert.Equal(8, Exec("select TransDate8 from [dbo].cgProdMain_" + sMallID + "_US where ProdInc = 7", true).ToString().Trim().Length);
+            Assert.Equal("1", Value("select TransYes from [dbo].cgProdMain_" + sMallID + "_US where ProdInc = 7").ToString());
+            Assert.Equal("1", Value("select count(*) from [dbo].cgProdMain_" + sMallID + "_US").ToString());
+            Assert.Equal(8, Value("select TransDate8 from [dbo].cgProdMain_" + sMallID + "_US where ProdInc = 7").ToString().Trim().Length);
         }
 
         [Fact]

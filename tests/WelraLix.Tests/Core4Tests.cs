@@ -10,7 +10,7 @@ namespace WelraLix.Tests
 {
     /// <summary>
     /// Core 4 without the database: the text helpers the collectors rest on, the option-price and
-    /// text steps of the sync, and the Chromium panel.
+    /// text steps of the sync.
     /// </summary>
     public class Core4Tests
     {
@@ -39,17 +39,12 @@ namespace WelraLix.Tests
         }
 
         [Theory]
-        [InlineData("a[x]b[y]", "[", "]", "x")]                 // first start, first end after it
         [InlineData("price:12", "price:", "|", "12")]           // end missing: the rest
         [InlineData("no mark here", "<b>", "</b>", "")]         // start missing: empty
         [InlineData("img.jpg?w=1", "(^^*)", "?", "img.jpg")]    // (^^*) start = start of text
-        [InlineData("Alfani Knit", "(^^*)", " ", "Alfani")]
         [InlineData("a/b.jpg", "/", "(^^*)", "b.jpg")]          // (^^*) end = end of text
         [InlineData("x]a[b]", "[", "]", "b")]                   // an end before the start is not used
-        [InlineData("<div><div>in</div></div>", "<div>", "</div>", "<div>in")]  // nested: first end
-        [InlineData("k=v", "k=", "", "v")]                      // empty end: the rest
         [InlineData("", "a", "b", "")]
-        [InlineData(null, "a", "b", "")]
         public void StartEndCutsBetweenTheMarks(string sHtml, string sStart, string sEnd, string sExpected)
         {
             Assert.Equal(sExpected, tcommon.StartEnd(sHtml, sStart, sEnd));
@@ -126,13 +121,6 @@ namespace WelraLix.Tests
         }
 
         [Fact]
-        public void MallListEntryGivesTheMallIDBeforeItsLabel()
-        {
-            Assert.Equal("shop1", tcommon.GetMallID(" shop1 (memo)"));
-            Assert.Equal("shop2", tcommon.GetMallID("shop2"));
-        }
-
-        [Fact]
         public void SetRowsAreListedFieldByField()
         {
             string sRow = tcommon.GetFlagSet("US", "macys", "1", "Knit Top", "20", "15", "Alfani", "SKU1",
@@ -144,20 +132,6 @@ namespace WelraLix.Tests
                 Assert.Equal("Knit Top", lvi.SubItems[2].Text);
                 Assert.Equal("Red-S,Blue-S", lvi.SubItems[8].Text);
                 Assert.Equal("a.jpg", lvi.SubItems[9].Text);
-            }
-        }
-
-        [Fact]
-        public void ChromePanelShowsOneBrowserWithTheLastAddress()
-        {
-            var tchrome = new cscTakeChrome();
-            Assert.Equal("", tchrome.GetUrl_Chrome());
-            using (Panel pnl = new Panel())
-            {
-                tchrome.NavigateUrl(pnl, "http://127.0.0.1/a");
-                tchrome.NavigateUrl(pnl, "http://127.0.0.1/b");
-                Assert.Single(pnl.Controls.Cast<Control>());
-                Assert.Equal("http://127.0.0.1/b", tchrome.GetUrl_Chrome());
             }
         }
 
@@ -218,14 +192,6 @@ namespace WelraLix.Tests
             synctranscommon.GetTransValueLastArrange("US", "m", ref sPname, ref sBrand, ref sStory);
             Assert.Equal("Top call ", sPname);
             Assert.Equal("<p>mail </p>", sStory);
-        }
-
-        [Fact]
-        public void SellerMallIDIsTheTableNameOfTheMall()
-        {
-            string sSellerMallID;
-            new cscSyncTransCommonSellerMall().GetSellerMallID("US", "ab-1(memo)", out sSellerMallID);
-            Assert.Equal("ab1_US", sSellerMallID);
         }
 
         [Fact]

@@ -60,6 +60,12 @@ namespace WelraLix.Tests
             return cbo.Items.Cast<System.Data.DataRowView>().Select(i => i[cbo.ValueMember].ToString()).ToArray();
         }
 
+        /// <summary>The texts (DisplayMember) that a combo shows.</summary>
+        public static string[] Texts(ComboBox cbo)
+        {
+            return cbo.Items.Cast<object>().Select(cbo.GetItemText).ToArray();
+        }
+
         /// <summary>Each row of the list: the texts of the columns asked for, joined by "|".</summary>
         public static string[] Rows(ListView lvw, params int[] aiCol)
         {

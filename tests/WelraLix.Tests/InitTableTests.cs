@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Linq;
 using System.Windows.Forms;
 using WelraLix;
@@ -8,6 +7,7 @@ using WelraLix.cscAdd;
 using WelraLix.cscCommon;
 using WelraLix.cscMakeTable;
 using Xunit;
+using static WelraLix.Tests.TestDb;
 
 namespace WelraLix.Tests
 {
@@ -162,7 +162,7 @@ namespace WelraLix.Tests
 
             RunSteps();
 
-            Assert.Equal("0", Scalar("select CMVer from [dbo].[" + sNHMain + "] where ProdInc = 11"));
+            Assert.Equal(0, Scalar("select CMVer from [dbo].[" + sNHMain + "] where ProdInc = 11"));
         }
 
         /// <summary>
@@ -208,50 +208,22 @@ namespace WelraLix.Tests
 
         static string Snapshot()
         {
-            List<string> ls = new List<string>();
-            using (SqlConnection conn = Open())
-            {
-                SqlCommand cmd = new SqlCommand("select t=o.name, i=isnull(i.name, '') from sysobjects o left outer join sysindexes i on i.id = o.id"
-                    + " where o.xtype = 'U' order by o.name, i.name", conn);
-                using (SqlDataReader rdr = cmd.ExecuteReader())
-                {
-                    while (rdr.Read())
-                    {
-                        ls.Add(rdr["t"] + "." + rdr["i"]);
-                    }
-                }
-            }
-            ls.Add(Scalar("select count(*) from [dbo].cgBestProd"));
-            ls.Add(Scalar("select count(*) from [dbo].cgPriceProd"));
+            List<string> ls = Rows("select t=o.name, i=isnull(i.name, '') from sysobjects o left outer join sysindexes i on i.id = o.id"
+                + " where o.xtype = 'U' order by o.name, i.name").Select(r => r["t"] + "." + r["i"]).ToList();
+            ls.Add(Value("select count(*) from [dbo].cgBestProd").ToString());
+            ls.Add(Value("select count(*) from [dbo].cgPriceProd").ToString());
             return string.Join("\n", ls);
         }
 
         static bool TableExists(string sTname)
         {
-            return Scalar("select count(*) from sysobjects where xtype = 'U' and name = '" + sTname + "'") != "0";
+            return Scalar("select count(*) from sysobjects where xtype = 'U' and name = '" + sTname + "'") > 0;
         }
 
         static bool IndexExists(string sTname, string sIndexName)
         {
             return Scalar("select count(*) from sysindexes i inner join sysobjects o on i.id = o.id"
-                + " where o.name = '" + sTname + "' and i.name = '" + sIndexName + "'") != "0";
-        }
-
-        static string Scalar(string sql)
-        {
-            return Convert.ToString(TestDb.Value(sql));
-        }
-
-        static void Exec(string sql)
-        {
-            TestDb.Exec(sql);
-        }
-
-        static SqlConnection Open()
-        {
-            SqlConnection conn = new SqlConnection(new cscDB.cscDB().GetConString(string.Empty));
-            conn.Open();
-            return conn;
+                + " where o.name = '" + sTname + "' and i.name = '" + sIndexName + "'") > 0;
         }
     }
 }

@@ -101,20 +101,29 @@ namespace WelraLix.Tests
         /// <summary>The first row of the statement: column name to its text, trimmed (empty when there is none).</summary>
         public static Dictionary<string, string> Row(string sqlString)
         {
-            Dictionary<string, string> row = new Dictionary<string, string>();
+            List<Dictionary<string, string>> rows = Rows(sqlString);
+            return rows.Count > 0 ? rows[0] : new Dictionary<string, string>();
+        }
+
+        /// <summary>Every row of the statement, each as Row gives it.</summary>
+        public static List<Dictionary<string, string>> Rows(string sqlString)
+        {
+            List<Dictionary<string, string>> rows = new List<Dictionary<string, string>>();
             cscDB.cscDB db = new cscDB.cscDB();
             using (SqlConnection sconn = db.Open("welra"))
             using (SqlDataReader rdr = new SqlCommand(sqlString, sconn).ExecuteReader())
             {
-                if (rdr.Read())
+                while (rdr.Read())
                 {
+                    Dictionary<string, string> row = new Dictionary<string, string>();
                     for (int i = 0; i < rdr.FieldCount; i++)
                     {
                         row[rdr.GetName(i)] = rdr[i].ToString().Trim();
                     }
+                    rows.Add(row);
                 }
             }
-            return row;
+            return rows;
         }
     }
 }
