@@ -877,18 +877,16 @@ namespace WelraLix
                 lblImgReplaceColorMsg.Text = "목록보기하실 항목을 선택하거나 체크해주세요.";
                 return;
             }
-            // This listing takes its code range from the Main text boxes but its categories from
-            // the non-main combos.
             datalabimgreplace.DisplayImgReplaceColorMain
             (
                 mallkind
                 , mallid
                 , txtImgReplaceColorMainProdIncS
                 , txtImgReplaceColorMainProdIncE
-                , cboImgReplaceColorCcode1
-                , cboImgReplaceColorCcode2
-                , cboImgReplaceColorCcode3
-                , cboImgReplaceColorCcode4
+                , cboImgReplaceColorMainCcode1
+                , cboImgReplaceColorMainCcode2
+                , cboImgReplaceColorMainCcode3
+                , cboImgReplaceColorMainCcode4
                 , lvwImgReplaceColorMain
             );
         }
@@ -1020,7 +1018,7 @@ namespace WelraLix
             }
 
             //체크된 쇼핑몰이 없는 경우
-            if(mallkind.Equals("준비") && lvwImgReplaceStillMall.CheckedItems.Count < 1)
+            if(mallkind.Equals("준비") || lvwImgReplaceStillMall.CheckedItems.Count < 1)
             {
                 this.lblImgReplaceStillMsg.Text = "목록보기하실 항목을 선택하거나 체크해주세요.";
                 return;

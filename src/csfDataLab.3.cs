@@ -451,8 +451,8 @@ namespace WelraLix
                 return;
 
             // Mall비제무
-            this.lblImgReplaceColorMallKindD.Text = this.lblDLOptionSizeNewMallMallKind.Text.ToString();
-            this.lblImgReplaceColorMallIDD.Text = this.lblDLOptionSizeNewMallMallID.Text.ToString();
+            this.lblImgReplaceColorMallKindD.Text = this.lblImgReplaceColorMallKind.Text.ToString();
+            this.lblImgReplaceColorMallIDD.Text = this.lblImgReplaceColorMallID.Text.ToString();
             // Mall비제무
 
             string DBURLNo = this.lvwImgReplaceColor.SelectedItems[0].SubItems[1].Text.ToString().Trim();
@@ -678,26 +678,41 @@ namespace WelraLix
             }
         }
 
+        private void btncboImgReplaceStill국내분류1새로고침_Click(object Sender, EventArgs e)
+        {
+            this.DisplayCcode1Refresh(this.cboImgReplaceStillCcode1, this.cboImgReplaceStillCcode2, this.cboImgReplaceStillCcode3, this.cboImgReplaceStillCcode4, this.lblImgReplaceStillMallKind, this.lblImgReplaceStillMallID);
+        }
+
+        private void btnImgReplaceStillMain국내분류1새로고침_Click(object Sender, EventArgs e)
+        {
+            this.DisplayCcode1Refresh(this.cboImgReplaceStillMainCcode1, this.cboImgReplaceStillMainCcode2, this.cboImgReplaceStillMainCcode3, this.cboImgReplaceStillMainCcode4, this.lblImgReplaceStillMallKind, this.lblImgReplaceStillMallID);
+        }
+
+        private void btnImgReplaceColorMain국내분류1새로고침_Click(object Sender, EventArgs e)
+        {
+            this.DisplayCcode1Refresh(this.cboImgReplaceColorMainCcode1, this.cboImgReplaceColorMainCcode2, this.cboImgReplaceColorMainCcode3, this.cboImgReplaceColorMainCcode4, this.lblImgReplaceColorMallKind, this.lblImgReplaceColorMallID);
+        }
+
         /// <summary>
         /// This reloads level 1 for the mall now in the labels. It can be pressed to pick up
         /// categories added since the mall was chosen.
         /// </summary>
-        private void btncboImgReplaceStill국내분류1새로고침_Click(object Sender, EventArgs e)
+        private void DisplayCcode1Refresh(ComboBox cboCcode1, ComboBox cboCcode2, ComboBox cboCcode3, ComboBox cboCcode4, Label lblMallKind, Label lblMallID)
         {
             // 쿼리실행여부
             if (this.settingquery.QueryMallYes())
             {
-                this.querymall_combobox.DisplayCcode1Mall(this.cboImgReplaceStillCcode1, this.lblImgReplaceStillMallKind, this.lblImgReplaceStillMallID);
+                this.querymall_combobox.DisplayCcode1Mall(cboCcode1, lblMallKind, lblMallID);
             }
             else
             {
-                this.select.DisplayCcode1Mall(this.cboImgReplaceStillCcode1, this.lblImgReplaceStillMallKind, this.lblImgReplaceStillMallID);
+                this.select.DisplayCcode1Mall(cboCcode1, lblMallKind, lblMallID);
             }
 
             // Levels 2 to 4 are reset because their items depended on the old level 1 list.
-            this.select.InitCbo(this.cboImgReplaceStillCcode2, "분류2선택");
-            this.select.InitCbo(this.cboImgReplaceStillCcode3, "분류3선택");
-            this.select.InitCbo(this.cboImgReplaceStillCcode4, "분류4선택");
+            this.select.InitCbo(cboCcode2, "분류2선택");
+            this.select.InitCbo(cboCcode3, "분류3선택");
+            this.select.InitCbo(cboCcode4, "분류4선택");
             // The success message shows no matter what the fill calls return.
             this.msgbox.Infomation("국내분류1이 정상적으로 업데이트 되었습니다.", "정상처리");
         }
@@ -1027,6 +1042,13 @@ namespace WelraLix
         private void btnPriceUpdateMallID초기화_Click(object Sender, EventArgs e)
         {
             this.txtPriceUpdateMallIDKeyword.Clear();
+        }
+
+        private void btnPriceUpdate초기화_Click(object Sender, EventArgs e)
+        {
+            this.txtPriceUpdateProdIncS.Clear();
+            this.txtPriceUpdateProdIncE.Clear();
+            this.txtPriceUpdateKeyword.Clear();
         }
 
         protected override void Dispose(bool disposing)

@@ -536,6 +536,7 @@ namespace WelraLix {
             this.btnPriceUpdate초기화.TabIndex = 159;
             this.btnPriceUpdate초기화.Text = "초기화";
             this.btnPriceUpdate초기화.UseVisualStyleBackColor = true;
+            this.btnPriceUpdate초기화.Click += new System.EventHandler(this.btnPriceUpdate초기화_Click);
             // 
             // txtPriceUpdateKeyword
             // 
@@ -1299,6 +1300,7 @@ namespace WelraLix {
             this.btnImgReplaceColorMain국내분류1새로고침.TabIndex = 471;
             this.btnImgReplaceColorMain국내분류1새로고침.Text = "+";
             this.btnImgReplaceColorMain국내분류1새로고침.UseVisualStyleBackColor = true;
+            this.btnImgReplaceColorMain국내분류1새로고침.Click += new System.EventHandler(this.btnImgReplaceColorMain국내분류1새로고침_Click);
             // 
             // cboImgReplaceColorMainCcode2
             // 
@@ -2078,6 +2080,7 @@ namespace WelraLix {
             this.btnImgReplaceStillMain국내분류1새로고침.TabIndex = 471;
             this.btnImgReplaceStillMain국내분류1새로고침.Text = "+";
             this.btnImgReplaceStillMain국내분류1새로고침.UseVisualStyleBackColor = true;
+            this.btnImgReplaceStillMain국내분류1새로고침.Click += new System.EventHandler(this.btnImgReplaceStillMain국내분류1새로고침_Click);
             // 
             // cboImgReplaceStillMainCcode2
             // 

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
 using System.Drawing;
 using System.IO;
 using System.Linq;
@@ -11,6 +10,7 @@ using ClosedXML.Excel;
 using WelraLix.cscCommon;
 using WelraLix.cscDataLab;
 using Xunit;
+using static WelraLix.Tests.FormCall;
 
 namespace WelraLix.Tests
 {
@@ -80,8 +80,8 @@ namespace WelraLix.Tests
             Assert.Single(lvwPrice.Items);
             Assert.True(lvwPrice.Items[0].Checked);
             Click("btnPriceUpdate반영하기_Click");
-            Assert.Equal(new[] { "11.5", "9.5" }, Row("select Lprice, Sprice from cgProdMain_dlab1_US where ProdInc = 101").Select(Price));
-            Assert.Equal(new[] { "16000", "13000" }, Row("select Lrprice, Srprice from cgPriceMain_dlab1_US where ProdInc = 101").Select(Price));
+            Assert.Equal(new[] { "11.5", "9.5" }, TestDb.Row("select Lprice, Sprice from cgProdMain_dlab1_US where ProdInc = 101").Values.Select(Price));
+            Assert.Equal(new[] { "16000", "13000" }, TestDb.Row("select Lrprice, Srprice from cgPriceMain_dlab1_US where ProdInc = 101").Values.Select(Price));
             Assert.Equal(3, lvwPrice.Items.Count);
 
             lvwPrice.Items[2].Checked = true;
@@ -119,14 +119,14 @@ namespace WelraLix.Tests
             Get<TextBox>("txtImgReplaceColorZimg2").Text = "http://new/r2.jpg";
             Click("btnImgReplaceColor저장하기_Click");
             Assert.Contains(lstBox, s => s.StartsWith("정상처리"));
-            Assert.Equal("http://new/r2.jpg", Scalar("select ImgTxt from cgImgReplace where ReplaceKind = 'COLOR' and MallID = 'dlab1' and ProdInc = 101 and ColorTxt = 'Red' and ImgKind = 'Zimg2'"));
+            Assert.Equal("http://new/r2.jpg", TestDb.Value("select ImgTxt from cgImgReplace where ReplaceKind = 'COLOR' and MallID = 'dlab1' and ProdInc = 101 and ColorTxt = 'Red' and ImgKind = 'Zimg2'"));
 
             Click("btnmgReplaceColorMain목록보기_Click");
             ListView lvwSaved = Get<ListView>("lvwImgReplaceColorMain");
-            Assert.Equal(new[] { "Bimg", "Zimg1", "Zimg2" }, lvwSaved.Items.Cast<ListViewItem>().Select(l => l.SubItems[5].Text).OrderBy(s => s));
+            Assert.Equal(new[] { "Bimg", "Zimg1", "Zimg2" }, lvwSaved.Items.Cast<ListViewItem>().Where(l => l.SubItems[3].Text == "101").Select(l => l.SubItems[5].Text).OrderBy(s => s));
             lvwSaved.Items.Cast<ListViewItem>().First(l => l.SubItems[5].Text == "Zimg2").Checked = true;
             Click("btnImgReplaceColorMain삭제하기_Click");
-            Assert.Equal("2", Scalar("select count(*) from cgImgReplace where ReplaceKind = 'COLOR' and MallID = 'dlab1' and ProdInc = 101"));
+            Assert.Equal(2, TestDb.Scalar("select count(*) from cgImgReplace where ReplaceKind = 'COLOR' and MallID = 'dlab1' and ProdInc = 101"));
             NoPartError();
         }
 
@@ -138,6 +138,7 @@ namespace WelraLix.Tests
             ListView lvwMall = Get<ListView>("lvwImgReplaceStillMall");
             Assert.Equal("2", lvwMall.Items[0].SubItems[3].Text);
             lvwMall.Items[0].Selected = true;
+            lvwMall.Items[0].Checked = true;
             Application.DoEvents();
 
             Click("btnImgReplaceStill목록보기_Click");
@@ -160,7 +161,7 @@ namespace WelraLix.Tests
                 lvwSaved.Items[0].SubItems.Cast<ListViewItem.ListViewSubItem>().Skip(1).Take(5).Select(s => s.Text));
             lvwSaved.Items[0].Checked = true;
             Click("btnImgReplaceStillMain삭제하기_Click");
-            Assert.Equal("0", Scalar("select count(*) from cgImgReplace where ReplaceKind = 'STILL' and MallID = 'dlab1'"));
+            Assert.Equal(0, TestDb.Scalar("select count(*) from cgImgReplace where ReplaceKind = 'STILL' and MallID = 'dlab1'"));
             NoPartError();
         }
 
@@ -195,7 +196,7 @@ namespace WelraLix.Tests
             lvwRemove.Items[0].Checked = true;
             Click("btnImgRemove삭제하기_Click");
             Assert.Empty(lvwRemove.Items);
-            Assert.Equal("0", Scalar("select count(*) from cgImgRemove where MallID = 'dlab1' and Cinc = " + sCinc));
+            Assert.Equal(0, TestDb.Scalar("select count(*) from cgImgRemove where MallID = 'dlab1' and Cinc = " + sCinc));
             NoPartError();
         }
 
@@ -218,10 +219,10 @@ namespace WelraLix.Tests
             lviM.Checked = true;
 
             Click("btnDLOptionSizeNew삭제_Click");
-            Assert.Equal("1", Scalar("select DeleteYes from cgSizeMain_dlab1_US where Sinc = " + sSinc));
+            Assert.Equal(1, TestDb.Scalar("select DeleteYes from cgSizeMain_dlab1_US where Sinc = " + sSinc));
             Assert.Equal("삭제", lviM.SubItems[2].Text);
             Click("btnDLOptionSizeNew복구_Click");
-            Assert.Equal("0", Scalar("select DeleteYes from cgSizeMain_dlab1_US where Sinc = " + sSinc));
+            Assert.Equal(0, TestDb.Scalar("select DeleteYes from cgSizeMain_dlab1_US where Sinc = " + sSinc));
 
             ans.FilePath = Path.Combine(Path.GetTempPath(), "dlab_size_" + Guid.NewGuid().ToString("N") + ".xlsx");
             Click("btnDLOptionSizeNew엑셀_Click");
@@ -229,7 +230,7 @@ namespace WelraLix.Tests
 
             int iCnt = lvwSize.Items.Count;
             Click("btnDLOptionSizeNew완전삭제_Click");
-            Assert.Equal("0", Scalar("select count(*) from cgSizeMain_dlab1_US where Sinc = " + sSinc));
+            Assert.Equal(0, TestDb.Scalar("select count(*) from cgSizeMain_dlab1_US where Sinc = " + sSinc));
             Assert.Equal(iCnt - 1, lvwSize.Items.Count);
             NoPartError();
         }
@@ -248,25 +249,96 @@ namespace WelraLix.Tests
             Assert.Equal(Color.OrangeRed, lvw.Items[1].BackColor);
 
             new cscDataLabPrice_Update().SavePriceUpdate(lvw);
-            Assert.Equal(new[] { "30", "18" }, Row("select Lprice, Sprice from cgProdMain_dlab2_JP where ProdInc = 201").Select(Price));
-            Assert.Equal(new[] { "5000", "0" }, Row("select Lrprice, Srprice from cgPriceMain_dlab2_JP where ProdInc = 201").Select(Price));
-            Assert.Equal(new[] { "40", "35" }, Row("select Lprice, Sprice from cgProdMain_dlab2_JP where ProdInc = 202").Select(Price));
+            Assert.Equal(new[] { "30", "18" }, TestDb.Row("select Lprice, Sprice from cgProdMain_dlab2_JP where ProdInc = 201").Values.Select(Price));
+            Assert.Equal(new[] { "5000", "0" }, TestDb.Row("select Lrprice, Srprice from cgPriceMain_dlab2_JP where ProdInc = 201").Values.Select(Price));
+            Assert.Equal(new[] { "40", "35" }, TestDb.Row("select Lprice, Sprice from cgProdMain_dlab2_JP where ProdInc = 202").Values.Select(Price));
         }
 
         [Fact]
         public void ImageTakenOutIsEmptiedFromItsColourAndPutBackByTheRestore()
         {
-            string sCinc = Scalar("select Cinc from cgColorMain_dlab1_US where ColorTxt = 'Blue'");
+            string sCinc = TestDb.Scalar("select Cinc from cgColorMain_dlab1_US where ColorTxt = 'Blue'").ToString();
             Assert.Equal(1, SaveImgRemoveList("RUN", sCinc + "^z2"));
-            Assert.Equal(new[] { "http://img/u1.jpg", "" }, Row("select Zimg1, Zimg2 from cgColorMain_dlab1_US where Cinc = " + sCinc));
+            Assert.Equal(new[] { "http://img/u1.jpg", "" }, TestDb.Row("select Zimg1, Zimg2 from cgColorMain_dlab1_US where Cinc = " + sCinc).Values);
             string[] ptnMallSetting = new string[10];
             new cscDataLabOption_ImgRemove().GetArrangeImgRemove("US", "dlab1", ref ptnMallSetting);
             Assert.Contains(sCinc + "^z2^http://img/u2.jpg", ptnMallSetting);
 
             Assert.Equal(0, SaveImgRemoveList("RUN", sCinc + "^z2"));
             Assert.Equal(1, SaveImgRemoveList("CANCEL", sCinc + "^z2"));
-            Assert.Equal(new[] { "http://img/u1.jpg", "http://img/u2.jpg" }, Row("select Zimg1, Zimg2 from cgColorMain_dlab1_US where Cinc = " + sCinc));
-            Assert.Equal("0", Scalar("select DeleteYes from cgImgRemove where MallID = 'dlab1' and Cinc = " + sCinc + " and ImgKind = 'z2'"));
+            Assert.Equal(new[] { "http://img/u1.jpg", "http://img/u2.jpg" }, TestDb.Row("select Zimg1, Zimg2 from cgColorMain_dlab1_US where Cinc = " + sCinc).Values);
+            Assert.Equal(0, TestDb.Scalar("select DeleteYes from cgImgRemove where MallID = 'dlab1' and Cinc = " + sCinc + " and ImgKind = 'z2'"));
+        }
+
+        [Fact]
+        public void PriceClearAndTheSavedListsPlusButtonsDoWhatTheOthersDo()
+        {
+            string[] asTxt = { "txtPriceUpdateProdIncS", "txtPriceUpdateProdIncE", "txtPriceUpdateKeyword" };
+            foreach (string sTxt in asTxt)
+            {
+                Get<TextBox>(sTxt).Text = "101";
+            }
+            Get<Button>("btnPriceUpdate초기화").PerformClick();
+            Assert.All(asTxt, sTxt => Assert.Equal(string.Empty, Get<TextBox>(sTxt).Text));
+
+            foreach (string sPart in new[] { "Color", "Still" })
+            {
+                Get<TextBox>("txtImgReplace" + sPart + "MallKeyword").Text = "dlab1";
+                Click("btnImgReplace" + sPart + "Mall쇼핑몰보기_Click");
+                Get<ListView>("lvwImgReplace" + sPart + "Mall").Items[0].Selected = true;
+                Application.DoEvents();
+                ComboBox cbo = Get<ComboBox>("cboImgReplace" + sPart + "MainCcode1");
+                cbo.SelectedValue = "10";
+                lstBox.Clear();
+                Get<Button>("btnImgReplace" + sPart + "Main국내분류1새로고침").PerformClick();
+                Assert.Equal(new[] { "0", "10", "20" }, Values(cbo));
+                Assert.Equal(0, cbo.SelectedIndex);
+                Assert.Equal(new[] { "정상처리:국내분류1이 정상적으로 업데이트 되었습니다." }, lstBox);
+            }
+        }
+
+        [Fact]
+        public void SavedColourListIsNarrowedByItsOwnCategories()
+        {
+            TestDb.Exec("delete from cgImgReplace where MallID = 'dlab1' and ProdInc = 102");
+            TestDb.Exec("insert cgImgReplace (CustID, ReplaceKind, MallKind, MallID, ProdInc, ColorTxt, ImgKind, ImgTxt) values ('welra', 'COLOR', 'US', 'dlab1', 102, 'Blue', 'Bimg', 'http://new/b2.jpg')");
+            Get<TextBox>("txtImgReplaceColorMallKeyword").Text = "dlab1";
+            Click("btnImgReplaceColorMall쇼핑몰보기_Click");
+            Get<ListView>("lvwImgReplaceColorMall").Items[0].Selected = true;
+            Application.DoEvents();
+            Click("btnmgReplaceColorMain목록보기_Click");
+            ListView lvwSaved = Get<ListView>("lvwImgReplaceColorMain");
+            Assert.Contains("102", Rows(lvwSaved, 3));
+
+            Get<ComboBox>("cboImgReplaceColorMainCcode1").SelectedValue = "10";
+            Click("btnmgReplaceColorMain목록보기_Click");
+            Assert.DoesNotContain("102", Rows(lvwSaved, 3));
+            NoPartError();
+        }
+
+        [Fact]
+        public void StillListOfAMallOnlyCheckedAsksForAMallAsTheColourListDoes()
+        {
+            Get<TextBox>("txtImgReplaceStillMallKeyword").Text = "dlab1";
+            Click("btnImgReplaceStillMall쇼핑몰보기_Click");
+            Get<ListView>("lvwImgReplaceStillMall").Items[0].Checked = true;
+            Click("btnImgReplaceStill목록보기_Click");
+            Assert.Equal("목록보기하실 항목을 선택하거나 체크해주세요.", Get<Label>("lblImgReplaceStillMsg").Text);
+            Assert.Empty(lstBox);
+        }
+
+        [Fact]
+        public void ColourEditorShowsTheColourTabsMall()
+        {
+            Get<TextBox>("txtImgReplaceColorMallKeyword").Text = "dlab1";
+            Click("btnImgReplaceColorMall쇼핑몰보기_Click");
+            ListView lvwMall = Get<ListView>("lvwImgReplaceColorMall");
+            lvwMall.Items[0].Selected = true;
+            lvwMall.Items[0].Checked = true;
+            Click("btnImgReplaceColor목록보기_Click");
+            Get<ListView>("lvwImgReplaceColor").Items[0].Selected = true;
+            Application.DoEvents();
+            Assert.Equal(new[] { "US", "dlab1" }, new[] { Get<Label>("lblImgReplaceColorMallKindD").Text, Get<Label>("lblImgReplaceColorMallIDD").Text });
         }
 
         // ---- the rows, the dialogs, the window ----
@@ -287,7 +359,9 @@ namespace WelraLix.Tests
             });
             TestDb.MakeMall("US", "dlab1");
             TestDb.MakeMall("JP", "dlab2");
-            Exec("insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (101, 'Red Shirt', 'BrandA', 10, 8, '10', 1, '20260105')",
+            foreach (string sSql in new[]
+            {
+                "insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (101, 'Red Shirt', 'BrandA', 10, 8, '10', 1, '20260105')",
                 "insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (102, 'Blue Pants', 'BrandB', 20, 15, '20', 0, '20260106')",
                 "insert cgProdMain_dlab1_US (ProdInc, PnameD, Brand, Lprice, Sprice, Ccode1, DetailYes, CreateDate8) values (103, 'Black Hat', 'BrandA', 5, 0, '10', 0, '20260106')",
                 "insert cgPriceMain_dlab1_US (ProdInc, MallKind, MallID, Lrprice, Srprice) values (101, 'US', 'dlab1', 15000, 12000)",
@@ -301,35 +375,11 @@ namespace WelraLix.Tests
                 "insert cgSizeMain_dlab1_US (ProdKind, ProdInc, ColorTxt, SizeTxt, Lprice, Sprice, CreateDate8) values ('PROD', 102, 'Blue', '32', 20, 15, '20260106')",
                 "insert cgProdMain_dlab2_JP (ProdInc, PnameD, Brand, Lprice, Sprice, CreateDate8) values (201, 'Cap', 'BrandC', 12, 18, '20260107')",
                 "insert cgProdMain_dlab2_JP (ProdInc, PnameD, Brand, Lprice, Sprice, CreateDate8) values (202, 'Bag', 'BrandC', 40, 35, '20260107')",
-                "insert cgSizeMain_dlab2_JP (ProdKind, ProdInc, ColorTxt, SizeTxt, CreateDate8) values ('PROD', 201, 'Navy', 'F', '20260107')");
-        }
-
-        static void Exec(params string[] asSql)
-        {
-            cscDB.cscDB db = new cscDB.cscDB();
-            using (SqlConnection sconn = db.Open("welra"))
+                "insert cgSizeMain_dlab2_JP (ProdKind, ProdInc, ColorTxt, SizeTxt, CreateDate8) values ('PROD', 201, 'Navy', 'F', '20260107')"
+            })
             {
-                foreach (string sSql in asSql)
-                {
-                    new SqlCommand(sSql, sconn).ExecuteNonQuery();
-                }
+                TestDb.Exec(sSql);
             }
-        }
-
-        static string[] Row(string sSql)
-        {
-            cscDB.cscDB db = new cscDB.cscDB();
-            using (SqlConnection sconn = db.Open("welra"))
-            using (SqlDataReader rdr = new SqlCommand(sSql, sconn).ExecuteReader())
-            {
-                Assert.True(rdr.Read(), sSql);
-                return Enumerable.Range(0, rdr.FieldCount).Select(i => rdr[i].ToString()).ToArray();
-            }
-        }
-
-        static string Scalar(string sSql)
-        {
-            return Row(sSql)[0];
         }
 
         /// <summary>A price as the list or the DB gives it, without trailing zeros: "11.50" is "11.5".</summary>
@@ -354,7 +404,7 @@ namespace WelraLix.Tests
         /// <summary>The control of that name, its tab pages brought to the front as a user would.</summary>
         T Get<T>(string sName)
         {
-            Control ctl = (Control)typeof(csfDataLab).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(form);
+            Control ctl = Field<Control>(form, sName);
             for (Control c = ctl; c != null && form.Visible; c = c.Parent)
             {
                 TabPage tbp = c as TabPage;
@@ -372,8 +422,7 @@ namespace WelraLix.Tests
             // Mono's file dialogs leave the current folder where the file was; the test's own
             // config file is found through it, so it is put back.
             string sDir = Environment.CurrentDirectory;
-            MethodInfo mi = typeof(csfDataLab).GetMethod(sHandler, BindingFlags.NonPublic | BindingFlags.Instance);
-            mi.Invoke(form, new object[] { form, EventArgs.Empty });
+            Invoke(form, sHandler);
             Application.DoEvents();
             Environment.CurrentDirectory = sDir;
         }
