@@ -649,7 +649,7 @@ namespace WelraLix
         {
             string mallkind = cboImgReplaceColorMallMallKind.SelectedValue.ToString().Trim();
 
-            datalabimgreplace.DisplayColorImgReplaceMall(mallkind, txtImgReplaceColorMallKeyword, lvwImgReplaceColorMall);
+            datalabimgreplacecommon.DisplayImgReplaceMall("cgColorMain", "칼라대체", mallkind, txtImgReplaceColorMallKeyword, lvwImgReplaceColorMall);
 
             if (lvwImgReplaceColorMall.Items.Count < 1)
             {
@@ -968,7 +968,7 @@ namespace WelraLix
         {
             string mallkind = cboImgReplaceStillMallMallKind.SelectedValue.ToString().Trim();
 
-            datalabstillimgreplace.DisplayStillImgReplaceMall(mallkind, txtImgReplaceStillMallKeyword, lvwImgReplaceStillMall);
+            datalabimgreplacecommon.DisplayImgReplaceMall("cgStillMain", "단독컷대체", mallkind, txtImgReplaceStillMallKeyword, lvwImgReplaceStillMall);
 
             if (lvwImgReplaceStillMall.Items.Count < 1)
             {

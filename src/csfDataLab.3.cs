@@ -334,6 +334,11 @@ namespace WelraLix
         private cscDataLab.cscDataLabImg_StillImgReplace datalabstillimgreplace = new cscDataLab.cscDataLabImg_StillImgReplace();
 
         /// <summary>
+        /// [이미지리버스6,7] UI DataLab를 통한 칼라, 단독컷 대체하기 쇼핑몰보기 Class
+        /// </summary>
+        private cscDataLab.cscDataLabImg_ReplaceCommon datalabimgreplacecommon = new cscDataLab.cscDataLabImg_ReplaceCommon();
+
+        /// <summary>
         /// [가격업데이트1] DB가격업데이트 Class
         /// </summary>
         private cscDataLab.cscDataLabPrice_Update datalabprkce_update = new cscDataLab.cscDataLabPrice_Update();
