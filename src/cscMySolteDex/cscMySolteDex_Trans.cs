@@ -517,10 +517,6 @@ namespace WelraLix.cscMySolteDex
                             string sLogResultA = sTransStar.Trim();
                             string sLogResultO = sTransStarResult.Trim();
 
-                            // Single quotes are doubled for the SQL text written by the log call.
-                            sLogResultA = sLogResultA.Replace("'", "''");
-                            sLogResultO = sLogResultO.Replace("'", "''");
-
                             logtranserror.SaveLogTransError(sPkind, sCustID, sMallKind, sMallID, sProdInc, sStock, sTransYes, sLogResultA, sLogResultO);
                         }
                     }

@@ -16,8 +16,7 @@ namespace WelraLix.cscMySolteDexMain.cscLog
         cscMySolteDexMain.cscMakeTable.cscMakeTable_ProdLog_Init maketable_prodlog_init = new cscMySolteDexMain.cscMakeTable.cscMakeTable_ProdLog_Init();
 
         /// <summary>
-        /// The two texts come with their single quotes already doubled, as SQL text, and are written
-        /// as literals; the other values go as parameters.
+        /// Writes one failed send, its texts as they are.
         /// </summary>
         public void SaveLogTransError(string sPkind, string sCustID, string sMallKind, string sMallID, string sProdInc,
             string sStock, string sTransYes, string sLogResultA, string sLogResultO)
@@ -32,7 +31,7 @@ namespace WelraLix.cscMySolteDexMain.cscLog
                 sb.AppendLine("insert [" + sDBO + "].csLogTransError (CustID, Pkind, MallKind, MallID, ProdInc, Stock, TransYes,");
                 sb.AppendLine("LogResultA, LogResultO, CreateDate8, CreateDate)");
                 sb.AppendLine("values (@CustID, @Pkind, @MallKind, @MallID, @ProdInc, @Stock, @TransYes,");
-                sb.AppendLine("N'" + sLogResultA + "', N'" + sLogResultO + "', convert(varchar,getdate(),112), getdate())");
+                sb.AppendLine("@LogResultA, @LogResultO, convert(varchar,getdate(),112), getdate())");
                 sqlString = sb.ToString();
                 SqlCommand sCmd = new SqlCommand(sqlString, sconn);
                 sCmd.CommandType = CommandType.Text;
@@ -43,6 +42,8 @@ namespace WelraLix.cscMySolteDexMain.cscLog
                 sCmd.Parameters.AddWithValue("@ProdInc", sProdInc ?? string.Empty);
                 sCmd.Parameters.AddWithValue("@Stock", sStock ?? string.Empty);
                 sCmd.Parameters.AddWithValue("@TransYes", sTransYes ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@LogResultA", sLogResultA ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@LogResultO", sLogResultO ?? string.Empty);
                 sCmd.ExecuteNonQuery();
                 db.Close(sconn);
             }
