@@ -1,5 +1,5 @@
 using System.Configuration;
-using System.Web;
+using System.Net;
 using WelraLix.cscAdd;
 using WelraLix.cscCommon;
 
@@ -27,7 +27,7 @@ namespace WelraLix.cscSolveRel
             sXmlUrl = GetXmlUrl(sAdd, "ProdMain") + "&MallKind=" + Enc(sMallKind) + "&MallID=" + Enc(sMallID)
                 + "&ProdInc=" + Enc(sProdInc) + "&CateCode=" + Enc(sCode);
 
-            return GetApiUrl("xml_goods_info") + "?xml_url=" + HttpUtility.UrlEncode(sXmlUrl);
+            return GetApiUrl("xml_goods_info") + "?xml_url=" + WebUtility.UrlEncode(sXmlUrl);
         }
 
         /// <summary>
@@ -39,7 +39,7 @@ namespace WelraLix.cscSolveRel
                 + "&ProdInc=" + Enc(sProdInc) + "&CateCode=" + Enc(sCode) + "&OpenProdID=" + Enc(sOpenProdID)
                 + "&OpenName=" + Enc(sOpenName) + "&LinkType=" + (bEvreraLinkType ? "1" : "0");
 
-            return GetApiUrl("xml_goods_continue") + "?xml_url=" + HttpUtility.UrlEncode(sXmlUrl);
+            return GetApiUrl("xml_goods_continue") + "?xml_url=" + WebUtility.UrlEncode(sXmlUrl);
         }
 
         // 애드 전송서버의 XML 페이지 주소 (회원아이디 포함)
@@ -60,7 +60,7 @@ namespace WelraLix.cscSolveRel
 
         private string Enc(string sValue)
         {
-            return HttpUtility.UrlEncode(sValue ?? string.Empty);
+            return WebUtility.UrlEncode(sValue ?? string.Empty);
         }
     }
 }

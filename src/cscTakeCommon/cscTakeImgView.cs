@@ -1,5 +1,5 @@
 using System.Text;
-using System.Web;
+using System.Net;
 using System.Windows.Forms;
 
 namespace WelraLix.cscTakeCommon
@@ -31,8 +31,8 @@ namespace WelraLix.cscTakeCommon
                     {
                         continue;
                     }
-                    sb.AppendLine("<div>" + HttpUtility.HtmlEncode(lvi.Text + " " + lvi.SubItems[2].Text) + "</div>");
-                    sb.AppendLine("<img src='" + HttpUtility.HtmlAttributeEncode(sImg) + "' width='200'><br>");
+                    sb.AppendLine("<div>" + WebUtility.HtmlEncode(lvi.Text + " " + lvi.SubItems[2].Text) + "</div>");
+                    sb.AppendLine("<img src='" + WebUtility.HtmlEncode(sImg) + "' width='200'><br>");
                 }
             }
             sb.AppendLine("</body></html>");
