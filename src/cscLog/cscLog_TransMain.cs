@@ -6,7 +6,7 @@ using WelraLix.cscCommon;
 namespace WelraLix.cscLog
 {
     /// <summary>
-    /// 전송기록: 쇼핑몰 상품(cgProdMain)에 마지막 전송일시와 전송자를 남긴다
+    /// 전송기록: 쇼핑몰 상품(cgProdMain)에 마지막 전송일시와 전송자를 남기고, 보낸 값을 전송로그(csLogTrans)에 쌓는다
     /// </summary>
     class cscLog_TransMain
     {
@@ -16,7 +16,8 @@ namespace WelraLix.cscLog
         cscDB.cscDB db = new cscDB.cscDB();
 
         /// <summary>
-        /// "F" 상품전송은 TransDate/TransDate8/TransOper, "S" 재고전송은 StockDate/StockDate8/StockOper 를 고친다
+        /// "F" 상품전송은 TransDate/TransDate8/TransOper, "S" 재고전송은 StockDate/StockDate8/StockOper 를 고치고,
+        /// 상품명, 네 가격, 메모, 재고를 전송로그에 한 줄 넣는다
         /// </summary>
         public void UpdateLogTrans(string sPkind, string sMallKind, string sMallID, string sProdInc, string sPname,
                                    string sLprice, string sSprice, string sLrprice, string sSrprice, string sMemo, string sStock)
@@ -38,7 +39,11 @@ namespace WelraLix.cscLog
 
                 sqlString = "update [" + sDBO + "].cgProdMain" + sMallKindID
                           + " set " + sColumn + "Date8 = convert(varchar,getdate(),112), " + sColumn + "Date = getdate(), " + sColumn + "Oper = @Oper"
-                          + " where ProdInc = @ProdInc";
+                          + " where ProdInc = @ProdInc;"
+                          + " insert [" + sDBO + "].csLogTrans (CustID, Pkind, MallKind, MallID, ProdInc, Pname, Lprice, Sprice, Lrprice, Srprice, Memo, Stock,"
+                          + " CreateDate8, CreateDate, CreateOper)"
+                          + " values (@CustID, @Pkind, @MallKind, @MallID, @ProdInc, @Pname, @Lprice, @Sprice, @Lrprice, @Srprice, @Memo, @Stock,"
+                          + " convert(varchar,getdate(),112), getdate(), @Oper)";
 
                 SqlCommand sCmd = new SqlCommand();
                 sCmd.Connection = sconn;
@@ -46,6 +51,17 @@ namespace WelraLix.cscLog
                 sCmd.CommandText = sqlString;
                 sCmd.Parameters.AddWithValue("@Oper", sMDID ?? string.Empty);
                 sCmd.Parameters.AddWithValue("@ProdInc", sProdInc ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@CustID", sLoginID);
+                sCmd.Parameters.AddWithValue("@Pkind", sPkind ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@MallKind", sMallKind ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@MallID", sMallID ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@Pname", sPname ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@Lprice", sLprice ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@Sprice", sSprice ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@Lrprice", sLrprice ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@Srprice", sSrprice ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@Memo", sMemo ?? string.Empty);
+                sCmd.Parameters.AddWithValue("@Stock", sStock ?? string.Empty);
                 sCmd.ExecuteNonQuery();
                 db.Close(sconn);
             }

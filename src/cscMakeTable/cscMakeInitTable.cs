@@ -55,6 +55,7 @@ namespace WelraLix.cscMakeTable
         cscMakeTable_NHProtMall maketable_nhprotmall = new cscMakeTable_NHProtMall();
         cscMakeTable_LinkerFormat maketable_linkerformat = new cscMakeTable_LinkerFormat();
         cscMakeTable_LogTrans_NHCustMall maketable_logtrans_nhcustmall = new cscMakeTable_LogTrans_NHCustMall();
+        cscMakeTable_LogTrans maketable_logtrans = new cscMakeTable_LogTrans();
         cscMakeTable_PelreBex_Main_Init maketable_pelrebex_main_init = new cscMakeTable_PelreBex_Main_Init();
         cscMakeTable_PelreBex_Init maketable_pelrebex_init = new cscMakeTable_PelreBex_Init();
         cscMakeTable_PelreBex_Stock_Init maketable_pelrebex_stock_init = new cscMakeTable_PelreBex_Stock_Init();
@@ -152,6 +153,7 @@ namespace WelraLix.cscMakeTable
                     maketable_nhprotmall.MakeTable();
                     maketable_linkerformat.MakeTable(sAddNumNH);
                     maketable_logtrans_nhcustmall.MakeTable();
+                    maketable_logtrans.MakeTable();
                     break;
                 case 8:
                     // 오픈마켓 전송 : 쇼핑몰별 (cgNHMain 을 먼저, 그 다음 csNHMain_, cgNHStock)
