@@ -303,11 +303,13 @@ namespace WelraLix
                 if (piIndexMain > lstMainProd.Items.Count - 1)
                 {
                     // Once every checked mall has been handled, piMallAutoIndex equals the checked
-                    // count and is reported as the number of malls done. pbMallAutoRun stays true
-                    // after this return.
+                    // count and is reported as the number of malls done. The run state is put back
+                    // so that the next 자동반복 can start.
                     if (piMallAutoIndex > lvwMainMall.CheckedItems.Count - 1)
                     {
                         msgbox.Infomation(piMallAutoIndex + "건의 쇼핑몰에 대한 상품 전송이 완료되었습니다.", "정상처리");
+                        piIndexMain = 0;
+                        pbMallAutoRun = false;
                         return;
                     }
 
@@ -358,6 +360,7 @@ namespace WelraLix
                 if (piIndexMain > lstMainProd.Items.Count - 1)
                 {
                     msgbox.Infomation(piIndexMain + "건의 상품이 전송되었습니다.", "정상처리");
+                    piIndexMain = 0;
                     return;
                 }
             }
@@ -698,6 +701,22 @@ namespace WelraLix
 
         }
 
+        /// <summary>
+        /// [반복중단]버튼
+        /// </summary>
+        /// <param name="sender"></param>
+        /// <param name="e"></param>
+        private void btnMainProd반복중단_Click(object sender, EventArgs e)
+        {
+            tmrMain.Enabled = false;
+
+            piIndexMain = 0;
+            piMallAutoIndex = 0;
+            pbMallAutoRun = false;
+
+            msgbox.Infomation("자동반복이 중단되었습니다.", "반복중단");
+        }
+
         private void btnMainProd쇼핑몰보기1_Click(object sender, EventArgs e)
         {
             // This reuses the view-mall handler, which ignores its sender and event arguments.
@@ -813,6 +832,7 @@ namespace WelraLix
             this.btnMainProd반복중단.TabIndex = 478;
             this.btnMainProd반복중단.Text = "반복중단";
             this.btnMainProd반복중단.UseVisualStyleBackColor = true;
+            this.btnMainProd반복중단.Click += new System.EventHandler(this.btnMainProd반복중단_Click);
             // 
             // btnMainProd자동반복
             // 
