@@ -112,8 +112,8 @@ namespace WelraLix.cscLorvaTra
             return sFinalReturnValue;
         }
         /// <summary>
-        /// Assembles the web/mail form. sColorInfo holds '!'-separated colour entries, and
-        /// sStillInfo holds '^'-separated "name!src" still entries.
+        /// Assembles the web/mail form. sColorInfo holds "***"-ended colour entries
+        /// (text~~Bimg^Simg^Zimg1^…^Zimg12^|CINCn***), and sStillInfo holds '^'-ended still sources.
         /// </summary>
         public string GetStoryTxtMain(string sAddNum, string sMallKind, string sMallID, string sProdInc, string sPname, string sStory, string sColorInfo, string sStillInfo, string sPurl, string sSku)
         {
@@ -179,9 +179,9 @@ namespace WelraLix.cscLorvaTra
             sbLorvaTraImg.AppendLine(@"<center>");
             sbLorvaTraImg.AppendLine(@"<table align='center' width='800px' border=0>");
 
-            // An entry is used only if it contains '~' and splits into more than 12 parts. Shorter
+            // An entry is used only if it contains '~' and splits into more than 15 parts. Shorter
             // entries produce no gallery row.
-            string[] asColorInfo = sColorInfo.Split('!');
+            string[] asColorInfo = sColorInfo.Split(new string[] { "***" }, System.StringSplitOptions.None);
             foreach (string eachColorInfo in asColorInfo)
             {
                 if (eachColorInfo != null)
@@ -189,37 +189,36 @@ namespace WelraLix.cscLorvaTra
                     if (eachColorInfo.IndexOf("~") > -1)
                     {
                         // '~' and '^' are both treated as field separators. Field 0 is the
-                        // colour/size name, field 1 is the image key, and fields 3 onwards are the
-                        // image sources.
+                        // colour/size name, field 1 is empty (from "~~"), fields 2 and 3 are Bimg
+                        // and Simg, and fields 4 to 15 are the image sources Zimg1 to Zimg12.
                         string sOneColorInfo = eachColorInfo.Replace("~", "^");
                         string[] asOneColorInfo = sOneColorInfo.Split('^');
 
-                        if (asOneColorInfo.Length > 12)
+                        if (asOneColorInfo.Length > 15)
                         {
                             string sChangeColorSizeName = asOneColorInfo[0];
                             string sChangeImgKey = asOneColorInfo[1];
-                            // When the key field is empty, the key is taken from the text between
-                            // "|CINC" and "***".
+                            // When the key field is empty, the key is the Cinc after "|CINC".
                             if (sChangeImgKey.Length < 1)
                             {
                                 if (sOneColorInfo.IndexOf("|CINC") > -1)
                                 {
-                                    sChangeImgKey = tcommon.StartEnd(sOneColorInfo, "|CINC", "***");
+                                    sChangeImgKey = tcommon.StartEnd(sOneColorInfo, "|CINC", "(^^*)");
                                 }
                             }
 
-                            string sImgMK01 = asOneColorInfo[3];
-                            string sImgMK02 = asOneColorInfo[4];
-                            string sImgMK03 = asOneColorInfo[5];
-                            string sImgMK04 = asOneColorInfo[6];
-                            string sImgMK05 = asOneColorInfo[7];
-                            string sImgMK06 = asOneColorInfo[8];
-                            string sImgMK07 = asOneColorInfo[9];
-                            string sImgMK08 = asOneColorInfo[10];
-                            string sImgMK09 = asOneColorInfo[11];
-                            string sImgMK10 = asOneColorInfo[12];
-                            string sImgMK11 = asOneColorInfo[13];
-                            string sImgMK12 = asOneColorInfo[14];
+                            string sImgMK01 = asOneColorInfo[4];
+                            string sImgMK02 = asOneColorInfo[5];
+                            string sImgMK03 = asOneColorInfo[6];
+                            string sImgMK04 = asOneColorInfo[7];
+                            string sImgMK05 = asOneColorInfo[8];
+                            string sImgMK06 = asOneColorInfo[9];
+                            string sImgMK07 = asOneColorInfo[10];
+                            string sImgMK08 = asOneColorInfo[11];
+                            string sImgMK09 = asOneColorInfo[12];
+                            string sImgMK10 = asOneColorInfo[13];
+                            string sImgMK11 = asOneColorInfo[14];
+                            string sImgMK12 = asOneColorInfo[15];
 
                             #region 특수문자이미지 재정의
                             // Restores separator characters that were escaped inside the image
@@ -337,59 +336,51 @@ namespace WelraLix.cscLorvaTra
                 {
                     if (eachStillInfo.Length > 0)
                     {
-                        if (eachStillInfo.IndexOf("!") > -1)
+                        string sIncKey = string.Empty;
+                        string sImgNameU = "0";
+
+                        // The table and div are opened once, before the first valid still.
+                        // The closing markup is added only if a still was seen, so the
+                        // tags stay balanced.
+                        if (iLorvaTraStillCount < 1)
                         {
-                            string[] asIncKeyImg = eachStillInfo.Split('!');
-
-                            string sIncKey = string.Empty;
-                            string sImgNameU = "0";
-
-                            if (asIncKeyImg.Length > 1)
+                            sbLorvaTraStill.AppendLine(@"<center>");
+                            sbLorvaTraStill.AppendLine(@"<table align='center' width='800px' border=0>");
+                            sbLorvaTraStill.AppendLine(@"<tr><td align=center>");
+                            if (mycbtmain_detaildescsetting.BoxLineYes())
                             {
-                                // The table and div are opened once, before the first valid still.
-                                // The closing markup is added only if a still was seen, so the
-                                // tags stay balanced.
-                                if (iLorvaTraStillCount < 1)
-                                {
-                                    sbLorvaTraStill.AppendLine(@"<center>");
-                                    sbLorvaTraStill.AppendLine(@"<table align='center' width='800px' border=0>");
-                                    sbLorvaTraStill.AppendLine(@"<tr><td align=center>");
-                                    if (mycbtmain_detaildescsetting.BoxLineYes())
-                                    {
-                                        sbLorvaTraStill.AppendLine(@"<div class='divImgBorder'>");
-                                    }
-                                    else
-                                    {
-                                        sbLorvaTraStill.AppendLine(@"<div>");
-                                    }
-                                    bExistsLorvaTraStill = true;
-                                }
-
-                                // Part 0 names the hosted file (_s.jpg) and part 1 is the source
-                                // kept when it counts as a direct still source.
-                                sImgNameU = asIncKeyImg[0].Trim();
-                                sIncKey = asIncKeyImg[1].Trim();
-                                string sAddImgTag = string.Empty;
-
-                                string sLorvaTraImg = sIncKey;
-
-                                if (!mycbtmain_detaildescsetting.ImgStillSrcYes(sMallKind, sMallID, sIncKey))
-                                {
-                                    sLorvaTraImg = sLorvaTraUrlImg + sLorvaTraMallID + "/" + sProdInc + "/" + sProdInc + "_" + sImgNameU + "_s.jpg";
-                                }
-
-                                if (mycbtmain_detaildescsetting.ImgStillSrcDownYes(sMallKind, sMallID, sIncKey))
-                                {
-                                    sAddImgTag = string.Empty;
-                                }
-
-                                if (sLorvaTraImg.Length > 0)
-                                {
-                                    sbLorvaTraStill.AppendLine(@"<br><img src=""" + sLorvaTraImg + @""" " + sAddImgTag + "><br>");
-                                }
-                                iLorvaTraStillCount++;
+                                sbLorvaTraStill.AppendLine(@"<div class='divImgBorder'>");
                             }
+                            else
+                            {
+                                sbLorvaTraStill.AppendLine(@"<div>");
+                            }
+                            bExistsLorvaTraStill = true;
                         }
+
+                        // The still's number in the list names the hosted file (_s.jpg), and the
+                        // entry is the source kept when it counts as a direct still source.
+                        sImgNameU = (iLorvaTraStillCount + 1).ToString();
+                        sIncKey = eachStillInfo.Trim();
+                        string sAddImgTag = string.Empty;
+
+                        string sLorvaTraImg = sIncKey;
+
+                        if (!mycbtmain_detaildescsetting.ImgStillSrcYes(sMallKind, sMallID, sIncKey))
+                        {
+                            sLorvaTraImg = sLorvaTraUrlImg + sLorvaTraMallID + "/" + sProdInc + "/" + sProdInc + "_" + sImgNameU + "_s.jpg";
+                        }
+
+                        if (mycbtmain_detaildescsetting.ImgStillSrcDownYes(sMallKind, sMallID, sIncKey))
+                        {
+                            sAddImgTag = string.Empty;
+                        }
+
+                        if (sLorvaTraImg.Length > 0)
+                        {
+                            sbLorvaTraStill.AppendLine(@"<br><img src=""" + sLorvaTraImg + @""" " + sAddImgTag + "><br>");
+                        }
+                        iLorvaTraStillCount++;
                     }
                 }
             }
