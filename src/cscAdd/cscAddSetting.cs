@@ -13,12 +13,20 @@ namespace WelraLix.cscAdd
         cscCommon.cscLogin login = new cscCommon.cscLogin();
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
         cscDB.cscDB db = new cscDB.cscDB();
+        cscAddSettingCust addsettingcust = new cscAddSettingCust();
 
         /// <summary>
-        /// 몰별 애드전송 설정(cgAddMall) 사용 (기본: 아니오)
+        /// 몰별 애드전송 설정(cgAddMall) 사용: 애드 1~5 중 하나라도 사용하면 예
         /// </summary>
         public bool AddAllYes()
         {
+            for (int i = 1; i <= 5; i++)
+            {
+                if (AddYes(i.ToString()))
+                {
+                    return true;
+                }
+            }
             return false;
         }
 
@@ -39,11 +47,11 @@ namespace WelraLix.cscAdd
         }
 
         /// <summary>
-        /// 애드 번호 사용 (기본: 아니오)
+        /// 애드 번호 사용: 그 번호의 상품전송 주소(App.config AddTransUrlProd+애드번호)가 있으면 예
         /// </summary>
         public bool AddYes(string sAddNum)
         {
-            return false;
+            return addsettingcust.TransUrlProd(sAddNum).Length > 0;
         }
 
         /// <summary>

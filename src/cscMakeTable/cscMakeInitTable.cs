@@ -17,6 +17,7 @@ namespace WelraLix.cscMakeTable
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
         cscDB.cscDB db = new cscDB.cscDB();
         cscAdd.cscAddNum addnum = new cscAdd.cscAddNum();
+        cscAdd.cscAddSetting addsetting = new cscAdd.cscAddSetting();
 
         cscMakeTable_QueryMall maketable_querymall = new cscMakeTable_QueryMall();
         cscMakeTable_AddMall maketable_addmall = new cscMakeTable_AddMall();
@@ -101,6 +102,14 @@ namespace WelraLix.cscMakeTable
                     {
                         maketable_pricecate.MakeTable(sAddNum);
                         maketable_addmapping.MakeTable(sAddNum);
+                    }
+                    // 애드 전송 : 사용하는 애드 번호의 분류매핑
+                    for (int i = 1; i <= 5; i++)
+                    {
+                        if (addsetting.AddYes(i.ToString()))
+                        {
+                            maketable_addmapping.MakeTable(i.ToString());
+                        }
                     }
                     break;
                 case 4:
