@@ -38,9 +38,7 @@ namespace WelraLix.cscLorvaTraData
         /// </summary>
         public void DeleteCBTMainTable(ListView lvwMain)
         {
-            // This uses the NH add-number, while the display and bulk copy below use the CBT
-            // add-number. The table name prefix can therefore differ from those methods.
-            string sAddNum = addnum.GetAddNumPostNH();
+            string sAddNum = addnum.GetAddNumPostCBT();
             string sTnameZ = addcommon.GetAddTnameX(sAddNum);
             string sQuery = string.Empty;
             string sCustID = login.GetLoginID();
