@@ -1,12 +1,11 @@
 // Stand-in for the LorvaTra shop server that the mall-transfer window (csfLorvaTra) posts its
-// products to: the shop's product API (http://shop.example/api/ProdMain.php, reached through the
-// App.config setting LorvaTraUrlMain) and the add-mall product addresses (AddTransUrlProd<n>).
+// products to: the shop's product API (path /api/ProdMain.php under the App.config setting
+// LorvaTraUrlMain) and the add-mall product addresses (AddTransUrlProd<n>, path /add<n>/ProdMain.php).
 // It listens on 127.0.0.1:<port>, takes each form post (UTF-8, x-www-form-urlencoded), keeps it
 // (one line per post appended to <file>: the address path, a tab, the posted form text as it came)
 // and answers as the shop does, from the posted fields:
 //   "insert:<ProdInc>"  a product (CustID, MallKind, MallID, ProdInc) it has not had yet on that address,
-//   "update:<ProdInc>"  a product it already has,
-//   "error:<field>"     a post without ProdInc or Pname (nothing is kept).
+//   "update:<ProdInc>"  a product it already has.
 // Usage: dotnet LorvaTraShop.dll <port> <file> [<pid>]  (with a pid it ends when that process has ended)
 using System;
 using System.Collections.Generic;
@@ -23,8 +22,8 @@ namespace LorvaTraShop
     {
         public static void Main(string[] args)
         {
-            int port = args.Length > 0 ? int.Parse(args[0]) : 18650;
-            string file = args.Length > 1 ? args[1] : "lorvatrashop.jsonl";
+            int port = int.Parse(args[0]);
+            string file = args[1];
             HashSet<string> products = new HashSet<string>();
             if (args.Length > 2)
             {
@@ -83,14 +82,6 @@ namespace LorvaTraShop
                 if (key != null)
                 {
                     fields[key] = query[key];
-                }
-            }
-
-            foreach (string required in new[] { "ProdInc", "Pname" })
-            {
-                if (!fields.ContainsKey(required) || fields[required].Trim().Length < 1)
-                {
-                    return "error:" + required;
                 }
             }
 
