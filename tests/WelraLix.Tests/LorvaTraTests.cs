@@ -1,24 +1,22 @@
 using System;
 using System.Collections.Generic;
-using System.Data.SqlClient;
-using System.Diagnostics;
 using System.IO;
 using System.Linq;
 using System.Net;
-using System.Net.Sockets;
-using System.Reflection;
-using System.Threading;
 using System.Windows.Forms;
 using WelraLix;
 using WelraLix.cscMakeTable;
 using Xunit;
+using static WelraLix.Tests.FormCall;
+using static WelraLix.Tests.TestDb;
 using Timer = System.Windows.Forms.Timer;
 
 namespace WelraLix.Tests
 {
     /// <summary>
     /// csfLorvaTra, the mall-transfer window, run through its own handlers on two malls of kind US
-    /// (lvtraa: a shoe in Red 230/240 and Blue 230, a bag without a sale price; lvtrab: a cap).
+    /// (lvtraa: a shoe in Red 230/240 and Blue 230 with two stills, a bag without a sale price, sent
+    /// to add site 1 as well; lvtrab: a cap, not sent to add site 1).
     /// Database tests: they need the SQL Server stand-in; the shop is stubs/LorvaTraShop.
     /// </summary>
     public class LorvaTraTests
@@ -26,7 +24,7 @@ namespace WelraLix.Tests
         const string Kind = "US";
         const string MallA = "lvtraa";
         const string MallB = "lvtrab";
-        const int ShopPort = 18650;
+        static readonly int ShopPort = new Uri(System.Configuration.ConfigurationManager.AppSettings["LorvaTraUrlMain"]).Port;
 
         // Sale price 100 USD at 1300 won, margin rate 1.2, delivery fee 5000 won:
         // 100 * 1300 = 130000, margin 130000 * 0.2 = 26000, + 5000 = 161000 won.
@@ -46,11 +44,9 @@ namespace WelraLix.Tests
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                ListView lvw = Get<ListView>(f, "lvwMainMall");
-                AddMallRow(lvw, MallA);
-                AddMallRow(lvw, MallB);
+                CheckMalls(f, MallA, MallB);
 
-                Click(f, "btnMainMall테이블생성");
+                Invoke(f, "btnMainMall일괄생성_Click");
 
                 Assert.Contains(dlg.Texts, s => s.Contains("2건의 쇼핑몰에 대해서 테이블 일괄 생성이 완료"));
                 foreach (string sMall in new[] { MallA, MallB })
@@ -65,18 +61,17 @@ namespace WelraLix.Tests
         public void DownloadCopiesEachCheckedMallsProductsIntoItsTransferList()
         {
             Seed();
-            Exec("delete from [dbo].cgCBTMain_lvtraa_US");
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                ListView lvw = Get<ListView>(f, "lvwMainMall");
-                AddMallRow(lvw, MallA);
+                ListView lvw = CheckMalls(f, MallA);
+                Exec("delete from [dbo].cgCBTMain_lvtraa_US");
 
-                Click(f, "btnMainMall몰별저장");
+                Invoke(f, "btnMainMall몰별저장_Click");
 
                 Assert.True(PumpUntil(() => dlg.Texts.Any(s => s.Contains("다운로드 되었습니다"))));
                 Assert.Equal(2, Scalar("select count(*) from [dbo].cgCBTMain_lvtraa_US"));
-                Assert.Equal(System.Drawing.Color.YellowGreen, lvw.Items[0].BackColor);
+                Assert.Equal(System.Drawing.Color.YellowGreen, lvw.CheckedItems[0].BackColor);
             }
         }
 
@@ -84,17 +79,17 @@ namespace WelraLix.Tests
         public void StopDownloadEndsTheRunBeforeTheFirstMall()
         {
             Seed();
-            Exec("delete from [dbo].cgCBTMain_lvtraa_US");
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                AddMallRow(Get<ListView>(f, "lvwMainMall"), MallA);
+                CheckMalls(f, MallA);
+                Exec("delete from [dbo].cgCBTMain_lvtraa_US");
 
-                Click(f, "btnMainMall몰별저장");
-                Click(f, "btnMainMall정보내려받기중단하기");
+                Invoke(f, "btnMainMall몰별저장_Click");
+                Invoke(f, "btnMainMall정보내려받기중단하기_Click");
                 PumpUntil(() => false, 1);
 
-                Assert.False(Get<Timer>(f, "tmrMallDown").Enabled);
+                Assert.False(Field<Timer>(f, "tmrMallDown").Enabled);
                 Assert.Equal(0, csfLorvaTra.piMallDownIndex);
                 Assert.Equal(0, Scalar("select count(*) from [dbo].cgCBTMain_lvtraa_US"));
             }
@@ -110,21 +105,17 @@ namespace WelraLix.Tests
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                ListView lvw = Get<ListView>(f, "lvwMainMall");
+                ListView lvw = Field<ListView>(f, "lvwMainMall");
                 ShowMalls(f);
 
-                ListViewItem lviA = lvw.Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == MallA);
-                ListViewItem lviB = lvw.Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == MallB);
-                Assert.Equal(new[] { Kind, "2", "2" }, new[] { lviA.SubItems[1].Text, lviA.SubItems[3].Text, lviA.SubItems[4].Text });
-                Assert.Equal(new[] { Kind, "1", "1" }, new[] { lviB.SubItems[1].Text, lviB.SubItems[3].Text, lviB.SubItems[4].Text });
+                Assert.Equal(new[] { Kind + "|" + MallA + "|2|2", Kind + "|" + MallB + "|1|1" }, Rows(lvw, 1, 2, 3, 4));
 
-                lviB.Selected = true;
-                Assert.Equal(Kind, Get<Label>(f, "lblProdMallKind").Text);
-                Assert.Equal(MallB, Get<Label>(f, "lblProdMallID").Text);
+                lvw.Items[1].Selected = true;
+                Assert.Equal(Kind, Field<Label>(f, "lblProdMallKind").Text);
+                Assert.Equal(MallB, Field<Label>(f, "lblProdMallID").Text);
 
                 // A click on the first column header checks every mall.
-                typeof(csfLorvaTra).GetMethod("lvwMainMall_ColumnClick", BindingFlags.NonPublic | BindingFlags.Instance)
-                    .Invoke(f, new object[] { lvw, new ColumnClickEventArgs(0) });
+                Invoke(f, "lvwMainMall_ColumnClick", new ColumnClickEventArgs(0));
                 Assert.Equal(lvw.Items.Count, lvw.CheckedItems.Count);
             }
         }
@@ -139,16 +130,16 @@ namespace WelraLix.Tests
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
-                Click(f, "btnMainProd상품목록");
+                Invoke(f, "btnMainProd상품목록_Click");
 
-                string[] asLine = Get<ListBox>(f, "lstMainProd").Items.Cast<string>().ToArray();
+                string[] asLine = Field<ListBox>(f, "lstMainProd").Items.Cast<string>().ToArray();
                 Assert.Equal(new[] { "1|US|lvtraa|" + lBag + "|1|Beta Bag", "2|US|lvtraa|" + lShoe + "|1|Alpha Shoe" },
                              asLine.Select(s => s.Split('|')).Select(a => string.Join("|", a.Take(5)) + "|" + a[6]).ToArray());
             }
         }
 
         [Fact]
-        public void SendSavesEveryListedProductWithItsPriceAndOptions()
+        public void SendSavesEveryListedProductWithItsPriceAndOptionsAndWithoutASalePriceSoldOut()
         {
             Seed();
             Download(MallA);
@@ -158,37 +149,19 @@ namespace WelraLix.Tests
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
-                Click(f, "btnMainProd상품목록");
+                Invoke(f, "btnMainProd상품목록_Click");
 
-                Click(f, "btnMainProd상품전송");
+                Invoke(f, "btnMainProd상품전송_Click");
 
                 Assert.True(PumpUntil(() => dlg.Texts.Any(s => s.Contains("2건의 상품이 전송되었습니다"))));
-                Assert.All(Get<ListBox>(f, "lstMainProd").Items.Cast<string>(), s => Assert.StartsWith("●", s));
+                Assert.All(Field<ListBox>(f, "lstMainProd").Items.Cast<string>(), s => Assert.StartsWith("●", s));
                 Dictionary<string, string> shoe = Row("select * from [dbo].csCBTDB_welra_lvtraa_US where ProdInc = " + lShoe);
                 Assert.Equal(ShoePrice, shoe["Srprice"]);
                 Assert.Equal("1", shoe["Stock"]);
                 Assert.Equal("Blue~~230^***Red~~230^240^", shoe["SizeInfo"]);
                 Assert.EndsWith("#Alpha Shoe", shoe["Pname"]);
+                Assert.Equal("3", Row("select Stock from [dbo].csCBTDB_welra_lvtraa_US where ProdInc = " + lBag)["Stock"]);
             }
-        }
-
-        [Fact]
-        public void AProductWithoutASalePriceIsSentSoldOut()
-        {
-            Seed();
-            Download(MallA);
-            Download(MallB);
-            Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
-            using (DialogAnswer dlg = new DialogAnswer())
-            using (csfLorvaTra f = Open())
-            {
-                PickMall(f, MallA);
-                Click(f, "btnMainProd상품목록");
-                Click(f, "btnMainProd상품전송");
-                Assert.True(PumpUntil(() => dlg.Texts.Any(s => s.Contains("건의 상품이 전송되었습니다"))));
-            }
-            Assert.Equal("3", Row("select Stock from [dbo].csCBTDB_welra_lvtraa_US where ProdInc = " + lBag)["Stock"]);
-            Assert.Equal("1", Row("select Stock from [dbo].csCBTDB_welra_lvtraa_US where ProdInc = " + lShoe)["Stock"]);
         }
 
         [Fact]
@@ -202,22 +175,47 @@ namespace WelraLix.Tests
             using (csfLorvaTra f = Open())
             {
                 PickMall(f, MallA);
-                Click(f, "btnMainProd상품목록");
+                Invoke(f, "btnMainProd상품목록_Click");
 
-                Click(f, "btnMainProd상품전송");
+                Invoke(f, "btnMainProd상품전송_Click");
                 Assert.True(PumpUntil(() => csfLorvaTra.piIndexMain == 1));
-                Click(f, "btnMainProd전송중단");
+                Invoke(f, "btnMainProd전송중단_Click");
                 PumpUntil(() => false, 1);
 
                 Assert.Contains("전송이 중단되었습니다.", dlg.Texts);
-                Assert.False(Get<Timer>(f, "tmrMain").Enabled);
+                Assert.False(Field<Timer>(f, "tmrMain").Enabled);
                 Assert.Equal(0, csfLorvaTra.piIndexMain);
                 Assert.Equal(1, Scalar("select count(*) from [dbo].csCBTDB_welra_lvtraa_US"));
             }
         }
 
         [Fact]
-        public void AutoRepeatDownloadsAndSendsEveryCheckedMall()
+        public void AutoRepeatDownloadsAndSendsEveryCheckedMallAndASecondRepeatRuns()
+        {
+            Seed();
+            Download(MallA);
+            Download(MallB);
+            using (DialogAnswer dlg = new DialogAnswer())
+            using (csfLorvaTra f = Open())
+            {
+                CheckMalls(f, MallA, MallB);
+                for (int iRun = 1; iRun <= 2; iRun++)
+                {
+                    Exec("delete from [dbo].csCBTDB_welra_lvtraa_US");
+                    Exec("delete from [dbo].csCBTDB_welra_lvtrab_US");
+
+                    Invoke(f, "btnMainProd자동반복_Click");
+
+                    Assert.True(PumpUntil(() => dlg.Texts.Count(s => s.Contains("2건의 쇼핑몰에 대한 상품 전송이 완료")) == iRun));
+                    Assert.Equal(2, Scalar("select count(*) from [dbo].csCBTDB_welra_lvtraa_US"));
+                    Assert.Equal(1, Scalar("select count(*) from [dbo].csCBTDB_welra_lvtrab_US where ProdInc = " + lCap));
+                }
+                Assert.DoesNotContain("마이티 실행을 중단해 주세요.", dlg.Texts);
+            }
+        }
+
+        [Fact]
+        public void StopRepeatEndsTheAutoRepeatInTheFirstMall()
         {
             Seed();
             Download(MallA);
@@ -227,15 +225,18 @@ namespace WelraLix.Tests
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                ListView lvw = Get<ListView>(f, "lvwMainMall");
-                AddMallRow(lvw, MallA);
-                AddMallRow(lvw, MallB);
+                CheckMalls(f, MallA, MallB);
 
-                Click(f, "btnMainProd자동반복");
+                Invoke(f, "btnMainProd자동반복_Click");
+                Assert.True(PumpUntil(() => csfLorvaTra.piIndexMain == 1));
+                Field<Button>(f, "btnMainProd반복중단").PerformClick();
+                PumpUntil(() => false, 1);
 
-                Assert.True(PumpUntil(() => dlg.Texts.Any(s => s.Contains("2건의 쇼핑몰에 대한 상품 전송이 완료"))));
-                Assert.Equal(2, Scalar("select count(*) from [dbo].csCBTDB_welra_lvtraa_US"));
-                Assert.Equal(1, Scalar("select count(*) from [dbo].csCBTDB_welra_lvtrab_US where ProdInc = " + lCap));
+                Assert.False(Field<Timer>(f, "tmrMain").Enabled);
+                Assert.False(csfLorvaTra.pbMallAutoRun);
+                Assert.Equal(0, csfLorvaTra.piIndexMain);
+                Assert.Equal(1, Scalar("select count(*) from [dbo].csCBTDB_welra_lvtraa_US"));
+                Assert.Equal(0, Scalar("select count(*) from [dbo].csCBTDB_welra_lvtrab_US"));
             }
         }
 
@@ -245,27 +246,63 @@ namespace WelraLix.Tests
             Seed();
             Download(MallA);
             Download(MallB);
-            string sFile = Shop.EnsureStarted();
-            int iPosts = File.ReadAllLines(sFile).Length;
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                PickMall(f, MallA);
-                Click(f, "btnMainProd상품목록");
-                ListBox lst = Get<ListBox>(f, "lstMainProd");
+                Dictionary<string, string> post = Form(ClickProduct(f, MallA, 1).Single(s => s.StartsWith("/api/ProdMain.php\t")));
 
-                lst.SelectedIndex = 1;
-
-                string[] asPost = File.ReadAllLines(sFile).Skip(iPosts).ToArray();
-                Assert.Single(asPost);
-                Assert.StartsWith("/api/ProdMain.php\t", asPost[0]);
-                Dictionary<string, string> post = Form(asPost[0].Split('\t')[1]);
                 Assert.Equal(lShoe.ToString(), post["ProdInc"]);
                 Assert.Equal("Alpha Shoe", post["Pname"]);
                 Assert.Equal(ShoePrice, post["Srprice"]);
                 Assert.Equal("100.00", post["Sprice"]);
                 Assert.Equal("Blue~~230^***Red~~230^240^", post["SizeInfo"]);
-                Assert.Matches("상품전송응답:(insert|update):" + lShoe + "\n", Get<RichTextBox>(f, "richMain").Text);
+                Assert.Matches("상품전송응답:(insert|update):" + lShoe + "\n", Field<RichTextBox>(f, "richMain").Text);
+            }
+        }
+
+        [Fact]
+        public void TheStoryPostedHoldsEveryColourBlockAndEveryStill()
+        {
+            Seed();
+            Download(MallA);
+            Download(MallB);
+            using (DialogAnswer dlg = new DialogAnswer())
+            using (csfLorvaTra f = Open())
+            {
+                string sStory = Form(ClickProduct(f, MallA, 1).Single(s => s.StartsWith("/api/ProdMain.php\t")))["Story"];
+
+                Assert.Contains("'divColorTxt'>Red</div>", sStory);
+                Assert.Contains("'divColorTxt'>Blue</div>", sStory);
+                Assert.Contains("/" + lShoe + "_1_s.jpg", sStory);
+                Assert.Contains("/" + lShoe + "_2_s.jpg", sStory);
+            }
+        }
+
+        [Fact]
+        public void SendPostsAMallWithAdd1YesToAddSite1AsWellAndOneWithoutNot()
+        {
+            Seed();
+            Download(MallA);
+            Download(MallB);
+            string sFile = StandIns.Start("LorvaTraShop", ShopPort);
+            using (DialogAnswer dlg = new DialogAnswer())
+            using (csfLorvaTra f = Open())
+            {
+                List<string[]> lAdd1 = new List<string[]>();
+                foreach (string sMall in new[] { MallA, MallB })
+                {
+                    int iPosts = File.ReadAllLines(sFile).Length;
+                    PickMall(f, sMall);
+                    Invoke(f, "btnMainProd상품목록_Click");
+
+                    Invoke(f, "btnMainProd상품전송_Click");
+
+                    Assert.True(PumpUntil(() => dlg.Texts.Count(s => s.Contains("건의 상품이 전송되었습니다")) > lAdd1.Count));
+                    lAdd1.Add(File.ReadAllLines(sFile).Skip(iPosts).Where(s => s.StartsWith("/add1/ProdMain.php\t")).ToArray());
+                }
+                Dictionary<string, string> shoe = lAdd1[0].Select(Form).Single(d => d["ProdInc"] == lShoe.ToString());
+                Assert.Equal("A10", shoe["Ccode1"]);
+                Assert.Empty(lAdd1[1]);
             }
         }
 
@@ -275,16 +312,12 @@ namespace WelraLix.Tests
             Seed();
             Download(MallA);
             Download(MallB);
-            Shop.EnsureStarted();
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                PickMall(f, MallA);
-                Click(f, "btnMainProd상품목록");
+                ClickProduct(f, MallA, 1);
 
-                Get<ListBox>(f, "lstMainProd").SelectedIndex = 1;
-
-                string[] asLog = Get<RichTextBox>(f, "richMain").Text.Split('\n');
+                string[] asLog = Field<RichTextBox>(f, "richMain").Text.Split('\n');
                 Assert.EndsWith(" R" + ShoeBluePrice, asLog.Single(s => s.StartsWith("Blue / 230 ")));
                 Assert.EndsWith(" R" + ShoePrice, asLog.Single(s => s.StartsWith("Red / 230 ")));
                 Assert.EndsWith(" R" + ShoePrice, asLog.Single(s => s.StartsWith("Red / 240 ")));
@@ -300,11 +333,9 @@ namespace WelraLix.Tests
             using (DialogAnswer dlg = new DialogAnswer())
             using (csfLorvaTra f = Open())
             {
-                ListView lvw = Get<ListView>(f, "lvwMainMall");
-                ShowMalls(f);
-                lvw.Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == MallB).Checked = true;
+                ListView lvw = CheckMalls(f, MallB);
 
-                Click(f, "btnMainMall몰별삭제");
+                Invoke(f, "btnMainMall몰별삭제_Click");
 
                 Assert.Equal(3, dlg.Texts.Count(s => s.Contains("삭제하시겠습니까")));
                 Assert.Equal(0, Scalar("select count(*) from [dbo].cgCBTMain_lvtrab_US"));
@@ -329,42 +360,46 @@ namespace WelraLix.Tests
             return f;
         }
 
-        /// <summary>A mall row as 쇼핑몰보기 lists it, checked.</summary>
-        static void AddMallRow(ListView lvw, string sMallID)
-        {
-            ListViewItem lvi = lvw.Items.Add((lvw.Items.Count + 1).ToString());
-            lvi.SubItems.Add(Kind);
-            lvi.SubItems.Add(sMallID);
-            lvi.SubItems.Add("0");
-            lvi.SubItems.Add("0");
-            lvi.SubItems.Add("0");
-            lvi.Checked = true;
-        }
-
         /// <summary>
-        /// 쇼핑몰보기 of kind US: the kind combo starts at the first kind of the registered malls,
-        /// which other test classes' malls may put before US.
+        /// 쇼핑몰보기 of kind US and this class's malls: the kind combo starts at the first kind of
+        /// the registered malls, which other test classes' malls may put before US.
         /// </summary>
         static void ShowMalls(csfLorvaTra f)
         {
-            Get<ComboBox>(f, "cboMainMallMallKind").SelectedValue = Kind;
-            Click(f, "btnMainMall쇼핑몰보기");
+            Field<ComboBox>(f, "cboMainMallMallKind").SelectedValue = Kind;
+            Field<TextBox>(f, "txtMainMallKeyword").Text = "lvtra";
+            Invoke(f, "btnMainMall쇼핑몰보기_Click");
+        }
+
+        /// <summary>쇼핑몰보기, then the malls checked.</summary>
+        static ListView CheckMalls(csfLorvaTra f, params string[] asMall)
+        {
+            ShowMalls(f);
+            ListView lvw = Field<ListView>(f, "lvwMainMall");
+            foreach (ListViewItem lvi in lvw.Items)
+            {
+                lvi.Checked = asMall.Contains(lvi.SubItems[2].Text);
+            }
+            return lvw;
         }
 
         static void PickMall(csfLorvaTra f, string sMallID)
         {
             ShowMalls(f);
-            Get<ListView>(f, "lvwMainMall").Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == sMallID).Selected = true;
+            Field<ListView>(f, "lvwMainMall").Items.Cast<ListViewItem>().Single(l => l.SubItems[2].Text == sMallID).Selected = true;
         }
 
-        static T Get<T>(Form f, string sName)
+        /// <summary>상품목록 of the mall and a click on its product row; returns the posts the shop received.</summary>
+        static string[] ClickProduct(csfLorvaTra f, string sMallID, int iRow)
         {
-            return (T)typeof(csfLorvaTra).GetField(sName, BindingFlags.NonPublic | BindingFlags.Instance).GetValue(f);
-        }
+            string sFile = StandIns.Start("LorvaTraShop", ShopPort);
+            int iPosts = File.ReadAllLines(sFile).Length;
+            PickMall(f, sMallID);
+            Invoke(f, "btnMainProd상품목록_Click");
 
-        static void Click(Form f, string sButton)
-        {
-            Get<Button>(f, sButton).PerformClick();
+            Field<ListBox>(f, "lstMainProd").SelectedIndex = iRow;
+
+            return File.ReadAllLines(sFile).Skip(iPosts).ToArray();
         }
 
         static bool PumpUntil(Func<bool> done, int iSeconds = 60)
@@ -376,8 +411,9 @@ namespace WelraLix.Tests
 
         /// <summary>
         /// Two malls as registration and collection leave them: the start's tables (cgQueryMall,
-        /// cgAddMall, the price settings, each mall's product tables), then products with colours,
-        /// sizes, stories and price rows; the transfer tables and lists made by 테이블생성 and 정보내려받기.
+        /// cgAddMall, the add-1 category mapping, the price settings, each mall's product tables),
+        /// then products with colours, sizes, stills, stories and price rows; the transfer tables and
+        /// lists made by 테이블생성 and 정보내려받기.
         /// </summary>
         static void Seed()
         {
@@ -387,7 +423,6 @@ namespace WelraLix.Tests
                 {
                     return;
                 }
-                TestDb.Start();
                 DialogAnswer.Quiet(MakeRows);
                 bSeeded = true;
             }
@@ -395,24 +430,15 @@ namespace WelraLix.Tests
 
         static void MakeRows()
         {
-            cscMakeInitTable init = new cscMakeInitTable();
-            init.InitMakeTable(1);
-            init.InitMakeTable(2);
             foreach (string sMall in new[] { MallA, MallB })
             {
-                foreach (string sTname in new[] { "Prod", "Price", "Color", "Size", "Still", "Story" })
-                {
-                    Exec("if exists (select name from sysobjects where xtype = 'U' and name = 'cg" + sTname + "Main_" + sMall + "_US') drop table [dbo].[cg" + sTname + "Main_" + sMall + "_US]");
-                }
-                Exec("delete from [dbo].cgQueryMall where MallKind = 'US' and MallID = '" + sMall + "'");
-                Exec("insert [dbo].cgQueryMall (CustID, MallKind, MallID, CreateDate8, CreateDate, CreateOper) values ('welra', 'US', '" + sMall + "', '20260101', getdate(), 'test')");
+                MakeMall(Kind, sMall);
                 Exec("delete from [dbo].cgAddMall where MallKind = 'US' and MallID = '" + sMall + "'");
                 Exec("insert [dbo].cgAddMall (CustID, MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes, CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper)"
-                   + " values ('welra', 'US', '" + sMall + "', 1, 0, 0, 0, '20260101', getdate(), 'test', '20260101', getdate(), 'test')");
+                   + " values ('welra', 'US', '" + sMall + "', 1, " + (sMall == MallA ? 1 : 0) + ", 0, 0, '20260101', getdate(), 'test', '20260101', getdate(), 'test')");
             }
-            init.InitMakeTable(1);
-            init.InitMakeTable(4);
-            init.InitMakeTable(5);
+            Exec("delete from [dbo].cgAddMapping where Ccode1 = '10' and Ccode2 = '20'");
+            Exec("insert [dbo].cgAddMapping (CustID, Ccode1, Ccode2, Ccode3, Ccode4, Ccode1A, Ccode2A, Ccode3A, Ccode4A) values ('welra', '10', '20', '0', '0', 'A10', 'A20', '0', '0')");
 
             lShoe = AddProd(MallA, "Alpha Shoe", "Brandy", "SH-1", "120", "100");
             AddColor(MallA, lShoe, "Red", 1);
@@ -420,6 +446,11 @@ namespace WelraLix.Tests
             AddSize(MallA, lShoe, "Red", "230", "120", "100", 1);
             AddSize(MallA, lShoe, "Red", "240", "120", "110", 2);
             AddSize(MallA, lShoe, "Blue", "230", "120", "90", 3);
+            foreach (string sStill in new[] { "SH-1_st1.jpg", "SH-1_st2.jpg" })
+            {
+                Exec("insert [dbo].cgStillMain_" + MallA + "_US (ProdInc, CustID, MallKind, MallID, Still, ViewYes, DeleteYes)"
+                   + " values (" + lShoe + ", 'welra', 'US', '" + MallA + "', 'http://mall.example/" + sStill + "', 1, 0)");
+            }
             lBag = AddProd(MallA, "Beta Bag", "Brandy", "BG-1", "80", "0");
             AddColor(MallA, lBag, "Black", 1);
             AddSize(MallA, lBag, "Black", "Free", "80", "0", 1);
@@ -467,113 +498,21 @@ namespace WelraLix.Tests
             new WelraLix.cscLorvaTraData.cscLorvaTraData_Main_MallDown().SaveMallDown(Kind, sMall);
         }
 
-        static void Exec(string sqlString)
-        {
-            TestDb.Exec(sqlString);
-        }
-
-        static long Scalar(string sqlString)
-        {
-            return Convert.ToInt64(TestDb.Value(sqlString));
-        }
-
-        static Dictionary<string, string> Row(string sqlString)
-        {
-            Dictionary<string, string> row = new Dictionary<string, string>();
-            WelraLix.cscDB.cscDB db = new WelraLix.cscDB.cscDB();
-            SqlConnection sconn = db.Open("welra");
-            SqlDataReader rdr = new SqlCommand(sqlString, sconn).ExecuteReader();
-            if (rdr.Read())
-            {
-                for (int i = 0; i < rdr.FieldCount; i++)
-                {
-                    row[rdr.GetName(i)] = rdr[i].ToString().Trim();
-                }
-            }
-            rdr.Close();
-            db.Close(sconn);
-            return row;
-        }
-
         static bool TableExists(string sTname)
         {
             return Scalar("select count(*) from sysobjects where xtype = 'U' and name = '" + sTname + "'") > 0;
         }
 
-        static Dictionary<string, string> Form(string sBody)
+        /// <summary>The form of a post line the shop kept (path, tab, form text).</summary>
+        static Dictionary<string, string> Form(string sPost)
         {
             Dictionary<string, string> form = new Dictionary<string, string>();
-            foreach (string sPair in sBody.Split('&'))
+            foreach (string sPair in sPost.Split('\t')[1].Split('&'))
             {
                 string[] as2 = sPair.Split(new[] { '=' }, 2);
                 form[WebUtility.UrlDecode(as2[0])] = as2.Length > 1 ? WebUtility.UrlDecode(as2[1]) : string.Empty;
             }
             return form;
-        }
-
-        /// <summary>
-        /// The shop's stand-in (stubs/LorvaTraShop) on the port of App.config's LorvaTraUrlMain,
-        /// built and started once per test run; returns the file of the posts it received.
-        /// </summary>
-        static class Shop
-        {
-            static Process server;
-            static string sFile;
-
-            public static string EnsureStarted()
-            {
-                lock (gate)
-                {
-                    if (server != null && !server.HasExited)
-                    {
-                        return sFile;
-                    }
-                    string sProject = FindProject();
-                    Process build = Run("build \"" + sProject + "\" -nologo -v q");
-                    build.StandardOutput.ReadToEnd();
-                    build.WaitForExit();
-                    sFile = Path.GetTempFileName();
-                    string sDll = Path.Combine(Path.GetDirectoryName(sProject), "bin", "Debug", "net10.0", "LorvaTraShop.dll");
-                    server = Run("\"" + sDll + "\" " + ShopPort + " \"" + sFile + "\" " + Process.GetCurrentProcess().Id);
-                    AppDomain.CurrentDomain.ProcessExit += (s, e) => { try { server.Kill(); } catch (InvalidOperationException) { } };
-                    DateTime until = DateTime.Now.AddSeconds(30);
-                    while (DateTime.Now < until)
-                    {
-                        try
-                        {
-                            using (TcpClient tcp = new TcpClient("127.0.0.1", ShopPort))
-                            {
-                                return sFile;
-                            }
-                        }
-                        catch (SocketException)
-                        {
-                            Thread.Sleep(200);
-                        }
-                    }
-                    throw new InvalidOperationException("stubs/LorvaTraShop did not start");
-                }
-            }
-
-            static Process Run(string sArgs)
-            {
-                return Process.Start(new ProcessStartInfo("dotnet", sArgs) { UseShellExecute = false, RedirectStandardOutput = true });
-            }
-
-            static string FindProject()
-            {
-                DirectoryInfo dir = new DirectoryInfo(AppDomain.CurrentDomain.BaseDirectory);
-                while (dir != null)
-                {
-                    string sProject = Path.Combine(dir.FullName, "stubs", "LorvaTraShop", "LorvaTraShop.csproj");
-                    if (File.Exists(sProject))
-                    {
-                        return sProject;
-                    }
-                    dir = dir.Parent;
-                }
-                throw new FileNotFoundException("stubs/LorvaTraShop");
-            }
         }
     }
 }
