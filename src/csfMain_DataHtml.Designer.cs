@@ -967,6 +967,7 @@ namespace WelraLix
             this.btnVisionDetailHtmlTxt메모장.TabIndex = 11393;
             this.btnVisionDetailHtmlTxt메모장.Text = "메모장";
             this.btnVisionDetailHtmlTxt메모장.UseVisualStyleBackColor = true;
+            this.btnVisionDetailHtmlTxt메모장.Click += new System.EventHandler(this.btnVisionDetailHtmlTxt메모장_Click);
             // 
             // txtVisionDetailHtmlTxt
             // 
@@ -1351,6 +1352,7 @@ namespace WelraLix
             this.btnTransSaveHtmlTxt메모장.TabIndex = 11393;
             this.btnTransSaveHtmlTxt메모장.Text = "메모장";
             this.btnTransSaveHtmlTxt메모장.UseVisualStyleBackColor = true;
+            this.btnTransSaveHtmlTxt메모장.Click += new System.EventHandler(this.btnTransSaveHtmlTxt메모장_Click);
             // 
             // txtTransSaveTransResult
             // 

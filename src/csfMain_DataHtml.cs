@@ -104,7 +104,7 @@ namespace WelraLix
             string strMallKeyword = txtDataHtmlMallKeyword.Text.ToString().Trim();
 
             //쇼핑몰 출력
-            dataHtml.DisplayMain_DataHtml_Mall(strMallKind, strMallKeyword, lvwDataHtmlMall);
+            dataHtml.DisplayMain_DataHtml_Mall("cgDataHtml", strMallKind, strMallKeyword, lvwDataHtmlMall);
             int iCnt = lvwDataHtmlMall.Items.Count;
             //항목이 1인 경우
             if (iCnt == 1)
@@ -186,7 +186,7 @@ namespace WelraLix
             strKeyword = strKeyword.Replace("'", "^");
 
             //출력
-            dataHtml.DisplayMain_DataHtml(strMallKind, strMallID, strSetYes, strSetDateS, strKeyword, lvwDataHtml);
+            dataHtml.DisplayMain_DataHtml(strMallKind, strMallID, strSetYes, strSetDateS, strKeyword, txtDataHtmlTopLimit.Text.Trim(), lvwDataHtml);
             int iCnt = lvwDataHtml.Items.Count;
             msgbox.Infomation(iCnt.ToString() + "건의 항목이 검색되었습니다.", "정상처리");
         }
@@ -473,7 +473,7 @@ namespace WelraLix
             //삭제
             this.dataHtml.DeleteMain_DataHtml(strMallKind, strMallID, lvwDataHtml);
             //출력
-            dataHtml.DisplayMain_DataHtml(strMallKind, strMallID, strSetYes, strSetDateS, strKeyword, lvwDataHtml);
+            dataHtml.DisplayMain_DataHtml(strMallKind, strMallID, strSetYes, strSetDateS, strKeyword, txtDataHtmlTopLimit.Text.Trim(), lvwDataHtml);
             msgbox.Infomation(iCnt.ToString() + "건의 항목이 삭제되었습니다.", "정상처리");
 
         }
@@ -490,12 +490,24 @@ namespace WelraLix
             this.txtDataHtmlHtmlTxt.Text = dataHtml.GetHtml_DataHtml(strDinc);
             notepad.Notepad(this.txtDataHtmlHtmlTxt.Text);
         }
+        private void btnTransSaveHtmlTxt메모장_Click(object sender, EventArgs e)
+        {
+            //전송결과 : 메모장
+            notepad.Notepad(this.txtTransSaveTransResult.Text);
+        }
+        private void btnVisionDetailHtmlTxt메모장_Click(object sender, EventArgs e)
+        {
+            //소스 : 메모장
+            notepad.Notepad(this.txtVisionDetailHtmlTxt.Text);
+        }
 
         //추가전송 --------------------------------------------------
 
         //공통 : 테이블 생성버튼--------------------------------------------------
         private void btnTransSave테이블생성_Click(object sender, EventArgs e)
         {
+            //테이블 생성
+            dataHtml_MakeTable.MakeTable_DataHtml();
             msgbox.Infomation("테이블 생성이 완료 돠었습니다.", "정상처리");
         }
         //탭1 : 검색 --------------------------------------------------
@@ -509,7 +521,7 @@ namespace WelraLix
             string strMallKeyword = txtTransSaveMallKeyword.Text.ToString().Trim();
 
             //쇼핑몰 출력
-            this.transSave.DisplayMain_TransSave_Mall(strMallKind, strMallKeyword, lvwTransSaveMall);
+            this.dataHtml.DisplayMain_DataHtml_Mall("cgTransSave", strMallKind, strMallKeyword, lvwTransSaveMall);
             int iCnt = lvwTransSaveMall.Items.Count;
             //항목이 1인 경우
             if (iCnt == 1)
@@ -557,7 +569,7 @@ namespace WelraLix
             strKeyword = strKeyword.Replace("'", "^");
 
             //출력
-            this.transSave.DisplayMain_TransSave(strMallKind, strMallID, strSetDateS, strKeyword, lvwTransSave);
+            this.transSave.DisplayMain_TransSave(strMallKind, strMallID, strSetDateS, strKeyword, txtTransSaveTopLimit.Text.Trim(), lvwTransSave);
             int iCnt = lvwTransSave.Items.Count;
             msgbox.Infomation(iCnt.ToString() + "건의 항목이 검색되었습니다.", "정상처리");
         }
@@ -627,7 +639,7 @@ namespace WelraLix
             //삭제
             transSave.DeleteMain_TransSave(strMallKind, strMallID, lvwTransSave);
             //출력
-            this.transSave.DisplayMain_TransSave(strMallKind, strMallID, strSetDateS, strKeyword, lvwTransSave);
+            this.transSave.DisplayMain_TransSave(strMallKind, strMallID, strSetDateS, strKeyword, txtTransSaveTopLimit.Text.Trim(), lvwTransSave);
             msgbox.Infomation(iCnt.ToString() + "건의 항목이 삭제되었습니다.", "정상처리");
 
         }
@@ -911,7 +923,7 @@ namespace WelraLix
             strKeyword = strKeyword.Replace("'", "^");
 
             //출력
-            this.visionDetail_Main.DisplayMain_VisionDetail(strMallKind, strMallID, strCcode1, strCcode2, strCcode3, strCcode4, strImgKind, strTransYes, strValidYes, strKeyword, lvwVisionDetail);
+            this.visionDetail_Main.DisplayMain_VisionDetail(strMallKind, strMallID, strCcode1, strCcode2, strCcode3, strCcode4, strImgKind, strTransYes, strValidYes, strKeyword, txtVisionDetailTopLimit.Text.Trim(), lvwVisionDetail);
             int iCnt = lvwVisionDetail.Items.Count;
             msgbox.Infomation(iCnt.ToString() + "건의 항목이 검색되었습니다.", "정상처리");
         }
@@ -996,7 +1008,7 @@ namespace WelraLix
             this.visionDetail_Main.DeleteMain_VisionDetail(strMallKind, strMallID, lvwVisionDetail);
 
             //출력
-            this.visionDetail_Main.DisplayMain_VisionDetail(strMallKind, strMallID, strCcode1, strCcode2, strCcode3, strCcode4, strImgKind, strTransYes, strValidYes, strKeyword, lvwVisionDetail);
+            this.visionDetail_Main.DisplayMain_VisionDetail(strMallKind, strMallID, strCcode1, strCcode2, strCcode3, strCcode4, strImgKind, strTransYes, strValidYes, strKeyword, txtVisionDetailTopLimit.Text.Trim(), lvwVisionDetail);
             msgbox.Infomation(iCnt.ToString() + "건의 항목이 삭제되었습니다.", "정상처리");
         }
         private void tmrVisionDetail_Tick(object sender, EventArgs e)
@@ -1118,7 +1130,7 @@ namespace WelraLix
             this.transSave.DeleteMain_TransSave_Mall(lvwTransSaveMall);
 
             //쇼핑몰 출력
-            this.transSave.DisplayMain_TransSave_Mall(strMallKind, strMallKeyword, lvwTransSaveMall);
+            this.dataHtml.DisplayMain_DataHtml_Mall("cgTransSave", strMallKind, strMallKeyword, lvwTransSaveMall);
 
             msgbox.Infomation(iCnt.ToString() + "건의 항목이 삭제되었습니다.", "정상처리");
         }

@@ -94,9 +94,10 @@ namespace WelraLix.cscDataHtml
         #region DisplayMain_DataHtml_Mall
 
         /// <summary>
-        /// The malls of cgDataHtml with their page count: 순서, 국가, 쇼핑몰, 항목수.
+        /// The malls of the tab's table (cgDataHtml, cgTransSave) with their row count: 순서, 국가,
+        /// 쇼핑몰, 항목수.
         /// </summary>
-        public void DisplayMain_DataHtml_Mall(string strMallKind, string strMallKeyword, ListView lvwDataHtmlMall)
+        public void DisplayMain_DataHtml_Mall(string sTname, string strMallKind, string strMallKeyword, ListView lvwDataHtmlMall)
         {
             lvwDataHtmlMall.Items.Clear();
             string sLoginID = login.GetLoginID();
@@ -107,7 +108,7 @@ namespace WelraLix.cscDataHtml
                 string sDBO = db.GetDBO(sLoginID);
 
                 StringBuilder sb = new StringBuilder();
-                sb.Append("select MallKind, MallID, Cnt = count(*) from [" + sDBO + "].cgDataHtml where 1 = 1");
+                sb.Append("select MallKind, MallID, Cnt = count(*) from [" + sDBO + "]." + sTname + " where 1 = 1");
                 if (strMallKind.Equals("all") == false)
                 {
                     sb.Append(" and MallKind = @MallKind");
@@ -147,9 +148,10 @@ namespace WelraLix.cscDataHtml
 
         /// <summary>
         /// The pages of one mall; "all" drops the 분석여부 or 분석일자 condition, the keyword
-        /// matches the product code or the variable. Every row starts checked.
+        /// matches the product code or the variable; a number in strTop lists at most that many.
+        /// Every row starts checked.
         /// </summary>
-        public void DisplayMain_DataHtml(string strMallKind, string strMallID, string strSetYes, string strSetDateS, string strKeyword, ListView lvwDataHtml)
+        public void DisplayMain_DataHtml(string strMallKind, string strMallID, string strSetYes, string strSetDateS, string strKeyword, string strTop, ListView lvwDataHtml)
         {
             lvwDataHtml.Items.Clear();
             string sLoginID = login.GetLoginID();
@@ -160,7 +162,9 @@ namespace WelraLix.cscDataHtml
                 string sDBO = db.GetDBO(sLoginID);
 
                 StringBuilder sb = new StringBuilder();
-                sb.Append("select Dinc, MallKind, MallID, ProdCd, Variable, DataLink, HtmlLen, SetYes, DoneYes,");
+                int iTop = 0;
+                sb.Append(int.TryParse(strTop, out iTop) ? "select top (@Top)" : "select");
+                sb.Append(" Dinc, MallKind, MallID, ProdCd, Variable, DataLink, HtmlLen, SetYes, DoneYes,");
                 sb.Append(" InitDate8, SetDate8, CreateDate8, ModifyDate8");
                 sb.Append(" from [" + sDBO + "].cgDataHtml where MallKind = @MallKind and MallID = @MallID");
                 if (strSetYes.Equals("all") == false)
@@ -184,6 +188,7 @@ namespace WelraLix.cscDataHtml
                 sCmd.Parameters.AddWithValue("@SetYes", strSetYes);
                 sCmd.Parameters.AddWithValue("@SetDate8", strSetDateS);
                 sCmd.Parameters.AddWithValue("@Keyword", strKeyword);
+                sCmd.Parameters.AddWithValue("@Top", iTop);
                 SqlDataReader rdr = sCmd.ExecuteReader();
                 int i = 0;
                 while (rdr.Read())

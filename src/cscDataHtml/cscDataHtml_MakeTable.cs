@@ -8,7 +8,7 @@ namespace WelraLix.cscDataHtml
     /// <summary>
     /// Creates the tables of the mall-source window once, when missing: cgDataHtml (one row per
     /// product page with the source kept from it) and cgTransSave (the transfers kept to be sent
-    /// again from the 추가전송 tab, whose own button makes no table).
+    /// again from the 추가전송 tab).
     /// </summary>
     class cscDataHtml_MakeTable
     {

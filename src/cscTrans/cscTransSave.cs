@@ -20,65 +20,14 @@ namespace WelraLix.cscTrans
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
         cscDB.cscDB db = new cscDB.cscDB();
 
-        #region DisplayMain_TransSave_Mall
-
-        /// <summary>
-        /// The malls of cgTransSave with their transfer count: 순서, 국가, 쇼핑몰, 항목수.
-        /// </summary>
-        public void DisplayMain_TransSave_Mall(string strMallKind, string strMallKeyword, ListView lvwTransSaveMall)
-        {
-            lvwTransSaveMall.Items.Clear();
-            string sLoginID = login.GetLoginID();
-            string sqlString = string.Empty;
-            try
-            {
-                SqlConnection sconn = db.Open(sLoginID);
-                string sDBO = db.GetDBO(sLoginID);
-
-                StringBuilder sb = new StringBuilder();
-                sb.Append("select MallKind, MallID, Cnt = count(*) from [" + sDBO + "].cgTransSave where 1 = 1");
-                if (strMallKind.Equals("all") == false)
-                {
-                    sb.Append(" and MallKind = @MallKind");
-                }
-                if (strMallKeyword.Length > 0)
-                {
-                    sb.Append(" and MallID like '%' + @Keyword + '%'");
-                }
-                sb.Append(" group by MallKind, MallID order by MallKind, MallID");
-                sqlString = sb.ToString();
-
-                SqlCommand sCmd = new SqlCommand(sqlString, sconn);
-                sCmd.Parameters.AddWithValue("@MallKind", strMallKind);
-                sCmd.Parameters.AddWithValue("@Keyword", strMallKeyword);
-                SqlDataReader rdr = sCmd.ExecuteReader();
-                int i = 0;
-                while (rdr.Read())
-                {
-                    i++;
-                    ListViewItem item = lvwTransSaveMall.Items.Add(i.ToString());
-                    item.SubItems.Add(rdr["MallKind"].ToString().Trim());
-                    item.SubItems.Add(rdr["MallID"].ToString().Trim());
-                    item.SubItems.Add(rdr["Cnt"].ToString().Trim());
-                }
-                rdr.Close();
-                db.Close(sconn);
-            }
-            catch (Exception ex)
-            {
-                msgbox.Error("추가전송 쇼핑몰:Query:" + sqlString, ex, true);
-            }
-        }
-
-        #endregion
-
         #region DisplayMain_TransSave
 
         /// <summary>
         /// The transfers of one mall; "all" drops the 분석일자 condition, the keyword matches the
-        /// product code or name. Every row starts checked.
+        /// product code or name; a number in strTop lists at most that many. Every row starts
+        /// checked.
         /// </summary>
-        public void DisplayMain_TransSave(string strMallKind, string strMallID, string strSetDateS, string strKeyword, ListView lvwTransSave)
+        public void DisplayMain_TransSave(string strMallKind, string strMallID, string strSetDateS, string strKeyword, string strTop, ListView lvwTransSave)
         {
             lvwTransSave.Items.Clear();
             string sLoginID = login.GetLoginID();
@@ -89,7 +38,9 @@ namespace WelraLix.cscTrans
                 string sDBO = db.GetDBO(sLoginID);
 
                 StringBuilder sb = new StringBuilder();
-                sb.Append("select Tinc, MallKind, MallID, ProdCd, ProdName, TaskGbn, API_Gbn, TransWay, TransUrl, TransValue,");
+                int iTop = 0;
+                sb.Append(int.TryParse(strTop, out iTop) ? "select top (@Top)" : "select");
+                sb.Append(" Tinc, MallKind, MallID, ProdCd, ProdName, TaskGbn, API_Gbn, TransWay, TransUrl, TransValue,");
                 sb.Append(" TransYes, TransDate8, SetDate8, CreateDate8, ModifyDate8");
                 sb.Append(" from [" + sDBO + "].cgTransSave where MallKind = @MallKind and MallID = @MallID");
                 if (strSetDateS.Equals("all") == false)
@@ -108,6 +59,7 @@ namespace WelraLix.cscTrans
                 sCmd.Parameters.AddWithValue("@MallID", strMallID);
                 sCmd.Parameters.AddWithValue("@SetDate8", strSetDateS);
                 sCmd.Parameters.AddWithValue("@Keyword", strKeyword);
+                sCmd.Parameters.AddWithValue("@Top", iTop);
                 SqlDataReader rdr = sCmd.ExecuteReader();
                 int i = 0;
                 while (rdr.Read())

@@ -293,9 +293,9 @@ namespace WelraLix.cscVision
 
         /// <summary>
         /// Lists vision rows for one mall's transferred products; every filter argument equal to
-        /// "all" drops that condition.
+        /// "all" drops that condition; a number in sTop lists at most that many.
         /// </summary>
-        public void DisplayMain_VisionDetail(string sMallKindS, string sMallIDS, string sCcode1S, string sCcode2S, string sCcode3S, string sCcode4S, string sImgKindS, string sTransYesS, string sValidYesS, string sKeyword, ListView lvwMain)
+        public void DisplayMain_VisionDetail(string sMallKindS, string sMallIDS, string sCcode1S, string sCcode2S, string sCcode3S, string sCcode4S, string sImgKindS, string sTransYesS, string sValidYesS, string sKeyword, string sTop, ListView lvwMain)
         {
             string sMallKindID = mallid.GetMallKindID(sMallKindS, sMallIDS);
 
@@ -310,7 +310,9 @@ namespace WelraLix.cscVision
                 string sDbo = db.GetDBO(sClient);
 
                 StringBuilder sb = new StringBuilder();
-                sb.AppendLine("select d.Dinc, d.MallKind,d.MallID,d.ProdInc,d.ColorTxt,d.ImgKind,d.ImgInc,d.VisionTxt, d.TransYes, d.ValidYes, ");
+                int iTop = 0;
+                sb.Append(int.TryParse(sTop, out iTop) ? "select top (@Top)" : "select");
+                sb.AppendLine(" d.Dinc, d.MallKind,d.MallID,d.ProdInc,d.ColorTxt,d.ImgKind,d.ImgInc,d.VisionTxt, d.TransYes, d.ValidYes, ");
                 sb.AppendLine(" d.CreateDate8, d.ModifyDate8 ");
                 // The left join keeps products with no vision row; those come back with empty d
                 // columns, so blank Dinc and ImgKind can appear in the list.
@@ -373,6 +375,7 @@ namespace WelraLix.cscVision
                 cmd.Parameters.AddWithValue("@ValidYes", sValidYesS);
                 cmd.Parameters.AddWithValue("@ImgKind", sImgKindS);
                 cmd.Parameters.AddWithValue("@Keyword", sKeyword);
+                cmd.Parameters.AddWithValue("@Top", iTop);
                 SqlDataReader dr = cmd.ExecuteReader();
                 //
                 while (dr.Read())

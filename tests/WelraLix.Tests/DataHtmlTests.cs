@@ -13,6 +13,7 @@ using System.Windows.Forms;
 using WelraLix.cscCommon;
 using WelraLix.cscDataHtml;
 using Xunit;
+using static WelraLix.Tests.FormCall;
 
 namespace WelraLix.Tests
 {
@@ -29,7 +30,7 @@ namespace WelraLix.Tests
         public DataHtmlTests()
         {
             TestDb.Start();
-            Quiet(() => new cscDataHtml_MakeTable().MakeTable_DataHtml());
+            DialogAnswer.Quiet(() => new cscDataHtml_MakeTable().MakeTable_DataHtml());
         }
 
         public void Dispose()
@@ -62,14 +63,14 @@ namespace WelraLix.Tests
 
                 Assert.Equal(new[] { Color.YellowGreen, Color.YellowGreen, Color.Orange }, lvw.Items.Cast<ListViewItem>().Select(i => i.BackColor));
                 Assert.Equal(new[] { "■완료", "■완료", "■완료" }, Rows(lvw, 14));
-                Assert.Equal("<html><body><h1 class='t'>Shirt 1</h1></body></html>|1|1", Scalar("select HtmlTxt + '|' + convert(varchar, SetYes) + '|' + convert(varchar, DoneYes) from [dbo].cgDataHtml where MallID = '" + sMallID + "' and ProdCd = 'P1'"));
-                Assert.Equal("0|1|0", Scalar("select convert(varchar, HtmlLen) + '|' + convert(varchar, SetYes) + '|' + convert(varchar, DoneYes) from [dbo].cgDataHtml where MallID = '" + sMallID + "' and ProdCd = 'P3'"));
+                Assert.Equal("<html><body><h1 class='t'>Shirt 1</h1></body></html>|1|1", TestDb.Value("select HtmlTxt + '|' + convert(varchar, SetYes) + '|' + convert(varchar, DoneYes) from [dbo].cgDataHtml where MallID = '" + sMallID + "' and ProdCd = 'P1'"));
+                Assert.Equal("0|1|0", TestDb.Value("select convert(varchar, HtmlLen) + '|' + convert(varchar, SetYes) + '|' + convert(varchar, DoneYes) from [dbo].cgDataHtml where MallID = '" + sMallID + "' and ProdCd = 'P3'"));
 
                 // Listed again: run (대기 blank), complete or not (검증), source length; the keyword picks one.
-                Call(f, "btnDataHtml목록보기_Click", true);
+                Said(f, "btnDataHtml목록보기_Click");
                 Assert.Equal(new[] { "|●|52", "|●|32", "|X|0" }, Rows(lvw, 6, 7, 10));
                 Field<TextBox>(f, "txtDataHtmlKeyword").Text = "P2";
-                Call(f, "btnDataHtml목록보기_Click", true);
+                Said(f, "btnDataHtml목록보기_Click");
                 Assert.Equal(new[] { "P2" }, Rows(lvw, 4));
                 Call(f, "btnDataHtmlClear_Click");
                 Assert.Equal(string.Empty, Field<TextBox>(f, "txtDataHtmlKeyword").Text);
@@ -85,7 +86,7 @@ namespace WelraLix.Tests
 
                 // 삭제하기 deletes the checked (listed) pages.
                 Assert.Equal(new[] { "1건의 항목이 삭제되었습니다." }, Said(f, "btnDataHtml삭제하기_Click"));
-                Assert.Equal(2, Count("select count(*) from [dbo].cgDataHtml where MallID = '" + sMallID + "'"));
+                Assert.Equal(2, TestDb.Scalar("select count(*) from [dbo].cgDataHtml where MallID = '" + sMallID + "'"));
             }
         }
 
@@ -103,26 +104,38 @@ namespace WelraLix.Tests
                 tmr.Enabled = false;
                 Call(f, "tmrHtmlSave_Tick");
                 Call(f, "tmrHtmlSave_Tick");
-                Assert.Equal(1, Count("select count(*) from [dbo].cgDataHtml where MallID = '" + sMallID + "' and SetYes = 1"));
+                Assert.Equal(1, TestDb.Scalar("select count(*) from [dbo].cgDataHtml where MallID = '" + sMallID + "' and SetYes = 1"));
                 Assert.True(tmr.Enabled);
 
                 Assert.Equal(new[] { "실행이 정상적으로 중단되었습니다." }, Said(f, "btnDataHtml실행중단_Click"));
                 Assert.False(tmr.Enabled);
                 Assert.False((bool)Field(f, "pbRunYes_DH"));
                 Assert.Equal(0, (int)Field(f, "piIndexDHSave"));
-                Assert.Equal("P2", Scalar("select ProdCd from [dbo].cgDataHtml where MallID = '" + sMallID + "' and SetYes = 0"));
+                Assert.Equal("P2", TestDb.Value("select ProdCd from [dbo].cgDataHtml where MallID = '" + sMallID + "' and SetYes = 0"));
             }
         }
 
         [Fact]
-        public void TenButtonsSetTheLimitOfEachTab()
+        public void EachTabListsNoMoreThanItsLimit()
         {
+            AddPage("P1", "", "/p/1");
+            AddPage("P2", "", "/p/2");
+            AddTrans("21", "POST", "/t/ok", "a");
+            AddTrans("22", "POST", "/t/ok", "b");
+            ProdTable();
+            TestDb.Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes) values (31, 1)");
+            TestDb.Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes) values (32, 1)");
             using (csfMain_DataHtml f = Open())
             {
+                Field<ComboBox>(f, "cboVisionDetailValidYesS").SelectedValue = "all";
                 foreach (string sTab in new[] { "DataHtml", "TransSave", "VisionDetail" })
                 {
+                    Field<TextBox>(f, "txt" + sTab + "MallKeyword").Text = sMallID;
+                    Said(f, "btn" + sTab + "Mall쇼핑몰보기_Click");
+                    Field<TextBox>(f, "txt" + sTab + "TopLimit").Text = "1";
+                    Assert.Equal(new[] { "1건의 항목이 검색되었습니다." }, Said(f, "btn" + sTab + "목록보기_Click"));
                     Call(f, "btn" + sTab + "10개제한_Click");
-                    Assert.Equal("10", Field<TextBox>(f, "txt" + sTab + "TopLimit").Text);
+                    Assert.Equal(new[] { "2건의 항목이 검색되었습니다." }, Said(f, "btn" + sTab + "목록보기_Click"));
                 }
             }
         }
@@ -152,7 +165,7 @@ namespace WelraLix.Tests
             ProdTable();
             foreach (string sProd in new[] { "11", "12", "13", "14" })
             {
-                Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, TransDate8, TransDate) values (" + sProd + ", 0, '', getdate())");
+                TestDb.Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, TransDate8, TransDate) values (" + sProd + ", 0, '', getdate())");
             }
             AddTrans("11", "POST", "/t/ok", "{\"price\":100}");
             AddTrans("12", "GET", "/t/ok?a=1", "stock=5");
@@ -164,7 +177,7 @@ namespace WelraLix.Tests
                 Field<TextBox>(f, "txtTransSaveMallKeyword").Text = sMallID;
                 Assert.Equal(new[] { "1건의 쇼핑몰이 검색되었습니다." }, Said(f, "btnTransSaveMall쇼핑몰보기_Click"));
                 Assert.Equal(sMallID, Field<Label>(f, "lblTransSaveMallID").Text);
-                Call(f, "btnTransSave목록보기_Click", true);
+                Said(f, "btnTransSave목록보기_Click");
                 ListView lvw = Field<ListView>(f, "lvwTransSave");
                 Assert.Equal(new[] { "11|전송실패|POST", "12|전송실패|GET", "13|전송실패|POST", "14|전송실패|PUT" }, Rows(lvw, 4, 6, 9));
 
@@ -177,9 +190,38 @@ namespace WelraLix.Tests
                 Assert.Equal(new[] { Color.YellowGreen, Color.YellowGreen, Color.Orange, Color.Orange }, lvw.Items.Cast<ListViewItem>().Select(i => i.BackColor));
                 Assert.Contains("전송결과 : 503", Field<TextBox>(f, "txtTransSaveTransResult").Text);
                 // Sent ones are deleted (전송완료시 삭제하기); a refused one failed, an unanswered one waits to be sent again.
-                Call(f, "btnTransSave목록보기_Click", true);
+                Said(f, "btnTransSave목록보기_Click");
                 Assert.Equal(new[] { "13|전송실패|X", "14|재전송|X" }, Rows(lvw, 4, 6, 12));
-                Assert.Equal("1|1|0|2", string.Join("|", new[] { "11", "12", "13", "14" }.Select(p => Scalar("select TransYes from [dbo].cgProdMain_" + sMallID + "_KR where ProdInc = " + p).ToString())));
+                Assert.Equal("1|1|0|2", string.Join("|", new[] { "11", "12", "13", "14" }.Select(p => TestDb.Value("select TransYes from [dbo].cgProdMain_" + sMallID + "_KR where ProdInc = " + p).ToString())));
+            }
+        }
+
+        [Fact]
+        public void TransferTableButtonMakesTheTable()
+        {
+            TestDb.Exec("drop table [dbo].cgTransSave");
+            using (csfMain_DataHtml f = Open())
+            {
+                Assert.Equal(new[] { "테이블 생성이 완료 돠었습니다." }, Said(f, "btnTransSave테이블생성_Click"));
+            }
+            Assert.Equal(0, TestDb.Scalar("select count(*) from [dbo].cgTransSave"));
+        }
+
+        [Fact]
+        public void NotepadButtonsOfTransferAndLabelTabsOpenTheirText()
+        {
+            using (csfMain_DataHtml f = Open())
+            {
+                Field<TextBox>(f, "txtTransSaveTransResult").Text = "전송결과 : 200";
+                Field<TextBox>(f, "txtVisionDetailHtmlTxt").Text = "<p>label</p>";
+                foreach (string sTab in new[] { "TransSave", "VisionDetail" })
+                {
+                    Button btn = Field<Button>(f, "btn" + sTab + "HtmlTxt메모장");
+                    DialogAnswer.Quiet(() => typeof(Button).GetMethod("OnClick", BindingFlags.Instance | BindingFlags.NonPublic).Invoke(btn, new object[] { EventArgs.Empty }));
+                }
+                List<Form> lPad = Application.OpenForms.Cast<Form>().Where(x => x.Text.EndsWith("메모장")).ToList();
+                Assert.Equal(new[] { "전송결과 : 200", "<p>label</p>" }, lPad.Select(x => x.Controls[0].Text));
+                lPad.ForEach(x => x.Close());
             }
         }
 
@@ -191,8 +233,8 @@ namespace WelraLix.Tests
             using (csfMain_DataHtml f = Open())
             {
                 Field<TextBox>(f, "txtTransSaveMallKeyword").Text = sMallID;
-                Call(f, "btnTransSaveMall쇼핑몰보기_Click", true);
-                Call(f, "btnTransSave목록보기_Click", true);
+                Said(f, "btnTransSaveMall쇼핑몰보기_Click");
+                Said(f, "btnTransSave목록보기_Click");
                 ListView lvw = Field<ListView>(f, "lvwTransSave");
                 lvw.Items[1].Checked = false;
                 Assert.Equal(new[] { "2건의 항목이 삭제되었습니다." }, Said(f, "btnTransSave삭제하기_Click"));
@@ -203,7 +245,7 @@ namespace WelraLix.Tests
                 lvwMall.Items[0].Checked = true;
                 Assert.Equal(new[] { "1건의 항목이 삭제되었습니다." }, Said(f, "btnTransSaveMall선택된몰정보삭제_Click"));
                 Assert.Empty(lvwMall.Items);
-                Assert.Equal(0, Count("select count(*) from [dbo].cgTransSave where MallID = '" + sMallID + "'"));
+                Assert.Equal(0, TestDb.Scalar("select count(*) from [dbo].cgTransSave where MallID = '" + sMallID + "'"));
             }
         }
 
@@ -212,11 +254,11 @@ namespace WelraLix.Tests
         [Fact]
         public void VisionDetailRunMarksTheLabelsSentAndDeleteRemovesThem()
         {
-            Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('71', '72')");
-            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('71', '7101', '710101', '', N'가방', N'백팩', N'소형', '')");
+            TestDb.Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('71', '72')");
+            TestDb.Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('71', '7101', '710101', '', N'가방', N'백팩', N'소형', '')");
             ProdTable();
-            Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, Ccode1, Ccode2, Ccode3, Ccode4) values (31, 1, '71', '7101', '', '')");
-            Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, Ccode1, Ccode2, Ccode3, Ccode4) values (32, 1, '72', '', '', '')");
+            TestDb.Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, Ccode1, Ccode2, Ccode3, Ccode4) values (31, 1, '71', '7101', '', '')");
+            TestDb.Exec("insert [dbo].cgProdMain_" + sMallID + "_KR (ProdInc, TransYes, Ccode1, Ccode2, Ccode3, Ccode4) values (32, 1, '72', '', '', '')");
 
             using (csfMain_DataHtml f = Open())
             {
@@ -226,16 +268,16 @@ namespace WelraLix.Tests
                 Assert.Equal(new[] { "테이블 생성이 완료 돠었습니다." }, Said(f, "btnVisionDetail테이블생성_Click"));
                 foreach (string sRow in new[] { "(31, 'red', 'z1', '1')", "(31, 'red', 'z2', '2')", "(32, 'blue', 's', '1')" })
                 {
-                    Exec("insert [dbo].cgVisionDetail_" + sMallID + "_KR (CustID, MallKind, MallID, ProdInc, ColorTxt, ImgKind, ImgInc, VisionTxt, TransYes, ValidYes, DeleteYes,"
+                    TestDb.Exec("insert [dbo].cgVisionDetail_" + sMallID + "_KR (CustID, MallKind, MallID, ProdInc, ColorTxt, ImgKind, ImgInc, VisionTxt, TransYes, ValidYes, DeleteYes,"
                         + " CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper) values ('welra', 'KR', '" + sMallID + "', " + sRow.Trim('(', ')') + ", 'txt', 0, 1, 0, '', getdate(), 'md', '', getdate(), 'md')");
                 }
 
                 // Category combos: level 2 follows level 1; the list follows them.
-                Quiet(() => Field<ComboBox>(f, "cboVisionDetailCcode1").SelectedValue = "71");
+                DialogAnswer.Quiet(() => Field<ComboBox>(f, "cboVisionDetailCcode1").SelectedValue = "71");
                 Assert.Contains("7101", Values(Field<ComboBox>(f, "cboVisionDetailCcode2")));
-                Quiet(() => Field<ComboBox>(f, "cboVisionDetailCcode2").SelectedValue = "7101");
+                DialogAnswer.Quiet(() => Field<ComboBox>(f, "cboVisionDetailCcode2").SelectedValue = "7101");
                 Assert.Equal(new[] { "all", "710101" }, Values(Field<ComboBox>(f, "cboVisionDetailCcode3")));
-                Call(f, "btnVisionDetail목록보기_Click", true);
+                Said(f, "btnVisionDetail목록보기_Click");
                 ListView lvw = Field<ListView>(f, "lvwVisionDetail");
                 Assert.Equal(new[] { "31|z2|2|X", "31|z1|1|X" }, Rows(lvw, 4, 6, 7, 9).OrderByDescending(s => s));
 
@@ -244,13 +286,13 @@ namespace WelraLix.Tests
                 Assert.Equal("정상적으로 종료되었습니다.", RunUntilBox(f));
                 Assert.All(lvw.Items.Cast<ListViewItem>(), i => Assert.Equal(Color.Orange, i.BackColor));
                 // Each label is updated in place: sent, not validated.
-                Assert.Equal("3|2", Scalar("select convert(varchar, count(*)) + '|' + convert(varchar, sum(TransYes)) from [dbo].cgVisionDetail_" + sMallID + "_KR"));
-                Assert.Equal(0, Count("select count(*) from [dbo].cgVisionDetail_" + sMallID + "_KR where ProdInc = 31 and ValidYes = 1"));
+                Assert.Equal("3|2", TestDb.Value("select convert(varchar, count(*)) + '|' + convert(varchar, sum(TransYes)) from [dbo].cgVisionDetail_" + sMallID + "_KR"));
+                Assert.Equal(0, TestDb.Scalar("select count(*) from [dbo].cgVisionDetail_" + sMallID + "_KR where ProdInc = 31 and ValidYes = 1"));
 
                 Field<ComboBox>(f, "cboVisionDetailValidYesS").SelectedValue = "0";
-                Call(f, "btnVisionDetail목록보기_Click", true);
+                Said(f, "btnVisionDetail목록보기_Click");
                 Assert.Equal(new[] { "2건의 항목이 삭제되었습니다." }, Said(f, "btnVisionDetail삭제하기_Click"));
-                Assert.Equal(1, Count("select count(*) from [dbo].cgVisionDetail_" + sMallID + "_KR"));
+                Assert.Equal(1, TestDb.Scalar("select count(*) from [dbo].cgVisionDetail_" + sMallID + "_KR"));
                 Call(f, "btnVisionDetailClear_Click");
             }
         }
@@ -265,14 +307,14 @@ namespace WelraLix.Tests
 
         private void AddPage(string sProdCd, string sVariable, string sPath)
         {
-            Exec("insert [dbo].cgDataHtml (CustID, MallKind, MallID, ProdCd, Variable, DataLink, HtmlTxt, HtmlLen, SetYes, DoneYes, InitDate8, SetDate8,"
+            TestDb.Exec("insert [dbo].cgDataHtml (CustID, MallKind, MallID, ProdCd, Variable, DataLink, HtmlTxt, HtmlLen, SetYes, DoneYes, InitDate8, SetDate8,"
                 + " CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper) values ('welra', 'KR', '" + sMallID + "', '" + sProdCd + "', '" + sVariable + "', '"
                 + server.Url(sPath) + "', '', 0, 0, 0, '', '', '20260101', getdate(), 'md', '20260101', getdate(), 'md')");
         }
 
         private void AddTrans(string sProdCd, string sWay, string sPath, string sValue)
         {
-            Exec("insert [dbo].cgTransSave (CustID, MallKind, MallID, ProdCd, ProdName, TaskGbn, API_Gbn, TransWay, TransUrl, TransValue, TransYes, TransDate8, SetDate8,"
+            TestDb.Exec("insert [dbo].cgTransSave (CustID, MallKind, MallID, ProdCd, ProdName, TaskGbn, API_Gbn, TransWay, TransUrl, TransValue, TransYes, TransDate8, SetDate8,"
                 + " CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper) values ('welra', 'KR', '" + sMallID + "', '" + sProdCd + "', N'상품" + sProdCd + "', 'price', 'api', '"
                 + sWay + "', '" + server.Url(sPath) + "', '" + sValue.Replace("'", "''") + "', 0, '', convert(varchar, getdate(), 112), '20260101', getdate(), 'md', '20260101', getdate(), 'md')");
         }
@@ -282,7 +324,7 @@ namespace WelraLix.Tests
         private static csfMain_DataHtml Open()
         {
             csfMain_DataHtml f = (csfMain_DataHtml)Program.GetForm("csfMain_DataHtml", new string[0]);
-            Quiet(() => { f.Show(); Application.DoEvents(); });
+            DialogAnswer.Quiet(() => { f.Show(); Application.DoEvents(); });
             return f;
         }
 
@@ -291,7 +333,7 @@ namespace WelraLix.Tests
             Field<TextBox>(f, "txtDataHtmlMallKeyword").Text = sMallID;
             Assert.Equal(new[] { "1건의 쇼핑몰이 검색되었습니다." }, Said(f, "btnDataHtmlMall쇼핑몰보기_Click"));
             Assert.Equal("KR|" + sMallID, Field<Label>(f, "lblDataHtmlMallKind").Text + "|" + Field<Label>(f, "lblDataHtmlMallID").Text);
-            Call(f, "btnDataHtml목록보기_Click", true);
+            Said(f, "btnDataHtml목록보기_Click");
         }
 
         /// <summary>The first wait of the combo (1 second) made 20 ms, so a run takes little time.</summary>
@@ -310,76 +352,6 @@ namespace WelraLix.Tests
                 Assert.NotEmpty(ans.Texts);
                 return ans.Texts[0];
             }
-        }
-
-        private static T Field<T>(object o, string sName)
-        {
-            return (T)Field(o, sName);
-        }
-
-        private static object Field(object o, string sName)
-        {
-            return o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.Static | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        /// <summary>Runs a handler of the window; a message box on the way fails the test unless bBoxYes.</summary>
-        private static void Call(object o, string sHandler, bool bBoxYes = false)
-        {
-            string[] asBox = DialogAnswer.Said(() => Invoke(o, sHandler));
-            if (!bBoxYes && asBox.Length > 0)
-            {
-                throw new Xunit.Sdk.XunitException("message box: " + string.Join(" / ", asBox));
-            }
-        }
-
-        private static string[] Said(object o, string sHandler)
-        {
-            return DialogAnswer.Said(() => Invoke(o, sHandler));
-        }
-
-        private static void Invoke(object o, string sHandler)
-        {
-            MethodInfo mi = o.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic);
-            try
-            {
-                mi.Invoke(o, new object[] { o, EventArgs.Empty });
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
-            }
-        }
-
-        private static void Quiet(Action act)
-        {
-            DialogAnswer.Quiet(act);
-        }
-
-        private static string[] Values(ComboBox cbo)
-        {
-            return cbo.Items.Cast<System.Data.DataRowView>().Select(i => i[cbo.ValueMember].ToString()).ToArray();
-        }
-
-        private static string[] Rows(ListView lvw, params int[] aiCol)
-        {
-            return lvw.Items.Cast<ListViewItem>().Select(i => string.Join("|", aiCol.Select(c => i.SubItems[c].Text))).ToArray();
-        }
-
-        // ---- database ----
-
-        private static void Exec(string sql)
-        {
-            TestDb.Exec(sql);
-        }
-
-        private static object Scalar(string sql)
-        {
-            return TestDb.Value(sql);
-        }
-
-        private static int Count(string sql)
-        {
-            return TestDb.Scalar(sql);
         }
 
         /// <summary>
