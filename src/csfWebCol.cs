@@ -204,6 +204,14 @@ namespace WelraLix
         /// </summary>
         private void btnMain실행하기_Click(object sender, EventArgs e)
         {
+            this.StartWebCol(tmrWebCol);
+        }
+
+        /// <summary>
+        /// ◎ 수행업무 : 수집타이머 시작 (상품 tmrWebCol, 옵션 tmrOption)
+        /// </summary>
+        private void StartWebCol(Timer tmrCol)
+        {
             // At least one product must be checked. The run walks lvwMain.CheckedItems in list
             // order.
             if (lvwMain.CheckedItems.Count < 1)
@@ -221,8 +229,8 @@ namespace WelraLix
             piMaxSec = iMaxSec;
             // The interval is in milliseconds, so a combo value of 5 becomes 5000. The first page
             // opens after one full interval, not immediately.
-            tmrWebCol.Interval = iMaxSec * 1000;
-            tmrWebCol.Enabled = true;
+            tmrCol.Interval = iMaxSec * 1000;
+            tmrCol.Enabled = true;
             this.tmrWebColSec.Enabled = true;
         }
 
@@ -235,6 +243,7 @@ namespace WelraLix
             // half-reset state.
             this.tmrWebColSec.Enabled = false;
             tmrWebCol.Enabled = false;
+            tmrOption.Enabled = false;
             piWebColIndex = 0;
             piWebColSec = 0;
 
@@ -309,7 +318,7 @@ namespace WelraLix
         /// </summary>
         private void tmrOption_Tick(object sender, EventArgs e)
         {
-            
+            this.WebColTick(tmrOption, "옵션 수집이 완료되었습니다.", "옵션수집완료");
         }
 
         /// <summary>
@@ -317,8 +326,8 @@ namespace WelraLix
         /// </summary>
         private void btnMain옵션수집_Click(object sender, EventArgs e)
         {            
-            // Only shows the completion message. Nothing is collected here.
-            msgbox.Infomation("옵션 수집이 완료되었습니다.", "옵션수집완료");
+            // The checked rows of 옵션목록 are collected as 실행하기 collects products.
+            this.StartWebCol(tmrOption);
         }
 
         /// <summary>
@@ -445,8 +454,16 @@ namespace WelraLix
         /// </summary>
         private void tmrWebCol_Tick(object sender, System.EventArgs e)
         {
+            this.WebColTick(tmrWebCol, "{0}건의 상품에 대한 웹분석이 완료 되었습니다.", "분석완료");
+        }
+
+        /// <summary>
+        /// ◎ 수행업무 : 웹수집 (상품, 옵션) : 앞 페이지 저장 후 다음 항목 열기
+        /// </summary>
+        private void WebColTick(Timer tmrCol, string sDoneMsg, string sDoneCaption)
+        {
             // -기능설정
-            tmrWebCol.Enabled = false;
+            tmrCol.Enabled = false;
 
             // -폼변수
             string sMallKind = txtMainMallKind.Text.ToString().Trim();
@@ -468,7 +485,7 @@ namespace WelraLix
             // -상품순번 종료시
             if (piWebColIndex > lvwMain.CheckedItems.Count - 1)
             {
-                msgbox.Infomation(piWebColIndex.ToString() + "건의 상품에 대한 웹분석이 완료 되었습니다.", "분석완료");
+                msgbox.Infomation(string.Format(sDoneMsg, piWebColIndex), sDoneCaption);
                 this.piWebColIndex = 0;
             }
 
@@ -520,6 +537,7 @@ namespace WelraLix
                 this.txtMainMallID.Text = sNMallID;
                 this.richMainPurl.Text = sNDurl;
                 this.txtMainProdInc.Text = sNProdInc;
+                this.txtMainDevTxt.Text = sNCodeDiv;
                 web.NaviageUrl(webbMain, sNDurl);
 
                 // Advance only after navigation has started, so the next tick saves this product.
@@ -534,8 +552,8 @@ namespace WelraLix
 
                 // -타이머설정
                 this.piMaxSec = iMaxSec;
-                tmrWebCol.Interval = iMaxSec * 1000;
-                tmrWebCol.Enabled = true;
+                tmrCol.Interval = iMaxSec * 1000;
+                tmrCol.Enabled = true;
             }
         }
 
@@ -583,6 +601,7 @@ namespace WelraLix
             {
                 tmrWebColSec.Enabled = false;
                 tmrWebCol.Enabled = false;
+                tmrOption.Enabled = false;
                 piWebColIndex = 0;
                 piWebColSec = 0;
 

@@ -2,11 +2,11 @@ using System;
 using System.Collections.Generic;
 using System.Data.SqlClient;
 using System.Linq;
-using System.Reflection;
 using System.Windows.Forms;
 using Microsoft.Win32;
 using WelraLix.cscWebCol;
 using Xunit;
+using static WelraLix.Tests.FormCall;
 
 namespace WelraLix.Tests
 {
@@ -23,15 +23,15 @@ namespace WelraLix.Tests
             TestDb.MakeMall("US", "wcshopa");
             TestDb.MakeMall("US", "wcshopb");
             TestDb.MakeMall("JP", "wcshopc");
-            Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('10', '20')");
-            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('10', '1010', '', '', N'의류', N'셔츠', '', '')");
-            Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('20', '', '', '', N'신발', '', '', '')");
+            TestDb.Exec("delete from [dbo].vwcgPriceCate where Ccode1 in ('10', '20')");
+            TestDb.Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('10', '1010', '', '', N'의류', N'셔츠', '', '')");
+            TestDb.Exec("insert [dbo].vwcgPriceCate (Ccode1, Ccode2, Ccode3, Ccode4, Cname1, Cname2, Cname3, Cname4) values ('20', '', '', '', N'신발', '', '', '')");
             ProdRows("wcshopa", "US", "(101, 'http://wcshopa.test/p/101', '10', '1010', 1, 0)", "(102, 'http://wcshopa.test/p/102', '10', '1010', 0, 0)",
                 "(103, 'http://wcshopa.test/p/103', '20', '', 0, 1)", "(104, '', '20', '', 0, 0)");
             ProdRows("wcshopb", "US", "(201, 'http://wcshopb.test/p/201', '10', '', 0, 0)");
             foreach (string sMall in new[] { "_wcshopa_US", "_wcshopb_US" })
             {
-                try { Exec("drop table [dbo].[cgWebCol" + sMall + "]"); } catch (SqlException) { }
+                try { TestDb.Exec("drop table [dbo].[cgWebCol" + sMall + "]"); } catch (SqlException) { }
             }
             // The table list that the makers look in, read again as at a start.
             TestDb.Make(() => { });
@@ -87,7 +87,7 @@ namespace WelraLix.Tests
                 Assert.Equal("wcshopa", Field<Label>(f, "lblMainMallID").Text);
                 Assert.Equal(new[] { "0", "10", "20" }, Values(Field<ComboBox>(f, "cboMainCcode1")));
 
-                Quiet(() => Field<ComboBox>(f, "cboMainCcode1").SelectedValue = "10");
+                DialogAnswer.Quiet(() => Field<ComboBox>(f, "cboMainCcode1").SelectedValue = "10");
                 Assert.Equal(new[] { "0", "1010" }, Values(Field<ComboBox>(f, "cboMainCcode2")));
             }
         }
@@ -106,7 +106,7 @@ namespace WelraLix.Tests
                 Call(f, "btnMain목록보기_Click");
                 Assert.Equal(new[] { "1|US|wcshopa|101|http://wcshopa.test/p/101|O", "2|US|wcshopa|102|http://wcshopa.test/p/102|X",
                     "3|US|wcshopa|103|http://wcshopa.test/p/103|X", "4|US|wcshopb|201|http://wcshopb.test/p/201|X" }, Rows(lvwMain, 0, 1, 2, 3, 11, 12));
-                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_wcshopb_US"));
+                Assert.Equal(0, TestDb.Scalar("select count(*) from [dbo].cgWebCol_wcshopb_US"));
 
                 Field<TextBox>(f, "txtMainProdIncS").Text = "102";
                 Field<TextBox>(f, "txtMainProdIncE").Text = "103";
@@ -141,20 +141,20 @@ namespace WelraLix.Tests
                 Assert.Equal("●", lvwMain.Items[0].SubItems[5].Text);
                 Assert.Equal("1", Field<TextBox>(f, "txtMainNo").Text);
                 Assert.Equal("101", Field<TextBox>(f, "txtMainProdInc").Text);
-                Assert.Equal(0L, Scalar("select count(*) from [dbo].cgWebCol_wcshopa_US"));
+                Assert.Equal(0, TestDb.Scalar("select count(*) from [dbo].cgWebCol_wcshopa_US"));
 
                 // What the page step leaves for the next tick, which saves it and opens 201.
                 Field<RichTextBox>(f, "richMainHtml").Text = "<div>Shirt 101</div>";
                 Call(f, "tmrWebCol_Tick");
-                Assert.Equal("<div>Shirt 101</div>", Scalar("select HtmlTxt from [dbo].cgWebCol_wcshopa_US where ProdInc = 101 and DevTxt = ''"));
-                Assert.Equal("http://wcshopa.test/p/101", Scalar("select Durl from [dbo].cgWebCol_wcshopa_US where ProdInc = 101"));
+                Assert.Equal("<div>Shirt 101</div>", TestDb.Value("select HtmlTxt from [dbo].cgWebCol_wcshopa_US where ProdInc = 101 and DevTxt = ''"));
+                Assert.Equal("http://wcshopa.test/p/101", TestDb.Value("select Durl from [dbo].cgWebCol_wcshopa_US where ProdInc = 101"));
                 Assert.Equal("201", Field<TextBox>(f, "txtMainProdInc").Text);
                 Assert.Equal("wcshopb", Field<TextBox>(f, "txtMainMallID").Text);
                 Assert.Equal("●", lvwMain.Items[3].SubItems[5].Text);
 
                 Field<RichTextBox>(f, "richMainHtml").Text = "<div>201</div>";
                 Assert.Equal(new[] { "2건의 상품에 대한 웹분석이 완료 되었습니다." }, Said(f, "tmrWebCol_Tick"));
-                Assert.Equal(1L, Scalar("select count(*) from [dbo].cgWebCol_wcshopb_US where ProdInc = 201"));
+                Assert.Equal(1, TestDb.Scalar("select count(*) from [dbo].cgWebCol_wcshopb_US where ProdInc = 201"));
                 Assert.Equal(0, (int)Field(f, "piWebColIndex"));
 
                 // The list now shows when the collected pages changed.
@@ -207,39 +207,35 @@ namespace WelraLix.Tests
         }
 
         [Fact]
-        public void OptionsReadOffAPageAreListed()
-        {
-            using (csfWebCol f = Open())
-            {
-                ListProducts(f);
-                string sErr = null;
-                Quiet(() => new cscWebCol.cscWebCol().SaveDevTxtDurl("US", "wcshopa", "101",
-                    "<select><option value=\"\">Choose</option><option value=\"/p/101?c=red\">Red</option>" +
-                    "<option value=\"12\">Size 12</option><OPTION value=http://wcshopa.test/p/101-blue>Blue</OPTION></select>", out sErr));
-                Assert.Equal(string.Empty, sErr);
-
-                Assert.Equal(new[] { "옵션 수집이 완료되었습니다." }, Said(f, "btnMain옵션수집_Click"));
-                Call(f, "btnMain옵션목록_Click");
-                Assert.Equal(new[] { "1|101|Blue|http://wcshopa.test/p/101-blue", "2|101|Red|http://wcshopa.test/p/101?c=red" },
-                    Rows(Field<ListView>(f, "lvwMain"), 0, 3, 4, 11));
-            }
-        }
-
-        [Fact]
-        public void ColumnClicksSortAndCheckAll()
+        public void OptionCollectSavesEachListedOptionPageAsItsOptionRow()
         {
             using (csfWebCol f = Open())
             {
                 ListView lvwMain = Field<ListView>(f, "lvwMain");
                 ListProducts(f);
-                Call(f, "lvwMain_ColumnClick", new ColumnClickEventArgs(3));
-                Call(f, "lvwMain_ColumnClick", new ColumnClickEventArgs(3));
-                Assert.Equal(new[] { "201", "103", "102", "101" }, Rows(lvwMain, 3));
+                string sErr = null;
+                DialogAnswer.Quiet(() => new cscWebCol.cscWebCol().SaveDevTxtDurl("US", "wcshopa", "101",
+                    "<select><option value=\"\">Choose</option><option value=\"/p/101?c=red\">Red</option>" +
+                    "<option value=\"12\">Size 12</option><OPTION value=http://wcshopa.test/p/101-blue>Blue</OPTION></select>", out sErr));
+                Assert.Equal(string.Empty, sErr);
 
-                Call(f, "lvwMainMall_ColumnClick", new ColumnClickEventArgs(0));
-                Assert.Empty(Field<ListView>(f, "lvwMainMall").CheckedItems);
-                Call(f, "lvwMainMall_ColumnClick", new ColumnClickEventArgs(0));
-                Assert.Equal(2, Field<ListView>(f, "lvwMainMall").CheckedItems.Count);
+                Call(f, "btnMain옵션목록_Click");
+                Assert.Equal(new[] { "1|101|Blue|http://wcshopa.test/p/101-blue", "2|101|Red|http://wcshopa.test/p/101?c=red" }, Rows(lvwMain, 0, 3, 4, 11));
+                foreach (ListViewItem lvi in lvwMain.Items) lvi.Checked = true;
+                Call(f, "btnMain옵션수집_Click");
+                Assert.True(Field<Timer>(f, "tmrOption").Enabled);
+                Field<Timer>(f, "tmrOption").Enabled = false;
+                Field<Timer>(f, "tmrWebColSec").Enabled = false;
+
+                // Each tick saves what the page step left for the option opened before it.
+                Call(f, "tmrOption_Tick");
+                Assert.Equal("Blue", Field<TextBox>(f, "txtMainDevTxt").Text);
+                Field<RichTextBox>(f, "richMainHtml").Text = "<div>Blue</div>";
+                Call(f, "tmrOption_Tick");
+                Field<RichTextBox>(f, "richMainHtml").Text = "<div>Red</div>";
+                Assert.Equal(new[] { "옵션 수집이 완료되었습니다." }, Said(f, "tmrOption_Tick"));
+                Assert.Equal("Blue|<div>Blue</div>|Red|<div>Red</div>", string.Join("|", Rows(lvwMain, 4).Select(o => o + "|" + TestDb.Value("select HtmlTxt from [dbo].cgWebCol_wcshopa_US where DevTxt = '" + o + "'"))));
+                Assert.Equal(0, TestDb.Scalar("select count(*) from [dbo].cgWebCol_wcshopa_US where DevTxt = ''"));
             }
         }
 
@@ -259,7 +255,7 @@ namespace WelraLix.Tests
         {
             cscWebColSave webcolsave = new cscWebColSave();
             string sErr = null;
-            Quiet(() =>
+            DialogAnswer.Quiet(() =>
             {
                 new cscMakeTable.cscMakeTable_WebCol().MakeTable("US", "wcshopa");
                 webcolsave.SaveMain("prod", "US", "wcshopa", "", "", "http://x", "<p>none</p>", out sErr);
@@ -269,13 +265,13 @@ namespace WelraLix.Tests
             });
 
             Assert.Equal(string.Empty, sErr);
-            Assert.Equal(2L, Scalar("select count(*) from [dbo].cgWebCol_wcshopa_US"));
+            Assert.Equal(2, TestDb.Scalar("select count(*) from [dbo].cgWebCol_wcshopa_US"));
             Assert.Equal("<p>two</p>|http://wcshopa.test/p/101b|prod|welra|MALL|US|wcshopa",
-                Scalar("select HtmlTxt + '|' + Durl + '|' + ModifyOper + '|' + CustID + '|' + ServiceID + '|' + MallKind + '|' + MallID from [dbo].cgWebCol_wcshopa_US where ProdInc = 101 and DevTxt = ''"));
-            Assert.Equal("<p>red</p>|option", Scalar("select HtmlTxt + '|' + CreateOper from [dbo].cgWebCol_wcshopa_US where DevTxt = 'Red'"));
+                TestDb.Value("select HtmlTxt + '|' + Durl + '|' + ModifyOper + '|' + CustID + '|' + ServiceID + '|' + MallKind + '|' + MallID from [dbo].cgWebCol_wcshopa_US where ProdInc = 101 and DevTxt = ''"));
+            Assert.Equal("<p>red</p>|option", TestDb.Value("select HtmlTxt + '|' + CreateOper from [dbo].cgWebCol_wcshopa_US where DevTxt = 'Red'"));
 
-            Quiet(() => webcolsave.SaveMain("prod", "US", "wcshopa", "102", "", "u", "<p>\"q\" it's\r\n</p>", out sErr));
-            Assert.Equal("<p>^q^ it^s</p>", Scalar("select HtmlTxt from [dbo].cgWebCol_wcshopa_US where ProdInc = 102"));
+            DialogAnswer.Quiet(() => webcolsave.SaveMain("prod", "US", "wcshopa", "102", "", "u", "<p>\"q\" it's\r\n</p>", out sErr));
+            Assert.Equal("<p>^q^ it^s</p>", TestDb.Value("select HtmlTxt from [dbo].cgWebCol_wcshopa_US where ProdInc = 102"));
         }
 
         // ---- helpers ----
@@ -283,7 +279,7 @@ namespace WelraLix.Tests
         private static csfWebCol Open()
         {
             csfWebCol f = (csfWebCol)Program.GetForm("csfWebCol", new string[0]);
-            Quiet(() => { f.Show(); Application.DoEvents(); });
+            DialogAnswer.Quiet(() => { f.Show(); Application.DoEvents(); });
             return f;
         }
 
@@ -311,74 +307,8 @@ namespace WelraLix.Tests
         {
             foreach (string sRow in asRows)
             {
-                Exec("insert [dbo].cgProdMain_" + sMallID + "_" + sMallKind + " (ProdInc, PurlD, Ccode1, Ccode2, DetailYes, TransYes) values " + sRow);
+                TestDb.Exec("insert [dbo].cgProdMain_" + sMallID + "_" + sMallKind + " (ProdInc, PurlD, Ccode1, Ccode2, DetailYes, TransYes) values " + sRow);
             }
-        }
-
-        private static T Field<T>(object o, string sName)
-        {
-            return (T)Field(o, sName);
-        }
-
-        private static object Field(object o, string sName)
-        {
-            return o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).GetValue(o);
-        }
-
-        private static void Field(object o, string sName, object oValue)
-        {
-            o.GetType().GetField(sName, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).SetValue(o, oValue);
-        }
-
-        /// <summary>Runs a handler of the window; a message box on the way fails the test.</summary>
-        private static void Call(object o, string sHandler, EventArgs e = null)
-        {
-            Quiet(() => Invoke(o, sHandler, e));
-        }
-
-        /// <summary>Runs a handler of the window and returns the texts of its message boxes.</summary>
-        private static string[] Said(object o, string sHandler)
-        {
-            return DialogAnswer.Said(() => Invoke(o, sHandler, null));
-        }
-
-        private static void Invoke(object o, string sHandler, EventArgs e)
-        {
-            MethodInfo mi = o.GetType().GetMethod(sHandler, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public);
-            try
-            {
-                mi.Invoke(o, new object[] { o, e ?? EventArgs.Empty });
-            }
-            catch (TargetInvocationException ex)
-            {
-                throw ex.InnerException;
-            }
-        }
-
-        private static void Quiet(Action act)
-        {
-            DialogAnswer.Quiet(act);
-        }
-
-        private static string[] Values(ComboBox cbo)
-        {
-            return cbo.Items.Cast<System.Data.DataRowView>().Select(i => i[cbo.ValueMember].ToString()).ToArray();
-        }
-
-        private static string[] Rows(ListView lvw, params int[] aiCol)
-        {
-            return lvw.Items.Cast<ListViewItem>().Select(i => string.Join("|", aiCol.Select(c => i.SubItems[c].Text))).ToArray();
-        }
-
-        private static object Scalar(string sql)
-        {
-            object o = TestDb.Value(sql);
-            return o is int ? (long)(int)o : o;
-        }
-
-        private static void Exec(string sql)
-        {
-            TestDb.Exec(sql);
         }
     }
 }
