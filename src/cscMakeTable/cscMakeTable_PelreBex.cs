@@ -59,7 +59,7 @@ namespace WelraLix.cscMakeTable
                 sb.Append(" [ProdInc] [bigint] NOT NULL,");
                 // CMVer is NOT NULL without a default, as are all columns, so every insert must
                 // supply a value for each column.
-                sb.Append(" [CMVer] [int] NOT NULL,");
+                sb.Append(" [CMVer] [varchar](30) NOT NULL,");
                 sb.Append(" [Pkind] [char](1) NOT NULL,");
                 sb.Append(" [ImgYesP] [tinyint] NOT NULL,"); //이미지 유 - 메인(다양한 상품 정보 이미지)
                 sb.Append(" [ImgYesC] [tinyint] NOT NULL,"); //이미지 유 - 상품상세(옥션 e라이팅 약관, 지마켓 배송및 환불안내)

@@ -77,7 +77,7 @@ namespace WelraLix.cscMakeTable
                 sb.Append(" [ProdInc] [bigint] NOT NULL,");
 
                 //CM-034
-                sb.Append(" [CMVer] [int] NOT NULL,");
+                sb.Append(" [CMVer] [varchar](30) NOT NULL,");
 
                 sb.Append(" [Pkind] [char](1) NOT NULL,");
 

@@ -172,6 +172,27 @@ namespace WelraLix.cscMakeTable
             // 1.
             makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Stock", "tinyint", "1");
 
+            // The columns of cscMakeTable_PelreBex that the transfer's save and reads use (the
+            // start makes the table here first, so that maker skips it).
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ChangeYes", "tinyint", "0");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ChangeCol", "varchar(1500)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "FeeRate", "decimal(4,3)", "0");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "DeliFee", "decimal(10,2)", "0");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Prate", "decimal(4,3)", "0");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Padd", "decimal(10,2)", "0");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Profit", "decimal(10,2)", "0");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ProdImgOthers", "nvarchar(2000)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ProdID", "varchar(50)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ProdOptItemName", "ntext", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "UpdateMode", "nvarchar(30)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "SyncFlag", "nvarchar(30)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "SyncDate", "nvarchar(30)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "RegDate", "nvarchar(30)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Prepare1", "nvarchar(100)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Prepare2", "nvarchar(100)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Prepare3", "ntext", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "Story", "ntext", "''");
+
         }
 
         private void MakeIndex(string sAddNum,

@@ -71,8 +71,8 @@ namespace WelraLix.cscMakeTable
                         maketable_pelrebex_sum.MakeTable(sAddNum, sMallKind, sMallID);
                     }
 
-                    // Runs for every shop so older tables get CMVer with default 0.
-                    makecommon.AddColMain(sTname, "CMVer", "int", "0");
+                    // Runs for every shop so older tables get CMVer (the dotted version text) with default empty.
+                    makecommon.AddColMain(sTname, "CMVer", "varchar(30)", "''");
                     // Widens columns on tables created with smaller sizes to the sizes the create
                     // statement now uses.
                     makecommon.AlterColMain("cgNHMain" + sOpenMarketX + sMallKindID, "ProductID", "varchar(50)");

@@ -58,7 +58,7 @@ namespace WelraLix.cscMakeTable
                 sbSql.Append(" [Brand] [nvarchar](100) NOT NULL,");
                 sbSql.Append(" [AddNum] [tinyint] NOT NULL,");
                 sbSql.Append(" [Pkind] [char](1) NOT NULL,");
-                sbSql.Append(" [CMVer] [int] NOT NULL,");
+                sbSql.Append(" [CMVer] [varchar](30) NOT NULL,");
                 sbSql.Append(" [DataTxt] [ntext] NOT NULL,");
                 sbSql.Append(" [CopyYes] [tinyint] NOT NULL,");
                 sbSql.Append(" [CopyTxt] [nvarchar](100) NOT NULL,");
