@@ -729,6 +729,18 @@ namespace WelraLix
 			txtlblNHDeliFeeCateDeliFee.Text = sDeliFee;
 		}
 
+		private void lvwNHDeliFeeWeight_Click(object sender, EventArgs e)
+		{
+			if (lvwNHDeliFeeWeight.SelectedItems.Count < 1)
+			{
+				return;
+			}
+			lblNHDeliFeeWeightWinc.Text = lvwNHDeliFeeWeight.SelectedItems[0].SubItems[1].Text.ToString().Trim();
+			txtNHDeliFeeWeightWeightS.Text = lvwNHDeliFeeWeight.SelectedItems[0].SubItems[2].Text.ToString().Trim();
+			txtNHDeliFeeWeightWeightE.Text = lvwNHDeliFeeWeight.SelectedItems[0].SubItems[3].Text.ToString().Trim();
+			txtNHDeliFeeWeightDeliFee.Text = lvwNHDeliFeeWeight.SelectedItems[0].SubItems[4].Text.ToString().Trim();
+		}
+
 		/// <summary>
 		/// 중량별 배송비 수정
 		/// </summary>

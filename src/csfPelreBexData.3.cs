@@ -2895,6 +2895,7 @@ namespace WelraLix {
             this.lvwNHDeliFeeWeight.TabIndex = 206;
             this.lvwNHDeliFeeWeight.UseCompatibleStateImageBehavior = false;
             this.lvwNHDeliFeeWeight.View = System.Windows.Forms.View.Details;
+            this.lvwNHDeliFeeWeight.Click += new System.EventHandler(this.lvwNHDeliFeeWeight_Click);
             // 
             // chNHDeliFeeWeight순서
             // 
