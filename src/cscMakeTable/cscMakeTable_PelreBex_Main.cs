@@ -184,7 +184,7 @@ namespace WelraLix.cscMakeTable
             makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ProdImgOthers", "nvarchar(2000)", "''");
             makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ProdID", "varchar(50)", "''");
             makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "ProdOptItemName", "ntext", "''");
-            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "UpdateMode", "nvarchar(30)", "''");
+            makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "UpdateMode", "nvarchar(30)", "'I'");
             makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "SyncFlag", "nvarchar(30)", "''");
             makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "SyncDate", "nvarchar(30)", "''");
             makecommon.AddColMain("cgNHMain" + sOpenMarketX + sMallIDX, "RegDate", "nvarchar(30)", "''");
