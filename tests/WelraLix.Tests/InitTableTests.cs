@@ -144,7 +144,7 @@ namespace WelraLix.Tests
         }
 
         /// <summary>
-        /// A shop's cgNHMain of an older version lacks CMVer: the start adds it, 0 for the rows there.
+        /// A shop's cgNHMain of an older version lacks CMVer: the start adds it, empty for the rows there.
         /// </summary>
         [Fact]
         public void StartAddsTheMissingColumnToAnOlderTableAndKeepsItsRows()
@@ -162,7 +162,7 @@ namespace WelraLix.Tests
 
             RunSteps();
 
-            Assert.Equal("0", Scalar("select CMVer from [dbo].[" + sNHMain + "] where ProdInc = 11"));
+            Assert.Equal("", Scalar("select CMVer from [dbo].[" + sNHMain + "] where ProdInc = 11"));
         }
 
         /// <summary>
