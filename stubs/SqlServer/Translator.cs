@@ -577,7 +577,14 @@ namespace SqlServerStandIn
                 add.AddRange(cond);
                 add.Add(new Tok(K.Op, ")"));
                 if (where < 0) { t.Add(new Tok(K.Word, "where")); t.AddRange(add); }
-                else { add.Add(new Tok(K.Word, "and")); t.InsertRange(where + 1, add); }
+                else
+                {
+                    // the statement's own condition in brackets: an OR in it must not take the join's condition apart
+                    add.Add(new Tok(K.Word, "and"));
+                    add.Add(new Tok(K.Op, "("));
+                    t.InsertRange(where + 1, add);
+                    t.Add(new Tok(K.Op, ")"));
+                }
             }
             t[1] = table;
             if (alias != null) t.InsertRange(2, new[] { new Tok(K.Word, "as"), alias });

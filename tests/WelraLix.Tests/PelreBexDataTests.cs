@@ -516,7 +516,7 @@ namespace WelraLix.Tests
                 {
                     TestDb.Exec("delete from [dbo].cgAddMall where MallID = '" + sMall + "'");
                     TestDb.Exec("insert [dbo].cgAddMall (CustID, MallKind, MallID, Add0Yes, Add1Yes, Add2Yes, Add3Yes) values ('welra', 'US', '" + sMall + "', 1, 0, 0, 0)");
-                    TestDb.Exec("update [dbo].cgProdMain_" + sMall + "_US set Ccode1 = '81', Ccode2 = '8110', Ccode3 = '811010', Ccode4 = '81101010', Stock = 1, Nation = 'USA', Ctxt1 = N'신발', TransDate8 = '20260102', TransDate = getdate()");
+                    TestDb.Exec("update [dbo].cgProdMain_" + sMall + "_US set Ccode1 = '81', Ccode2 = '8110', Ccode3 = '811010', Ccode4 = '81101010', Stock = 1, Nation = 'USA', TransDate8 = '20260102', TransDate = getdate()");
                 }
                 TestDb.Make(() =>
                 {
