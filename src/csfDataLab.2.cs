@@ -769,30 +769,7 @@ namespace WelraLix
         /// </summary>
         private void btnImgReplaceColorProd국내분류1새로고침_Click(object sender, EventArgs e)
         {
-            if (settingquery.QueryMallYes() == true)
-            {
-                querymall_combobox.DisplayCcode1Mall
-                (
-                    cboImgReplaceColorCcode1
-                    , lblImgReplaceColorMallKind
-                    , lblImgReplaceColorMallID
-                );
-            }
-            else
-            {
-                select.DisplayCcode1Mall
-                (
-                    cboImgReplaceColorCcode1
-                    , lblImgReplaceColorMallKind
-                    , lblImgReplaceColorMallID
-                );
-            }
-            
-            select.InitCbo(cboImgReplaceColorCcode2, "분류2선택");
-            select.InitCbo(cboImgReplaceColorCcode3, "분류3선택");
-            select.InitCbo(cboImgReplaceColorCcode4, "분류4선택");
-
-            msgbox.Infomation("국내분류1이 정상적으로 업데이트 되었습니다.", "정상처리");
+            this.DisplayCcode1Refresh(cboImgReplaceColorCcode1, cboImgReplaceColorCcode2, cboImgReplaceColorCcode3, cboImgReplaceColorCcode4, lblImgReplaceColorMallKind, lblImgReplaceColorMallID);
         }
 
         /// <summary>
