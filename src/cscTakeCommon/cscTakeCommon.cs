@@ -11,16 +11,18 @@ namespace WelraLix.cscTakeCommon
     class cscTakeCommon
     {
         /// <summary>
-        /// The mark that stands for the start of the text (as start mark) or its end (as end mark).
+        /// The marks that stand for the start of the text (as start mark) or its end (as end mark):
+        /// "(^^*)" and "(*^^*)".
         /// </summary>
         private const string sEdgeMark = "(^^*)";
+        private const string sEdgeMark2 = "(*^^*)";
 
         #region 자르기 (StartEnd)
 
         /// <summary>
         /// The text between the first start mark and the first end mark after it, marks left out.
-        /// A missing start mark gives "". A missing end mark (or "(^^*)", or "") gives the rest of
-        /// the text. "(^^*)" as start mark stands for the start of the text.
+        /// A missing start mark gives "". A missing end mark (or "(^^*)", "(*^^*)", or "") gives the
+        /// rest of the text. "(^^*)" or "(*^^*)" as start mark stands for the start of the text.
         /// Example: ("a[x]b[y]", "[", "]") gives "x"; ("id=12", "id=", "&") gives "12".
         /// </summary>
         public string StartEnd(string sHtml, string sStart, string sEnd)
@@ -63,7 +65,7 @@ namespace WelraLix.cscTakeCommon
             }
 
             int iBody = 0;
-            if (!string.IsNullOrEmpty(sStart) && sStart != sEdgeMark)
+            if (!string.IsNullOrEmpty(sStart) && sStart != sEdgeMark && sStart != sEdgeMark2)
             {
                 int iStart = bStartLast ? sHtml.LastIndexOf(sStart, StringComparison.Ordinal)
                                         : sHtml.IndexOf(sStart, StringComparison.Ordinal);
@@ -75,7 +77,7 @@ namespace WelraLix.cscTakeCommon
             }
 
             int iEnd = -1;
-            if (!string.IsNullOrEmpty(sEnd) && sEnd != sEdgeMark)
+            if (!string.IsNullOrEmpty(sEnd) && sEnd != sEdgeMark && sEnd != sEdgeMark2)
             {
                 if (bEndLast)
                 {

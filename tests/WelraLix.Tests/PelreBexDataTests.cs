@@ -68,7 +68,9 @@ namespace WelraLix.Tests
                 Assert.Contains("\"prod_inc\":\"1\",\"prod_id\":\"jm_welra_1\"", asA[0]);
                 Assert.Contains("\"prod_name\":\"BrandyAlphaShoeRed\"", asA[0]);
                 Assert.Contains("\"prod_price\":192820", asA[0]);
-                Assert.Contains("\"prod_opt\":\"|230/0,|240/0\"", asA[0]);
+                // Each option as colour|size/price difference, in the table and in the file.
+                Assert.Equal("Red|230/0,Red|240/0", TestDb.Value("select ProdOptItemName from [dbo].cgNHMain_" + MallA + "_US where ProdInc = " + Shoe));
+                Assert.Contains("\"prod_opt\":\"Red|230/0,Red|240/0\"", asA[0]);
                 Assert.Contains("StoryofSH-1", asA[0]);
                 Assert.Contains("\"prod_name\":\"BrandyBetaBagBlack\"", asA[1]);
                 Assert.Single(Lines(sFolder + "NHMallV20_welra_" + MallB + "_US.txt"), s => s.Contains("\"prod_name\":\"BrandyGammaCapWhite\""));
