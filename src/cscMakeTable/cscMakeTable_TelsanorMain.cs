@@ -37,8 +37,15 @@ namespace WelraLix.cscMakeTable
 
         public void MakeTable(string sMallKind, string sMallID)
         {
-            string sTname = "cgTelsanorMain" + mallid.GetMallKindID(sMallKind, sMallID);
+            MakeTableKey("cgTelsanorMain" + mallid.GetMallKindID(sMallKind, sMallID), "ProdInc");
+        }
 
+        /// <summary>
+        /// Creates sTname with the transfer columns, keyed by sKeyCol (ProdInc here, Pcode for the
+        /// stock table), when it is missing.
+        /// </summary>
+        public void MakeTableKey(string sTname, string sKeyCol)
+        {
             if (makecommon_main.TableExistYes(sTname))
             {
                 return;
@@ -56,7 +63,7 @@ namespace WelraLix.cscMakeTable
                 sb.Append(" begin ");
                 sb.Append(" CREATE TABLE [" + sDBO + "].[" + sTname + "](");
                 sb.Append(" [Tinc] [int] IDENTITY(1,1) NOT NULL,");
-                sb.Append(" [ProdInc] [bigint] NOT NULL DEFAULT (0),");
+                sb.Append(" [" + sKeyCol + "] [bigint] NOT NULL DEFAULT (0),");
                 sb.Append(" [CustID] [varchar](30) NOT NULL DEFAULT (''),");
                 sb.Append(" [ServiceID] [varchar](10) NOT NULL DEFAULT (''),");
                 sb.Append(" [Mallkind] [varchar](10) NOT NULL DEFAULT (''),");
@@ -90,7 +97,7 @@ namespace WelraLix.cscMakeTable
             }
             db.Close(sconn);
 
-            maketable_common.MakeIndex(sTname, "ix_" + sTname + "_ProdInc", "ProdInc");
+            maketable_common.MakeIndex(sTname, "ix_" + sTname + "_" + sKeyCol, sKeyCol);
         }
     }
 }
