@@ -51,9 +51,9 @@ namespace WelraLix.cscAPI
 
 
                 xmlReader.MoveToContent();
-                while (xmlReader.Read())
+                while (!xmlReader.EOF)
                 {                        
-                    if (xmlReader.Name.Equals("item"))
+                    if (xmlReader.NodeType == XmlNodeType.Element && xmlReader.Name.Equals("item"))
                     {
                         string ChilStr = xmlReader.ReadOuterXml().ToString();
                         
@@ -66,9 +66,13 @@ namespace WelraLix.cscAPI
                             return strRtn;
                         }
 
-                        // ReadOuterXml already advances past the item, so the following Read may
-                        // skip the next sibling node.
+                        // ReadOuterXml already advances past the item, so no further Read is
+                        // done for it.
                         r++;
+                    }
+                    else
+                    {
+                        xmlReader.Read();
                     }
                 }
             }
