@@ -1340,11 +1340,11 @@ namespace WelraLix.cscAuto
                     }
                     break;
                 case "worldofwatches_US":
-                    // This sets true when the domain is missing from sEurl or first appears after
+                    // This sets false when the domain is missing from sEurl or first appears after
                     // index 50. A match at index 10 leaves the earlier result in place.
                     if (sEurl.ToString().IndexOf("worldofwatches.com") < 0 || sEurl.ToString().IndexOf("worldofwatches.com") > 50)
                     {
-                        bAutoValid = true;
+                        bAutoValid = false;
                     }
                     break;
                 case "wwe_US":
