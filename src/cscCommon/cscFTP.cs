@@ -9,6 +9,8 @@ namespace WelraLix.cscCommon
     {
         cscMsgBox msgbox = new cscMsgBox();
 
+        private bool bUploadFailed = false;
+
         /// <summary>
         /// FTP사용 방식
         /// </summary>
@@ -23,7 +25,8 @@ namespace WelraLix.cscCommon
             //메서드 확인		
             FTPUpload(sSpath, sCpath, sID, sPwd);
 
-            msgbox.Infomation("정상적으로 전송되었습니다.", "정상완료");
+            if (!bUploadFailed)
+                msgbox.Infomation("정상적으로 전송되었습니다.", "정상완료");
 
         }
 
@@ -36,6 +39,7 @@ namespace WelraLix.cscCommon
         /// <param name="sPwd"></param>
         public void FTPUpload(string sSpath, string sCpath, string sID, string sPwd)
         {
+            bUploadFailed = false;
             try
             {
                 FtpWebRequest ftpReq = (FtpWebRequest)WebRequest.Create(sSpath);
@@ -64,8 +68,8 @@ namespace WelraLix.cscCommon
             }
             catch(Exception ex)
             {
-                // Errors are only shown as a message, so the caller cannot detect a failure.
-                // TransMethod shows success anyway.
+                // Errors are shown as a message and recorded so TransMethod skips the success message.
+                bUploadFailed = true;
                 msgbox.Infomation("오류:" + ex.ToString(), "오류");
             }
         }
@@ -125,20 +129,17 @@ namespace WelraLix.cscCommon
 
                 FtpWebResponse ftpResp = (FtpWebResponse)ftpReq.GetResponse();
                 Stream ftpStream = ftpResp.GetResponseStream();
-                // Reads the file as text with the default encoding, so binary files can come out
-                // corrupted.
-                StreamReader ftpReader = new StreamReader(ftpStream);
+                // Copies the file as raw bytes.
 
-                // OpenOrCreate does not truncate, so a shorter download leaves old bytes at the
-                // end of an existing file.
-                FileStream outputStream = new FileStream(sCpath, FileMode.OpenOrCreate);
-                StreamWriter outputWriter = new StreamWriter(outputStream);
-                outputWriter.Write(ftpReader.ReadToEnd());
-                outputWriter.Flush();
-                outputWriter.Close();
+                // Create truncates an existing file.
+                FileStream outputStream = new FileStream(sCpath, FileMode.Create);
+                byte[] buffer = new byte[8192];
+                int nRead;
+                while ((nRead = ftpStream.Read(buffer, 0, buffer.Length)) > 0)
+                    outputStream.Write(buffer, 0, nRead);
+                outputStream.Flush();
                 outputStream.Close();
 
-                ftpReader.Close();
                 ftpStream.Close();
             }
             catch (Exception ex)
