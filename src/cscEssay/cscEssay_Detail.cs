@@ -166,8 +166,8 @@ namespace WelraLix.cscEssay
                 sbQry.AppendLine(" @MemoTxt,0, 0,'','','',");
                 // Style 112 gives an eight-character yyyymmdd text, so a row saved on 5 March 2024
                 // gets "20240305" in the *Date8 columns.
-                sbQry.AppendLine(" getdate(), convert(varchar, getdate(),112), @Mdid,");
-                sbQry.AppendLine(" getdate(), convert(varchar, getdate(),112), @Mdid)");
+                sbQry.AppendLine(" convert(varchar, getdate(),112), getdate(), @Mdid,");
+                sbQry.AppendLine(" convert(varchar, getdate(),112), getdate(), @Mdid)");
                 sbQry.AppendLine(" end ");
                 sbQry.AppendLine(" else ");
                 sbQry.AppendLine(" begin ");
