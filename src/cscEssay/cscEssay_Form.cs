@@ -54,10 +54,10 @@ namespace WelraLix.cscEssay
                 sbSql.AppendLine(" end");
                 sbSql.AppendLine(" else");
                 sbSql.AppendLine(" begin");
-                // The update branch writes only FormName and EssayForm. FormUrlTop and
-                // FormUrlBottom keep whatever they held when the row was first inserted.
+                // The update branch writes FormName, FormUrlTop, FormUrlBottom and EssayForm.
                 sbSql.AppendLine(" update [" + sDBO + "].[cgEssayForm]");
                 sbSql.AppendLine(" set FormName =@FormName,");
+                sbSql.AppendLine(" FormUrlTop =@FormUrlTop, FormUrlBottom =@FormUrlBottom,");
                 sbSql.AppendLine(" EssayForm =@EssayForm,");
                 sbSql.AppendLine(" ModifyDate=getdate(), ModifyDate8=convert(varchar,getdate(),112), ModifyOper=@MDID");
                 sbSql.AppendLine(" where MallKind=@MallKind and MallID=@MallID");
@@ -134,9 +134,8 @@ namespace WelraLix.cscEssay
                 sbSql.AppendLine(" else");
                 sbSql.AppendLine(" begin");
                 sbSql.AppendLine(" update [" + sDBO + "].[cgEssayForm]");
-                // On an existing row this overwrites FormName with the generated default name as
-                // well, replacing any name the user gave it.
-                sbSql.AppendLine(" set FormName =@FormName,");
+                // On an existing row only the template body and the modify fields change.
+                sbSql.AppendLine(" set");
                 sbSql.AppendLine(" EssayForm =@EssayForm,");
                 sbSql.AppendLine(" ModifyDate=getdate(), ModifyDate8=convert(varchar,getdate(),112), ModifyOper=@MDID");
                 sbSql.AppendLine(" where MallKind=@MallKind and MallID=@MallID");
