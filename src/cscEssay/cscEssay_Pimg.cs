@@ -28,7 +28,7 @@ namespace WelraLix.cscEssay
             string sImgWidth = iImgWidth.ToString();
             // The image URL is cleaned before it is encoded, so any "&SKU" suffix never reaches
             // the markup.
-            ArrangePimg(ref sPimg);
+            if (sPimg != null) ArrangePimg(ref sPimg);
 
             System.Text.StringBuilder sbHtml = new System.Text.StringBuilder();
             sbHtml.AppendLine("<a href='" + System.Net.WebUtility.HtmlEncode(sPurl ?? string.Empty) + "' target=_blank>");
