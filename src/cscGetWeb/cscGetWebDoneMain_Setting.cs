@@ -864,6 +864,11 @@ namespace WelraLix.cscGetWeb
 			bool bCheckOut = false;
 			sUrlX1 = tcommon.StartEnd(sPurl, "/p/", ".htm");
 			sUrlX2 = tcommon.StartEnd(sWurl, "/p/", ".htm");
+			if (!sUrlX1.Equals(sUrlX2))
+			{
+				bDone = false;
+				return;
+			}
 
 			// Both addresses must be absolute http or https addresses before the markers are
 			// checked.
@@ -993,6 +998,11 @@ namespace WelraLix.cscGetWeb
 			if (!sUrlX1.Equals(sUrlX2))
 			{
 				sUrlX1 = tcommon.StartLEnd(sPurl, "/", "?");
+			}
+			if (!sUrlX1.Equals(sUrlX2))
+			{
+				bDone = false;
+				return;
 			}
 
 			string sCHECK11 = "Product Details";
@@ -1279,11 +1289,11 @@ namespace WelraLix.cscGetWeb
 			sUrlX2 = tcommon.StartLEnd(sWurl, "-", "*^^*");
 
 			// The encoded copy is used only in the comparison below.
-			string sPurlEncoding = System.Web.HttpUtility.UrlEncode(sUrlX2);
+			string sPurlEncoding = System.Web.HttpUtility.UrlEncode(sUrlX1);
 			// The current key is also accepted when it equals the URL-encoded form of the
 			// requested key, so a product name in Korean still matches after the browser encodes
 			// it.
-			if (!sUrlX1.Equals(sUrlX2) && !sUrlX1.Equals(sPurlEncoding))
+			if (!sUrlX1.Equals(sUrlX2) && !sUrlX2.Equals(sPurlEncoding))
 			{
 				bDone = false;
 				return;
@@ -1326,8 +1336,8 @@ namespace WelraLix.cscGetWeb
 			}
 
 			sUrlX1 = tcommon.StartLEnd(sPurl, "-", ".htm");
-			// The requested and current addresses use different end markers for their keys.
-			sUrlX2 = tcommon.StartLEnd(sWurl, "-", "(^^*)");
+			// The requested and current addresses use the same end marker for their keys.
+			sUrlX2 = tcommon.StartLEnd(sWurl, "-", ".htm");
 			if (!sUrlX1.Equals(sUrlX2))
 			{
 				bDone = false;
