@@ -212,9 +212,9 @@ namespace WelraLix.cscImgSelect
                 sb.AppendLine(" FileYes=@FileYes, ImgUrlF=@ImgUrlF,");
                 sb.AppendLine(" RemoveYes =@RemoveYes, NewYes=@NewYes,");
                 sb.AppendLine(" ModifyDate8=convert(varchar,getdate(),112),ModifyDate=getdate(),ModifyOper=''");
-                // The update key is the fixed "n"/"0" slot, not ImgUrlF. It changes every
-                // new-image row of this product, not only the row whose URL was checked above.
-                sb.AppendLine(" where  ProdInc=@ProdInc and ImgKindA=@ImgKindA and ImgIncA=@ImgIncA");
+                // The update key is the same as the existence check above, so only the row
+                // whose URL was checked is changed.
+                sb.AppendLine(" where  ProdInc=@ProdInc and FileYes=1 and ImgUrlF=@ImgUrlF");
                 sb.AppendLine(" end");
 
                 sCmd = sb.ToString().Trim();
