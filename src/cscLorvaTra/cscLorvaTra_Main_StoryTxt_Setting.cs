@@ -85,6 +85,7 @@ namespace WelraLix.cscLorvaTra
             switch (sMallID + "_" + sMallKind)
             {
                 case "xmall_us":
+                case "xmall_US":
                     hq = true;
                     break;
             }
