@@ -494,6 +494,8 @@ namespace WelraLix.cscLorvaTra
                                      sProdInc, sStockMsg, sOutMsg,
                                      bDataStockMallYes, bAddTransYes, bTransTest, bPriceCalViewYes,
                                      out sList, out sQueryO, ref iErrCnt);
+                        // The recursive call has already sent the add targets for this product.
+                        bAddTransYes = false;
                         sb.AppendLine("iiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiii[ImgSimpleTrans]iiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiii");
                         sb.AppendLine("간략이미지 상품전송요청");
                         sb.AppendLine("iiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiii[ImgSimpleTrans]iiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiiii");
@@ -1381,11 +1383,12 @@ namespace WelraLix.cscLorvaTra
                     {
                         // sSizeInfoPA holds the add-adjusted sale price. sSizeInfoP keeps the
                         // price before the adjustment.
-                        addpricearrange.GetAddPriceResult(sAddNum, sSprice, asAddPriceArrange, ref sOpPrice2);
+                        string sOpPrice2Add = sOpPrice2;
+                        addpricearrange.GetAddPriceResult(sAddNum, sSprice, asAddPriceArrange, ref sOpPrice2Add);
                         sSizeInfoAppend = sSizeTxt
                                         + "|L" + sOptLprice
                                         + "|S" + sOptSprice
-                                        + "|R" + sOpPrice2;
+                                        + "|R" + sOpPrice2Add;
                     }
 
                     // SizeInfoP
