@@ -578,7 +578,7 @@ namespace WelraLix.cscLorvaTra
                         // The nested call overwrites sList, sQueryO and iErrCnt. Its own sb text
                         // is returned and discarded; only sList is kept.
                         TransPostCBTDB(sAddNum, sMallKind, sMallID, sProdInc, sStockMsg,
-                            sOutMsg, bDataStockMallYes, bAddTransYes, bTransTest, bPriceCalViewYes, out sList, out sQueryO, ref iErrCnt);
+                            sOutMsg, bDataStockMallYes, false, bTransTest, bPriceCalViewYes, out sList, out sQueryO, ref iErrCnt);
 
                         sb.AppendLine("▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶▶[ImgSimpleTrans]◀◀◀◀◀◀◀◀◀◀▶▶▶▶▶▶▶▶▶▶▶▶");
                         sb.AppendLine("간략이미지 상품전송요청");
