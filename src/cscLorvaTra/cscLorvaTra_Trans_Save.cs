@@ -138,6 +138,7 @@ namespace WelraLix.cscLorvaTra
                     }
                     //배송일시 추가
                     sb.AppendLine("DevInfo =▲" + sDevInfo + "▲,PnameD=▲" + sPnameD + "▲, ");
+                    sb.AppendLine(" Stock =▲" + sStock + "▲,");
                     sb.AppendLine(" TransDate8 = convert(varchar,getdate(),112), TransDate=getdate(), TransOper =▲" + sMDID + "▲,");
                     sb.AppendLine(" ModifyDate8=convert(varchar,getdate(),112), ModifyDate=getdate(), ModifyOper =▲" + sMDID + "▲");
                     sb.AppendLine(" where MallKind=▲" + sMallKind + "▲ and MallID=▲" + sMallID + "▲ and ProdInc = ▲" + sProdInc + "▲");
