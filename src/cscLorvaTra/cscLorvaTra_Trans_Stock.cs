@@ -307,6 +307,7 @@ namespace WelraLix.cscLorvaTra
                 #region 전송
                 string sResponseResult = string.Empty;
                 string sViewStockXML = string.Empty;
+                string sImgSimpleList = string.Empty;
 
                 if (bAdd1)
                 {
@@ -353,7 +354,7 @@ namespace WelraLix.cscLorvaTra
                         StringBuilder sbImgSimpleSend = new StringBuilder();
                         sbImgSimpleSend.Append("[ViewStock]" + sViewStockXML + "[/ViewStock]");
                         sbImgSimpleSend.Append("[ResponseStock]" + sResponseResult + "[/ResponseStock]");
-                        sList = sbImgSimpleSend.ToString();
+                        sImgSimpleList = sbImgSimpleSend.ToString();
                     }
                     // The retry happens only when the simple-image setting is on for this mall and
                     // the response text holds one of the two Korean network-failure messages. Any
@@ -383,6 +384,7 @@ namespace WelraLix.cscLorvaTra
                         sResponseResult = tcommon.StartEnd(sList, "[ResponseStock]", "[/ResponseStock]");
                         sbSend.AppendLine("상품전송요청:" + sViewStockXML + "\n상품전송응답:" + sResponseResult);
                         sList = "상품코드:" + sProdInc + ":상품명:" + sPname + "\n전송결과:" + sResponseResult;
+                        return sbSend.ToString();
                     }
                     else
                     {
@@ -603,11 +605,10 @@ namespace WelraLix.cscLorvaTra
                 }
 
                 // On the sent path, sList, sTransResult and the return value all hold the full
-                // log. The retry branch is the exception: there sList was set to a short summary
-                // just before.
+                // log. In simple-image mode, sList holds the tagged request and response instead.
                 sRestValue = sbSend.ToString();
-                sList = sRestValue;
-                sTransResult = sList;
+                sList = sImgSimpleList.Length > 0 ? sImgSimpleList : sRestValue;
+                sTransResult = sRestValue;
 
                 #endregion
             }
@@ -1126,6 +1127,7 @@ namespace WelraLix.cscLorvaTra
                     bool bSrpriceYes = pricecorrect.GetSrprice(sOpenAPI, "S", sMallKind, sMallID, sPcode, sCcode1, sCcode2, sCcode3, sCcode4, sPname, sNation, sColorTxt, sSizeTxt, sSprice_Sal_Next2, ref sLrprice, ref sSrprice, sLprice, sSprice, ref sLprice_Prev, ref sSprice_Prev, sShipping, sTrate, sExchangeRate, ref sPrate, ref sDeliveryFee, ref sCustoms, ref sAddTax, sCrate, sCstdD, sCstdK, sCstdType, ref sProfit, sDrate, sDadd, sKrate, sKadd, sCDrateP, sCDrateM, sCDrateS, sCDrateF, sCDaddP, sCDaddM, sCDaddS, sCDaddF, sCKrateP, sCKrateM, sCKrateS, sCKrateF, sCKaddP, sCKaddM, sCKaddS, sCKaddF, ref iErrCnt, out sSprice_Next, out sLprice_Next, out sSprice_Sal_Next, bPriceCalViewYes, ref sbPriceCorrect);
                     // Example: size M with L 10, S 8 and result 12 gives "M|L10|S8|R12". With the
                     // size setting on, it becomes "M|L10|S8|R<sale>|SR12".
+                    string sLprice_NextOrg = sLprice_Next;
                     string sSrprice_S_R_Prev = sSizeTxt + "|L" + sLprice_Prev + "|S" + sSprice_Prev + "|R" + sLprice_Next;
                     string sSrprice_S_R_Next = sSrprice_S_R_Prev;
                     if (addsetting.AddYes(sOpenAPI))
@@ -1137,12 +1139,13 @@ namespace WelraLix.cscLorvaTra
                     settingprice.SizeLrpriceYes(out sSizeLrprice);
                     if (sSizeLrprice.Length > 0)
                     {
-                        sSrprice_S_R_Prev = sSizeTxt + "|L" + sLprice_Prev + "|S" + sSprice_Prev + "|R" + sSprice_Next + "|SR" + sLprice_Next;
+                        sSrprice_S_R_Prev = sSizeTxt + "|L" + sLprice_Prev + "|S" + sSprice_Prev + "|R" + sSprice_Next + "|SR" + sLprice_NextOrg;
                         sSrprice_S_R_Next = sSrprice_S_R_Prev;
                         if (addsetting.AddYes(sOpenAPI))
                         {
-                            // The add rule runs again on sLprice_Next when both settings are on.
-                            // That adjusts a value that was already adjusted above.
+                            // The add rule runs again from the unadjusted value when both settings
+                            // are on, so it is applied only once.
+                            sLprice_Next = sLprice_NextOrg;
                             addpricearrange.GetAddPriceResult(sOpenAPI, sSprice, asAddPriceArrange, ref sLprice_Next);
                             sSrprice_S_R_Next = sSizeTxt + "|L" + sLprice_Prev + "|S" + sSprice_Prev + "|R" + sSprice_Next + "|SR" + sLprice_Next;
                         }
