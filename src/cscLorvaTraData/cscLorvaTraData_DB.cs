@@ -215,9 +215,6 @@ namespace WelraLix.cscLorvaTraData
                 // Insert and update go in one batch, but with no transaction or lock around the
                 // exists check.
                 Cmd.ExecuteNonQuery();
-                // This close runs only on success. After an exception, control goes straight to
-                // the catch.
-                db.Close(Conn);
 
                 sQueryO = sQuery;
             }
@@ -226,6 +223,11 @@ namespace WelraLix.cscLorvaTraData
                 // The error and the full query text are shown to the user. Nothing is rethrown, so
                 // the caller learns of the failure only from an empty sQueryO.
                 msgbox.Infomation("마이티 저장하기:오류:" + ex.ToString() + ":쿼리:" + sQuery, "실행오류");
+            }
+            finally
+            {
+                // The connection is closed whether the command succeeds or throws.
+                db.Close(Conn);
             }
         }
 
