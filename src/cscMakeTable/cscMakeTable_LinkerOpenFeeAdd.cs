@@ -61,9 +61,8 @@ namespace WelraLix.cscMakeTable
 	            sbQuery.Append(" [ModifyDate8] [char](8) NOT NULL,");
 	            sbQuery.Append(" [ModifyDate] [smalldatetime] NOT NULL,");
 	            sbQuery.Append(" [ModifyOper] [varchar](12) NOT NULL,");
-                // The constraint name here is fixed and carries no part number, unlike the other
-                // tables.
-                sbQuery.Append(" CONSTRAINT [PK_cgPriceLast] PRIMARY KEY CLUSTERED");
+                // The constraint name carries the part number, like the other tables.
+                sbQuery.Append(" CONSTRAINT [PK_cgLinkerOpenFeeAdd" + sPartAddNum + "] PRIMARY KEY CLUSTERED");
                 sbQuery.Append(" (");
 	            sbQuery.Append(" [Finc] ASC,");
 	            sbQuery.Append(" [OpenName] ASC");
