@@ -26,7 +26,9 @@ namespace WelraLix.cscMakeTable
         {
             // Hyphens are dropped from the mall ID, so IDs that differ only by hyphens share one
             // table.
-            string sPartAddNum = "_" + sMallID.Replace("-", string.Empty) + "_" + sMallKind;
+            string sTableMallID = sMallID;
+            mallid.GetMallIDOnly(ref sTableMallID);
+            string sPartAddNum = "_" + sTableMallID.Replace("-", string.Empty) + "_" + sMallKind;
             // Doubling ] keeps the name inside [ ] brackets as one identifier. "a]b" becomes
             // "a]]b", which names the table a]b.
             string sSafePartAddNum = sPartAddNum.Replace("]", "]]");
