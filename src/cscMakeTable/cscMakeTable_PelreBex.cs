@@ -30,7 +30,9 @@ namespace WelraLix.cscMakeTable
         public void MakeTable(string sAddNum, string sMallKind, string sMallID)
         {
             string sMiniName = addcommon.GetAddTnameX(sAddNum);
-            string sMallKindID = mallid.GetMallKindID(sMallKind, sMallID);
+            string sMallIDOnly = sMallID;
+            mallid.GetMallIDOnly(ref sMallIDOnly);
+            string sMallKindID = mallid.GetMallKindID(sMallKind, sMallIDOnly);
 
             string sLoginID = login.GetLoginID();
             string sServiceID = login.GetServiceID();
