@@ -61,15 +61,19 @@ namespace WelraLix.cscMakeTable
                     string sMallKindID = mallid.GetMallKindID(sMallKind, sMallID);
 
                     string sTname = "csGoods" + sMallKindID;
+                    string sTnameItem = "csGoodsOptionItem" + sMallKindID;
 
-                    // Only the product table's existence is checked; when it exists, option and
-                    // option-item tables are assumed to exist too and are not created.
+                    // The product table's existence decides the product and option tables; the
+                    // option-item table is checked on its own.
                     if (makecommon.TnameExist(sTname, sTnameList) == false)
                     {
                         //PelreBexGoods
                         maketable_mynhgoods.MakeTable(sMallKind, sMallID);
                         //PelreBexGoodsOption
                         maketable_mynhgoodsoption.MakeTable(sMallKind, sMallID);
+                    }
+                    if (makecommon.TnameExist(sTnameItem, sTnameList) == false)
+                    {
                         //PelreBexGoodsOptionItem
                         maketable_mynhgoodsoptionitem.MakeTable(sMallKind, sMallID);
                     }
@@ -77,6 +81,7 @@ namespace WelraLix.cscMakeTable
                     // Runs for every shop, new or old, so existing product tables gain the Stock
                     // column.
                     makecommon.AddColMain(sTname, "Stock", "tinyint", "1");
+                    makecommon.AddColMain(sTnameItem, "Stock", "tinyint", "1");
 
                 }
             }
