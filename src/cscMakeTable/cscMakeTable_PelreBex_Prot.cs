@@ -187,11 +187,11 @@ namespace WelraLix.cscMakeTable
 
             try
             {
-                // The existence check passes "cgNHProt" + sMallKindID without sAddNumT, while the
-                // index is created on the name that includes sAddNumT.
+                // The existence check and the index creation both use the table name that
+                // includes sAddNumT.
                 sIndexName = "ix_cgNHProt" + sAddNumT + sMallKindID + "_MallKindMallID";
 
-                if (makecommon_main.ExistIndexCheck("cgNHProt" + sMallKindID, sIndexName) == false)
+                if (makecommon_main.ExistIndexCheck("cgNHProt" + sAddNumT + sMallKindID, sIndexName) == false)
                 {
                     sQuery = "create index [" + sIndexName.Replace("]", "]]") + "] on [" + sDBO + "].[cgNHProt" + (sAddNumT + sMallKindID).Replace("]", "]]") + "](MallKind,MallID)";
 
@@ -205,7 +205,7 @@ namespace WelraLix.cscMakeTable
 
                 sIndexName = "ix_cgNHProt" + sAddNumT + sMallKindID + "_MallKindMallIDProdInc";
 
-                if (makecommon_main.ExistIndexCheck("cgNHProt" + sMallKindID, sIndexName) == false)
+                if (makecommon_main.ExistIndexCheck("cgNHProt" + sAddNumT + sMallKindID, sIndexName) == false)
                 {
                     sQuery = "create index [" + sIndexName.Replace("]", "]]") + "] on [" + sDBO + "].[cgNHProt" + (sAddNumT + sMallKindID).Replace("]", "]]") + "](MallKind,MallID,ProdInc)";
 
