@@ -29,11 +29,13 @@ namespace WelraLix.cscMyCafe
         {
             string Query = string.Empty;
 
+            SqlConnection conn = null;
+
             try
             {
                 string LoginID = this.login.GetLoginID();
 
-                SqlConnection conn = this.db.Open(LoginID);
+                conn = this.db.Open(LoginID);
 
                 string DBName = this.db.GetDBO(LoginID);
 
@@ -66,6 +68,11 @@ namespace WelraLix.cscMyCafe
             }
             catch (Exception ex)
             {
+                if (conn != null)
+                {
+                    this.db.Close(conn);
+                }
+
                 msgbox.Error("없는 상품지우기:" + Query, ex, true);
             }
         }
