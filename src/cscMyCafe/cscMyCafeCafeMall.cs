@@ -22,8 +22,9 @@ namespace WelraLix.cscMyCafe {
             this.login.GetServiceID();
             string mdID = this.login.GetMDID();
             string sQry = string.Empty;
+            SqlConnection sqlConnection = null;
             try {
-                SqlConnection sqlConnection = this.db.Open(loginID);
+                sqlConnection = this.db.Open(loginID);
                 string sDBO = this.db.GetDBO(loginID);
                 // Each checked item becomes its own insert on the one shared connection; there is
                 // no transaction, so a failure part way leaves the earlier rows in place.
@@ -50,13 +51,15 @@ namespace WelraLix.cscMyCafe {
                     command.Parameters.AddWithValue("@Oper", mdID ?? string.Empty);
                     command.ExecuteNonQuery();
                 }
-                // Reached only when every insert succeeds, because an exception jumps straight to
-                // the catch.
-                this.db.Close(sqlConnection);
             } catch (Exception exception) {
                 // The message includes the query text, which holds the schema name but no
                 // parameter values.
                 this.msgbox.Error("테이블생성오류:Query:" + sQry + ":", exception, true);
+            } finally {
+                // Reached whether the inserts succeed or fail.
+                if (sqlConnection != null) {
+                    this.db.Close(sqlConnection);
+                }
             }
         }
     }
