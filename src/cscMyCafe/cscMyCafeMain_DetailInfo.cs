@@ -83,9 +83,8 @@ namespace WelraLix.cscMyCafe {
                 if ((str4 != null) && (str4.IndexOf("▥") > -1)) {
                     char[] chArray2 = new char[] { '^' };
                     string[] strArray = str4.Replace("▥", "^").Split(chArray2);
-                    // A length of 13 passes this check, yet strArray[13] and [14] are read, so a
-                    // record needs 15 fields to avoid an exception.
-                    if (strArray.Length > 12) {
+                    // strArray[13] and [14] are read, so a record needs 15 fields to be shown.
+                    if (strArray.Length > 14) {
                         string str5 = strArray[0];
                         string str6 = strArray[1];
                         string str7 = strArray[3];
