@@ -14,18 +14,19 @@ namespace WelraLix.cscMyCafe {
         private cscDB db = new cscDB();
 
         /// <summary>
-        /// Returns an empty string when no GTRANS format is stored, which drops the story from the
-        /// page.
+        /// Falls back to the built-in default layout when no GTRANS format is stored.
         /// </summary>
         public string GetGoogleTrans(string sStoryX) {
             this.login.GetLoginID();
             StringBuilder sb = new StringBuilder();
             string str = this.GetGoogleTransFormat();
+            this.GetScriptGoogleTrans(ref sb);
             if (str.Length > 0) {
-                this.GetScriptGoogleTrans(ref sb);
                 // The stored format must contain "[Story]" for the story text to appear.
                 str = str.Replace("[Story]", sStoryX);
                 sb.Append(str);
+            } else {
+                this.GetDefaultGoogleTrans(ref sb, sStoryX);
             }
             return sb.ToString().Trim();
         }
