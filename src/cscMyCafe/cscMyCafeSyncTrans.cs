@@ -596,7 +596,7 @@ namespace WelraLix.cscMyCafe
 
                 // Melon transfer uses the unmapped shop categories and runs independently of the
                 // add-channel result.
-                if (settingaddmelon.AddMelonYes() & bAddTransYes == true)
+                if (settingaddmelon.AddMelonYes() & bAddTransYes == true & (bAddMelonCheck == true || addsetting.AddYes(sAddPriceArrange) == false))
                 {
                     sAddMelonDataSenddata = syncaddmelon_trans.TransPostProd(sCustID, sMallKind, sMallID, sServiceID, sProdInc,
                         sPname, sBrand, sSku, sNation, sMaker, sCcode1, sCcode2, sCcode3, sCcode4,
