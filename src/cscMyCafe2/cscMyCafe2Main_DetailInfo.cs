@@ -412,13 +412,13 @@ namespace WelraLix.cscMyCafe2
 
             //cpm2000-1!1^44!2^44!3^44!4^44!5^44!6^44!7^44!8^44!9^44!10^44!11^∀!?
             int iS = 0;
-            // Still entries are split on '^', and each one must contain '!'. The part comes before
-            // the '!'. The value after it is read but not used in the URL.
-            foreach (string tRowStillInfo in sStillInfo.Split('^'))
+            // Still entries are split on '!', and each one must contain '^'. The part comes before
+            // the '^'. The value after it is read but not used in the URL.
+            foreach (string tRowStillInfo in sStillInfo.Split('!'))
             {
-                if (tRowStillInfo != null && tRowStillInfo.Length > 0 && tRowStillInfo.IndexOf("!") > -1)
+                if (tRowStillInfo != null && tRowStillInfo.Length > 0 && tRowStillInfo.IndexOf("^") > -1)
                 {
-                    string[] sTArr2 = tRowStillInfo.Split('!');
+                    string[] sTArr2 = tRowStillInfo.Split('^');
 
                     string sImgSize = string.Empty;
                     string sPart = "0";
