@@ -41,6 +41,8 @@ namespace WelraLix.cscMyCafe2
             string sSql = string.Empty;
             string rtnResult = string.Empty;
             int iR = 0;
+            System.Data.SqlClient.SqlConnection dbCon = null;
+            System.Data.SqlClient.SqlDataReader dr = null;
             try
             {
                 string sCustID = login.GetLoginID();
@@ -48,7 +50,7 @@ namespace WelraLix.cscMyCafe2
                 string sServiceID2 = sServiceID;
                 if (sServiceID.Equals("0")) { sServiceID2 = "100"; }
 
-                System.Data.SqlClient.SqlConnection dbCon = db.Open(sCustID);
+                dbCon = db.Open(sCustID);
 
                 string sDBO = db.GetDBO(sCustID);
 
@@ -62,7 +64,7 @@ namespace WelraLix.cscMyCafe2
                 dbCmd.CommandType = System.Data.CommandType.Text;
                 dbCmd.CommandText = sSql;
 
-                System.Data.SqlClient.SqlDataReader dr = dbCmd.ExecuteReader();
+                dr = dbCmd.ExecuteReader();
 
                 while (dr.Read())
                 {
@@ -75,15 +77,17 @@ namespace WelraLix.cscMyCafe2
                         rtnResult = sRU2;
                     }
                 }
-                // The reader and the connection are closed only on success. An exception skips
-                // both Close calls.
-                dr.Close();
-
-                db.Close(dbCon);
+                // The reader and the connection are closed in the finally block.
             }
             catch (Exception e)
             {
                 msgbox.Error("구글번역기 포맷 불러오기:" + sSql, e, true);
+            }
+            finally
+            {
+                if (dr != null) { dr.Close(); }
+
+                if (dbCon != null) { db.Close(dbCon); }
             }
 
             return rtnResult;
