@@ -63,6 +63,7 @@ namespace WelraLix.cscMyCafeV2
                 ref sCInfoY_ImgDetail, ref sCInfoY_ImgList, ref sCInfoY_ImgTiny);
 
             sQuery = string.Empty;
+            SqlConnection acon = null;
             try
             {
                 string sMallKind_ID;
@@ -73,7 +74,7 @@ namespace WelraLix.cscMyCafeV2
                 string mdid = login.GetMDID();
                 string serverinfo = string.Empty;
 
-                SqlConnection acon = db.Open(loginid);
+                acon = db.Open(loginid);
                 string sDBO = db.GetDBO(loginid);
 
                 SqlCommand acmd = new SqlCommand();
@@ -211,8 +212,6 @@ namespace WelraLix.cscMyCafeV2
                 acmd.CommandType = System.Data.CommandType.Text;
                 acmd.CommandText = sQuery;
                 acmd.ExecuteNonQuery();
-
-                db.Close(acon);
             }
             catch (Exception ex)
             {
@@ -234,6 +233,13 @@ namespace WelraLix.cscMyCafeV2
                 string sMessage = strb.ToString();
 
                 msgbox.Infomation(sMessage, "실행오류");
+            }
+            finally
+            {
+                if (acon != null)
+                {
+                    db.Close(acon);
+                }
             }
         }
 
