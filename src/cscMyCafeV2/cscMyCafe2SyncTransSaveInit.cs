@@ -140,7 +140,7 @@ namespace WelraLix.cscMyCafeV2
             // This line comes last and has no trailing comma, so every optional line above must
             // end with a comma.
             sb.AppendLine(" ModifyDate8=convert(varchar,getdate(),112), ModifyDate=getdate(), ModifyOper =" + "'" + SqlText(sMdID) + "'");
-            sb.AppendLine(" where " + "ProdInc" + " = " + "'" + SqlText(sProdInc) + "'");
+            sb.AppendLine(" where MallKind='" + SqlText(sMallKind) + "' and " + "MallID='" + SqlText(sMallID) + "'" + " and " + "ProdInc" + " = " + "'" + SqlText(sProdInc) + "'");
 
             sb.AppendLine(" end");
             // Trim drops the final line break left by AppendLine.
