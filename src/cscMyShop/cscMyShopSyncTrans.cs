@@ -1874,8 +1874,14 @@ namespace WelraLix.cscMyShop
 
                     // Size rows are kept only for colours that the colour step emitted. So
                     // GetTransDataColor must run before this method with the same array, or every
-                    // row is dropped. The match is exact and compares the colour as read from the
-                    // size table.
+                    // row is dropped. The match is exact and compares the colour after the same
+                    // option-code conversion the colour step applies.
+                    string sTmpColorMatch = sTmpColor;
+                    if (optcodesetting.OptCodeYes())
+                    {
+                        optcode.GetOptTxtCodeColor(sMallKind, sMallID, sCcode1, ref sTmpColorMatch);
+                    }
+
                     foreach (string sTmpColorUsing in asColorDouble)
                     {
                         if (sTmpColorUsing == null || sTmpColorUsing.Length <= 0)
@@ -1883,7 +1889,7 @@ namespace WelraLix.cscMyShop
                             break;
                         }
 
-                        if (sTmpColorUsing.Equals(sTmpColor))
+                        if (sTmpColorUsing.Equals(sTmpColorMatch))
                         {
                             bColorByUsing = true;
                             break;
