@@ -49,6 +49,8 @@ namespace WelraLix.cscMyShop
             StringBuilder sb1 = new StringBuilder();
             string sTemp = string.Empty;
             sProtMsg = string.Empty;
+            System.Data.SqlClient.SqlConnection oConn = null;
+            SqlDataReader record = null;
             try
             {
                 string sLoginID = login.GetLoginID();
@@ -57,7 +59,7 @@ namespace WelraLix.cscMyShop
                 // "_ab-12" and "K" give "_ab12_K".
                 string sMallIDSearch = "_" + sMallID.Replace("-", string.Empty) + "_" + sMallKind;
                 int iSaveCnt = 0;
-                System.Data.SqlClient.SqlConnection oConn = db.Open(sLoginID);
+                oConn = db.Open(sLoginID);
                 string strDb = db.GetDBO(sLoginID);
                 StringBuilder sbk = new StringBuilder();
                 sbk.Append("select ProductName, SaleStatus, Maker, Maker_Dt, Orign,");
@@ -73,7 +75,7 @@ namespace WelraLix.cscMyShop
                 cmd3.CommandType = System.Data.CommandType.Text;
                 cmd3.CommandText = sTemp;
                 cmd3.Parameters.AddWithValue("@ProdInc", sProdInc ?? string.Empty);
-                SqlDataReader record = cmd3.ExecuteReader();
+                record = cmd3.ExecuteReader();
 
                 // If several rows match, each later row overwrites the values of the earlier ones,
                 // and the list of applied field names can repeat.
@@ -383,6 +385,11 @@ namespace WelraLix.cscMyShop
             catch (System.Exception Ex)
             {
                 msgbox.Error("보호정보:" + sTemp, Ex, true);
+            }
+            finally
+            {
+                if (record != null) record.Close();
+                if (oConn != null) oConn.Close();
             }
 
         }
