@@ -23,14 +23,17 @@ namespace WelraLix.cscOptCode
         cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
 
 
+        private static string sLoadedCateKey = null;
+
         /// <summary>
-        /// Loads the option rules once per process for the first category given; later calls for
-        /// another category reuse those rules unless the lists were cleared.
+        /// Loads the option rules for the given category when the lists are empty or were loaded
+        /// for another category; otherwise the loaded rules are reused.
         /// </summary>
         public void DisplayColor_OptCate(string sMallKind ,string sMallID ,  string sCcode1S , string sCcode2S , string sCcode3S , string sCcode4S, ListView lvwColor,
          out string sOptCateResult)
         {
-            if ((cscVariOpt.galOptCate_Color.Count < 1) && (cscVariOpt.galOptCate_Size.Count < 1))
+            string sCateKey = sCcode1S + "▦" + sCcode2S + "▦" + sCcode3S + "▦" + sCcode4S;
+            if (((cscVariOpt.galOptCate_Color.Count < 1) && (cscVariOpt.galOptCate_Size.Count < 1)) || (sCateKey.Equals(sLoadedCateKey) == false))
             {
                 SetArryLIst_OptCate_ByCate(sCcode1S, sCcode2S, sCcode3S, sCcode4S);
             }
@@ -173,6 +176,7 @@ namespace WelraLix.cscOptCode
         {
             cscVariOpt.galOptCate_Color.Clear();
             cscVariOpt.galOptCate_Size.Clear();
+            sLoadedCateKey = sCcode1S + "▦" + sCcode2S + "▦" + sCcode3S + "▦" + sCcode4S;
 
             int iCnt = 0;
             string sSql = string.Empty;
