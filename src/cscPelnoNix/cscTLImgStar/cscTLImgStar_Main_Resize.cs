@@ -310,6 +310,7 @@ namespace WelraLix.cscPelnoNix.cscTLImgStar
                 resizedImage.Dispose();
 
             }
+            bImgStarResizeYes = true;
             return;
         }
     }
