@@ -51,9 +51,9 @@ namespace WelraLix.cscPelreBex
             foreach (string sOneData in saProdData)
             {
                 if (sOneData == null) continue;
-                // Length is never below 0, so empty strings still go through. Replacing an empty
+                // Empty strings are skipped here. Replacing an empty
                 // string would throw, so an empty value must not reach this line.
-                if (sOneData.Length < 0) continue;
+                if (sOneData.Length < 1) continue;
 
                 string sValue = sOneData;
                 ArrangeLastCommon(ref sValue);
