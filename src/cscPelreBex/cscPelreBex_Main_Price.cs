@@ -17,6 +17,7 @@ namespace WelraLix.cscPelreBex
             // Starts above any expected option price so that the first parsed price always
             // replaces it.
             int iPriceMin = 900000000;
+            bool bHasPrice = false;
 
             // Each comma-separated option is split on '|'; only 3-part and 5-part entries carry a
             // price, in the last field.
@@ -43,6 +44,7 @@ namespace WelraLix.cscPelreBex
                     // int.Parse throws on a blank or non-numeric price field, which aborts the
                     // whole calculation.
                     int iPrice = int.Parse(sPrice);
+                    bHasPrice = true;
 
                     if (iPrice < iPriceMin)
                     {
@@ -51,7 +53,12 @@ namespace WelraLix.cscPelreBex
                 }
             }
 
-            // With no usable option the sentinel 900000000 stays and is priced as if it were real.
+            // With no usable option the result stays "0" instead of pricing the sentinel.
+            if (!bHasPrice)
+            {
+                return;
+            }
+
             double dPriceMin = double.Parse(iPriceMin.ToString());
             double dDeliFee = double.Parse(iDeliFee.ToString());
 
