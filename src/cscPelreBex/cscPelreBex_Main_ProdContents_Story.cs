@@ -93,11 +93,14 @@ namespace WelraLix.cscPelreBex
             string sFormatTxt = string.Empty;
             int i = 0;   
 
+            SqlConnection sqlConn = null;
+            SqlDataReader Sqr = null;
+
             try
             {
                 string sUid = login.GetLoginID();
                 string sSid = login.GetServiceID();
-                SqlConnection sqlConn = db.Open(sUid);
+                sqlConn = db.Open(sUid);
 
                 string sDBO = db.GetDBO(sUid);
 
@@ -110,7 +113,7 @@ namespace WelraLix.cscPelreBex
                 sqlComm.Connection = sqlConn;
                 sqlComm.CommandType = System.Data.CommandType.Text;
                 sqlComm.CommandText = sSql;
-                SqlDataReader Sqr = sqlComm.ExecuteReader();
+                Sqr = sqlComm.ExecuteReader();
                 while (Sqr.Read())
                 {
                     i++;
@@ -122,12 +125,21 @@ namespace WelraLix.cscPelreBex
                         sFormatTxt = t;
                     }
                 }
-                Sqr.Close();
-                db.Close(sqlConn);
             }
             catch (Exception ex)
             {
                 msgbox.Error("상품설명 포맷 불러오기:" + sSql, ex, true);
+            }
+            finally
+            {
+                if (Sqr != null)
+                {
+                    Sqr.Close();
+                }
+                if (sqlConn != null)
+                {
+                    db.Close(sqlConn);
+                }
             }
             return sFormatTxt;
         }
