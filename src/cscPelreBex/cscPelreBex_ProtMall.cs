@@ -519,8 +519,9 @@ namespace WelraLix.cscPelreBex
                 {
                     // Position 2 holds the mall ID as shown in the list, after MallIDBarSetting
                     // has adjusted it in DisplayProtMall, and trimmed here. The WHERE clause
-                    // matches on this text alone.
+                    // matches on this text together with the mall kind at position 1.
                     string sMallID = item.SubItems[2].Text.ToString().Trim();
+                    string sKind = item.SubItems[1].Text.ToString().Trim();
 
                     // The builder is reused for each row, so it is cleared first; otherwise each
                     // statement would carry the text of the previous row.
@@ -539,7 +540,7 @@ namespace WelraLix.cscPelreBex
                     sb.Append(" ProdCondition = '" + sProdCondition + "', ProdOrigin = '" + sProdOrigin + "',ProdDealrID = '" + sProdDealrID + "',ProdLinkageID = '" + sProdLinkageID + "',");
                     sb.Append(" ProdOptType = '" + sProdOptType + "', SiteTransPrice = '" + sSiteTransPrice + "',");
                     sb.Append(" ProdOpt = '" + sProdOpt + "', SendProdCode = '" + sSendProdCode + "'");
-                    sb.Append(" where MallID = @MallID");
+                    sb.Append(" where MallID = @MallID and MallKind = @MallKind");
 
                     sQuery = sb.ToString().Trim();
 
@@ -552,6 +553,7 @@ namespace WelraLix.cscPelreBex
                         CommandText = sQuery
                     };
                     comm.Parameters.AddWithValue("@MallID", sMallID);
+                    comm.Parameters.AddWithValue("@MallKind", sKind);
 
                     comm.ExecuteNonQuery();
                 }
@@ -618,7 +620,7 @@ namespace WelraLix.cscPelreBex
                 sbGridIns.Append(" CreateDate8 = convert(varchar,getdate(),112), CreateDate = getdate(), CreateOper = @MDID, ModifyDate8 = convert(varchar,getdate(),112), ModifyDate = getdate(), ModifyOper = @MDID ");
                 // The '|' separator keeps pairs from colliding. For example, kind "AB" with ID "C"
                 // and kind "A" with ID "BC" would both join to "ABC" without it.
-                sbGridIns.Append(" from ["+ sDBO +"].cgQueryMall where MallKind+'|'+MallID not in (select MallKind+'|'+MallID from [" + sDBO + "].cgNHProtMall)");
+                sbGridIns.Append(" from ["+ sDBO +"].cgQueryMall where MallKind+'|'+MallID not in (select MallKind+'|'+MallID from [" + sDBO + "].cgNHProtMall" + post + ")");
 
                 sQuery = sbGridIns.ToString().Trim();
 
@@ -641,7 +643,7 @@ namespace WelraLix.cscPelreBex
                 sb.Append("ProdSupplyPriceOrg, ProdImgLink, ProductID, ProdCategory, ProdCotents, ProdOptName, ProdOpt, SendProdCode, DevInfo1, DevInfo2, Stock,");
                 sb.Append(" ProdLinkageCate, ProdCateName1, ProdCateName2, ProdCateName3, ProdCateName4,ProdCateCode1,ProdCateCode2,");
                 sb.Append(" ProdCateCode3,ProdCateCode4,ProdCondition, ProdOrigin, ProdDealrID, ProdLinkageID, ProdOptType, SiteTransPrice,");
-                sb.Append(" CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper from [" + sDBO + "].cgNHProtMall");
+                sb.Append(" CreateDate8, CreateDate, CreateOper, ModifyDate8, ModifyDate, ModifyOper from [" + sDBO + "].cgNHProtMall" + post);
                 // When @MallKind is 'all', the condition compares MallKind with itself, so every
                 // kind matches. Rows with a NULL MallKind still drop out, because NULL never
                 // equals NULL.
@@ -779,8 +781,9 @@ namespace WelraLix.cscPelreBex
                     item.SubItems.Add(sFlag17);
                     item.SubItems.Add(sFlag18);
                     item.SubItems.Add(sFlag19);
-                    // sFlag20 is not added at this point, so the flags from here on sit one
+                    // sFlag20 follows here, so the flags from here on also sit one
                     // position before their flag number.
+                    item.SubItems.Add(sFlag20);
                     item.SubItems.Add(sFlag21);
                     item.SubItems.Add(sFlag22);
                     item.SubItems.Add(sFlag23);
