@@ -166,6 +166,7 @@ namespace WelraLix.cscPelreBex
 
             string sVer = version.GetVersion();
             string sQuery = string.Empty;
+            SqlConnection mscon = null;
 
             try
             {
@@ -200,7 +201,6 @@ namespace WelraLix.cscPelreBex
                 ArrangeData(ref sMDID);
                 ArrangeData(ref sPimgType);
 
-                SqlConnection mscon = null;
                 string sDBOName = string.Empty;
                 mscon = db.Open(sLoginID);
                 sDBOName = db.GetDBO(sLoginID);
@@ -429,6 +429,11 @@ namespace WelraLix.cscPelreBex
             }
             catch (Exception err)
             {
+                if (mscon != null)
+                {
+                    db.Close(mscon);
+                }
+
                 StringBuilder sb = new StringBuilder();
                 sb.AppendLine("마이농협 테이블에 정보 저장하기");
                 sb.AppendLine("sProdName 길이:" + sProdName.Length.ToString());
