@@ -38,10 +38,10 @@ namespace WelraLix.cscPelreBex
             if (num > 0)
             {
                 // num is used directly as an array index, so a value at or beyond the array length
-                // throws IndexOutOfRangeException. A null entry throws on .Length in the next
-                // line, because only GetCateUrl checks for null.
+                // throws IndexOutOfRangeException. A null entry is treated like an empty one
+                // and falls back to PelreBexUrlMain.
                 str2 = WelraLix.cscVari.cscVariPelreBex.gasCustSetPelreBexUrlMainAdd[num];
-                if (str2.Length < 1)
+                if (str2 == null || str2.Length < 1)
                 {
                     str2 = this.addsettingtrans.PelreBexUrlMain(sAddNum);
                 }
@@ -115,7 +115,7 @@ namespace WelraLix.cscPelreBex
             if (num > 0)
             {
                 str2 = WelraLix.cscVari.cscVariPelreBex.gasCustSetPelreBexUrlMainAdd[num];
-                if (str2.Length < 1)
+                if (str2 == null || str2.Length < 1)
                 {
                     str2 = this.addsettingtrans.PelreBexUrlMain(sAddNum);
                 }
@@ -130,7 +130,7 @@ namespace WelraLix.cscPelreBex
         }
 
         /// <summary>
-        /// Only this getter treats a null slot entry like an empty one, so the fallback also
+        /// This getter treats a null slot entry like an empty one, so the fallback also
         /// applies when the array slot was never filled.
         /// </summary>
         public string GetCateUrl(string sAddNum)
