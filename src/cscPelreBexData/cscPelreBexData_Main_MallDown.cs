@@ -181,8 +181,7 @@ namespace WelraLix.cscPelreBexData
                 }
                 sb.AppendLine(" ProdCondition='신상품', ProdOrigin='미국외기타국가', ProdDealrID=@ProdDealrID,");
                 sb.AppendLine(" ProdLinkageID=@ProdLinkageID,");
-                sb.AppendLine(" ProdContents=p.PnameD,ProdOptName='색상");
-                sb.AppendLine(" 사이즈', ProdOpt='', ProdOptType='M',");
+                sb.AppendLine(" ProdContents=p.PnameD,ProdOptName='색상|사이즈', ProdOpt='', ProdOptType='M',");
                 sb.AppendLine(" SendProdCode=p.SkuD, SiteTransPrice=@SiteTransPrice, DevInfo1='', DevInfo2='',");
                 sb.AppendLine(" Stock=p.Stock,");
                 sb.AppendLine(" ModifyDate8=convert(varchar,getdate(),112), ModifyDate=getdate(), ModifyOper=@Oper,");
