@@ -52,6 +52,7 @@ namespace WelraLix.cscPelreBexData
 
                 // A second connection, conn2, is opened here.
                 SqlConnection conn = db.Open(sCustID); string sDBO = db.GetDBO(sCustID); SqlConnection conn2 = db.Open(sCustID);
+                db.Close(conn2);
 
                 StringBuilder stbQuery = new StringBuilder();
 
