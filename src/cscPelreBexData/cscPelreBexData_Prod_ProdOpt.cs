@@ -53,6 +53,8 @@ namespace WelraLix.cscPelreBexData
                 }
             }
 
+            sbProdOpt11.Append("]");
+
             sProdOpt11 = sbProdOpt11.ToString();
 
             return sProdOpt11;
