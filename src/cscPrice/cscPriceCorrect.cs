@@ -838,14 +838,14 @@ namespace WelraLix.cscPrice
                     if (dSpriceSize < dLpriceSize && (dCDrateS != 1.0 || dCDrateF != 1.0)) { dDrateC = dCDrateS; }
                     else if (dSpriceSize == dLpriceSize && (dCDrateS != 1.0 || dCDrateF != 1.0)) { dDrateC = dCDrateF; }
                     double dDaddC = dDadd;
-                    if (dSpriceSize < dLpriceSize && (dCDaddS != 1.0 || dCDaddF != 1.0)) { dDaddC = dCDaddS; }
-                    else if (dSpriceSize == dLpriceSize && (dCDaddS != 1.0 || dCDaddF != 1.0)) { dDaddC = dCDaddF; }
+                    if (dSpriceSize < dLpriceSize && (dCDaddS != 0.0 || dCDaddF != 0.0)) { dDaddC = dCDaddS; }
+                    else if (dSpriceSize == dLpriceSize && (dCDaddS != 0.0 || dCDaddF != 0.0)) { dDaddC = dCDaddF; }
                     double dKrateC = dKrate;
                     if (dSpriceSize < dLpriceSize && (dCKrateS != 1.0 || dCKrateF != 1.0)) { dKrateC = dCKrateS; }
                     else if (dSpriceSize == dLpriceSize && (dCKrateS != 1.0 || dCKrateF != 1.0)) { dKrateC = dCKrateF; }
                     double dKaddC = dKadd;
-                    if (dSpriceSize < dLpriceSize && (dCKaddS != 1.0 || dCKaddF != 1.0)) { dKaddC = dCKaddS; }
-                    else if (dSpriceSize == dLpriceSize && (dCKaddS != 1.0 || dCKaddF != 1.0)) { dKaddC = dCKaddF; }
+                    if (dSpriceSize < dLpriceSize && (dCKaddS != 0.0 || dCKaddF != 0.0)) { dKaddC = dCKaddS; }
+                    else if (dSpriceSize == dLpriceSize && (dCKaddS != 0.0 || dCKaddF != 0.0)) { dKaddC = dCKaddF; }
                     dRealSprice = (dSpriceSize * dDrateC + dDaddC + dShipping + (dSpriceSize + dShipping) * dTrate) * dExchangeRate * dKrateC + dKaddC + dDeliveryFee + dCustomsR + dAddTaxR;
                 }
 
@@ -1025,8 +1025,8 @@ namespace WelraLix.cscPrice
             if (dSpriceSize > dSprice && dSprice > 0.0) { dSpriceSize = dSprice; sSpriceSize = dSpriceSize.ToString(); }
             if (dLprice == 0.0) { sLrpriceSize = dLrprice.ToString(); }//사이즈별 가격이 없다면 LR 가격대로 가격설정
             if (dSprice == 0.0) { sSrpriceSize = dSrprice.ToString(); }//사이즈별 가격이 없다면 SR 가격대로 가격설정
-            // These two outputs replace whatever lines 881 and 882 assigned.
-            sLrpriceSize = dCalLrprice.ToString().Trim(); sSrpriceSize = dCalSrprice.ToString().Trim();
+            // These two outputs replace whatever lines 881 and 882 assigned, unless the base price is zero.
+            sLrpriceSize = (dLprice == 0.0) ? sLrpriceSize : dCalLrprice.ToString().Trim(); sSrpriceSize = (dSprice == 0.0) ? sSrpriceSize : dCalSrprice.ToString().Trim();
             return true;
         }
     }
