@@ -58,6 +58,8 @@ namespace WelraLix.cscPrice
             }
             else
             {
+                System.Data.SqlClient.SqlConnection conn_vender = null;
+                System.Data.SqlClient.SqlDataReader rd = null;
                 try
                 {
                     int iRecordCount = 0;
@@ -66,7 +68,7 @@ namespace WelraLix.cscPrice
                     string loginid = login.GetLoginID();
                     string mdid = login.GetMDID();
 
-                    System.Data.SqlClient.SqlConnection conn_vender = db.Open(loginid);
+                    conn_vender = db.Open(loginid);
                     string sDBO = db.GetDBO(loginid);
 
                     System.Text.StringBuilder SQL = new System.Text.StringBuilder();
@@ -90,7 +92,7 @@ namespace WelraLix.cscPrice
                     // A non-numeric sSprice throws here, which the catch reports, and the prices
                     // stay unchanged.
                     cmd.Parameters.AddWithValue("@Sprice", Double.Parse(sSprice));
-                    System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
+                    rd = cmd.ExecuteReader();
 
                     while (rd.Read())
                     {
@@ -124,6 +126,11 @@ namespace WelraLix.cscPrice
                 {
                     msgbox.Error("목록보기", ex, true);
                 }
+                finally
+                {
+                    if (rd != null && !rd.IsClosed) rd.Close();
+                    if (conn_vender != null && conn_vender.State != System.Data.ConnectionState.Closed) db.Close(conn_vender);
+                }
             }
         }
         #endregion
@@ -149,6 +156,8 @@ namespace WelraLix.cscPrice
             // The defaults are set before this return, so the out values are always assigned.
             if (minishopsetting.MiniShopYes() == false) return;
 
+            System.Data.SqlClient.SqlConnection conn_vender = null;
+            System.Data.SqlClient.SqlDataReader rd = null;
             try
             {
                 int iRecordCount = 0;
@@ -157,7 +166,7 @@ namespace WelraLix.cscPrice
                 string loginid = login.GetLoginID();
                 string mdid = login.GetMDID();
 
-                System.Data.SqlClient.SqlConnection conn_vender = db.Open(loginid);
+                conn_vender = db.Open(loginid);
                 string sDBO = db.GetDBO(loginid);
 
                 System.Text.StringBuilder SQL = new System.Text.StringBuilder();
@@ -176,7 +185,7 @@ namespace WelraLix.cscPrice
                 cmd.Parameters.AddWithValue("@MallKind", sMallKind ?? string.Empty);
                 cmd.Parameters.AddWithValue("@MallID", sMallID ?? string.Empty);
                 cmd.Parameters.AddWithValue("@Sprice", Double.Parse(sSprice));
-                System.Data.SqlClient.SqlDataReader rd = cmd.ExecuteReader();
+                rd = cmd.ExecuteReader();
 
                 while (rd.Read())
                 {
@@ -209,6 +218,11 @@ namespace WelraLix.cscPrice
             catch (Exception ex)
             {
                 msgbox.Error("목록보기", ex, true);
+            }
+            finally
+            {
+                if (rd != null && !rd.IsClosed) rd.Close();
+                if (conn_vender != null && conn_vender.State != System.Data.ConnectionState.Closed) db.Close(conn_vender);
             }
         }
         #endregion
