@@ -367,7 +367,7 @@ namespace WelraLix.cscPrice
 
 
             //관세가 0 인 경우에도 부가세는 적용되는 몰들
-            if (pricecorrect_customs_setting.AddTaxAllYes() == true && dCustoms < 0.001)
+            if (pricecorrect_customs_setting.AddTaxAllYes() == true && dCustomsS < 0.001)
             {
                 sb.AppendLine(@"관세가 0 인 경우에도 부가세는 10%가 부가되는 경우(AddTaxAllYes)");
 
