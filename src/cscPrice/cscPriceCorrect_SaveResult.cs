@@ -40,9 +40,9 @@ namespace WelraLix.cscPrice
 
                 sbSQL.Append("update  [" + sDBO + "]."+ "cgPriceMain" + mPrefix);
                 sbSQL.Append(" set Lsprice = @Lsprice,Ssprice = @Ssprice,");
-                // Lrprice is set from @Srprice, so both columns receive the sale-price value;
-                // sLrprice is never bound.
-                sbSQL.Append(" Lrprice = @Srprice,Srprice = @Srprice,");
+                // Lrprice is set from @Lrprice and Srprice from @Srprice;
+                // each column receives its own passed value.
+                sbSQL.Append(" Lrprice = @Lrprice,Srprice = @Srprice,");
                 sbSQL.Append(" Profit = @Profit,");
                 // The optional columns are included only when their values are numeric; unused
                 // parameters stay bound and are ignored.
@@ -69,6 +69,7 @@ namespace WelraLix.cscPrice
                 myComm.CommandTimeout = 300000;
                 myComm.Parameters.AddWithValue("@Lsprice", sLsprice ?? string.Empty);
                 myComm.Parameters.AddWithValue("@Ssprice", sSsprice ?? string.Empty);
+                myComm.Parameters.AddWithValue("@Lrprice", sLrprice ?? string.Empty);
                 myComm.Parameters.AddWithValue("@Srprice", sSrprice ?? string.Empty);
                 myComm.Parameters.AddWithValue("@Profit", sProfit ?? string.Empty);
                 myComm.Parameters.AddWithValue("@DeliveryFee", sDeliveryFee ?? string.Empty);
