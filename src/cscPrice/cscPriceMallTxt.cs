@@ -710,6 +710,10 @@ namespace WelraLix.cscPrice
                         chkAllYes.Checked = true;
                         txtMallTxt.Text = "전체상품적용 " + sMallTxt_D;
                     }
+                    else
+                    {
+                        chkAllYes.Checked = false;
+                    }
                 }
 
                 RSet.Close();
