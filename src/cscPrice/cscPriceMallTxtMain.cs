@@ -190,11 +190,11 @@ namespace WelraLix.cscPrice
                     // The price box is searched in the lower-cased page, so all these markers must
                     // be lower case.
                     sPriceBox = tcommon.StartEnd(sHtmlLow, "currentmaxprice", "variants\':[{\'");
-                    if (sPriceBox.IndexOf("id=\'addToBagContent\'") > -1)
+                    if (sPriceBox.IndexOf("id=\'addtobagcontent\'") > -1)
                     {
                         // The leading "|" gives the cut a start marker at position zero, so
                         // everything before addToBagContent is kept.
-                        sPriceBox = tcommon.StartEnd("|" + sPriceBox, "|", "id=\'addToBagContent\'");
+                        sPriceBox = tcommon.StartEnd("|" + sPriceBox, "|", "id=\'addtobagcontent\'");
                     }
 
                     sPriceBox = tcommon.StartEnd(sPriceBox, "<br />         <br />", "(^^*)");
