@@ -138,8 +138,8 @@ namespace WelraLix.cscQuaneZo
             //maga에서 가져오기
             sImageTxt1 = myCommon_ImgX_Web.Get_ImgX(sFileName);
 
-            // For custgamma, the result is replaced with a fixed external image address.
-            if(sCust.StartsWith("custgamma"))
+            // For custgamma, an empty result is replaced with a fixed external image address.
+            if(sCust.StartsWith("custgamma") && string.IsNullOrEmpty(sImageTxt1))
             {
                 sImageTxt1 = "https://images-na.ssl-images-amazon.com/images/I/71SFDX56rtL._AC_SL1500_.jpg";
             }
