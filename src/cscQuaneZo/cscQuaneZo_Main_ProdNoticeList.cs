@@ -145,11 +145,11 @@ namespace WelraLix.cscQuaneZo
                 System.Text.StringBuilder sb = new System.Text.StringBuilder();
                 sb.Append("[");
 
-                // The counter goes up before each call and is used to add commas between items, so
-                // empty entries that are skipped still count.
+                // The counter goes up before each call for non-empty entries only and is used to add
+                // commas between items, so empty entries that are skipped do not count.
                 foreach (string r in aArrayList)
                 {
-                    iCntD++;
+                    if (r.Length > 0) iCntD++;
                     AddProdNoticeJson(r, ref iCntD, ref sb);
                 }
 
@@ -209,8 +209,8 @@ namespace WelraLix.cscQuaneZo
                 sProdNoticeData = "{^Title^:^항목^,^Value^:^" + sNotice + "^}";
             }
 
-            // A comma is added only from the second counted entry on. If the first entry was
-            // empty, the next one still gets a leading comma.
+            // A comma is added only from the second counted entry on. Empty entries are not
+            // counted, so the first written object gets no leading comma.
             if (iCntD > 1)
             {
                 sb.Append(",");
