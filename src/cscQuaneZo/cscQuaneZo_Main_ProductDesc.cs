@@ -278,8 +278,8 @@ namespace WelraLix.cscQuaneZo
                         string sImgColor8 = saColorTempZone[10];
                         string sImgColor9 = saColorTempZone[11];
                         string sImgColor10 = saColorTempZone[12];
-                        string sImgColor11 = saColorTempZone[13];
-                        string sImgColor12 = saColorTempZone[14];
+                        string sImgColor11 = saColorTempZone.Length > 13 ? saColorTempZone[13] : string.Empty;
+                        string sImgColor12 = saColorTempZone.Length > 14 ? saColorTempZone[14] : string.Empty;
 
                         // Escaped separators are decoded only after splitting. Decoding them
                         // earlier would put '~', '!' or '^' back into the record and break the
@@ -626,9 +626,9 @@ namespace WelraLix.cscQuaneZo
                         string sImgColor7 = saColorTempZone[9 + nDown];
                         string sImgColor8 = saColorTempZone[10 + nDown];
                         string sImgColor9 = saColorTempZone[11 + nDown];
-                        string sImgColor10 = saColorTempZone[12 + nDown];
-                        string sImgColor11 = saColorTempZone[13 + nDown];
-                        string sImgColor12 = saColorTempZone[14 + nDown];
+                        string sImgColor10 = saColorTempZone.Length > 12 + nDown ? saColorTempZone[12 + nDown] : string.Empty;
+                        string sImgColor11 = saColorTempZone.Length > 13 + nDown ? saColorTempZone[13 + nDown] : string.Empty;
+                        string sImgColor12 = saColorTempZone.Length > 14 + nDown ? saColorTempZone[14 + nDown] : string.Empty;
 
                         GetImgCharSrcSolveRel(ref sImgColor1);
                         GetImgCharSrcSolveRel(ref sImgColor2);
