@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Data;
 using System.Data.SqlClient;
+using System.Text.RegularExpressions;
 using System.Windows.Forms;
 
 namespace WelraLix.cscQuaneZo
@@ -97,8 +98,8 @@ namespace WelraLix.cscQuaneZo
         }
 
         /// <summary>
-        /// Rewrites words that could turn into active HTML. Replacements are plain and
-        /// case-sensitive and run in order, so earlier ones change what later ones can match. For
+        /// Rewrites words that could turn into active HTML. Replacements ignore case and run in
+        /// order, so earlier ones change what later ones can match. For
         /// example, "document" has already become docu_ment by the time the _dc_ lines run, "frame"
         /// is replaced before "frameset", and "layer" is replaced before "ilayer". Text such as
         /// "platform" becomes "plat_fr_".
@@ -107,73 +108,78 @@ namespace WelraLix.cscQuaneZo
         {
             sValue = sValue.Replace("<br>", "<br/>");
 
-            sValue = sValue.Replace("document", "docu_ment");
+            sValue = ReplaceNoCase(sValue, "document", "docu_ment");
             sValue = sValue.Replace("Document", "docu_ment");
             sValue = sValue.Replace("DOCUMENT", "docu_ment");
 
-            // Only a leading space triggers this, so " onclick" becomes "_on_click" while
-            // "\tonclick" is left alone.
-            sValue = sValue.Replace(" on", "_on_");
+            // Any leading whitespace triggers this, so " onclick" and "\tonclick" both become
+            // "_on_click".
+            sValue = Regex.Replace(sValue, @"\son", "_on_", RegexOptions.IgnoreCase);
             sValue = sValue.Replace(" On", "_on_");
             sValue = sValue.Replace(" ON", "_on_");
 
-            sValue = sValue.Replace("error", "_er_");
+            sValue = ReplaceNoCase(sValue, "error", "_er_");
             sValue = sValue.Replace("Error", "_er_");
             sValue = sValue.Replace("ERROR", "_er_");
 
-            sValue = sValue.Replace("script", "_sc_");
+            sValue = ReplaceNoCase(sValue, "script", "_sc_");
             sValue = sValue.Replace("Script", "_sc_");
             sValue = sValue.Replace("SCRIPT", "_sc_");
 
-            sValue = sValue.Replace("java-script", "_js_");
+            sValue = ReplaceNoCase(sValue, "java-script", "_js_");
 
-            sValue = sValue.Replace("document", "_dc_");
+            sValue = ReplaceNoCase(sValue, "document", "_dc_");
             sValue = sValue.Replace("Document", "_dc_");
             sValue = sValue.Replace("DOCUMENT", "_dc_");
 
-            sValue = sValue.Replace("cookie", "_ck_");
+            sValue = ReplaceNoCase(sValue, "cookie", "_ck_");
             sValue = sValue.Replace("Cookie", "_ck_");
             sValue = sValue.Replace("COOKIE", "_ck_");
 
-            sValue = sValue.Replace("localhost", "_lh_");
+            sValue = ReplaceNoCase(sValue, "localhost", "_lh_");
 
-            sValue = sValue.Replace("object", "_ob_");
+            sValue = ReplaceNoCase(sValue, "object", "_ob_");
             sValue = sValue.Replace("Object", "_ob_");
             sValue = sValue.Replace("OBJECT", "_ob_");
 
-            sValue = sValue.Replace("applet", "_ap_");
+            sValue = ReplaceNoCase(sValue, "applet", "_ap_");
 
-            sValue = sValue.Replace("form", "_fr_");
+            sValue = ReplaceNoCase(sValue, "form", "_fr_");
 
-            sValue = sValue.Replace("embed", "_eb_");
+            sValue = ReplaceNoCase(sValue, "embed", "_eb_");
 
-            sValue = sValue.Replace("iframe", "_ir_");
+            sValue = ReplaceNoCase(sValue, "iframe", "_ir_");
 
-            sValue = sValue.Replace("frame", "_ir_");
+            sValue = ReplaceNoCase(sValue, "frame", "_ir_");
 
-            sValue = sValue.Replace("base", "_bs_");
+            sValue = ReplaceNoCase(sValue, "base", "_bs_");
             sValue = sValue.Replace("Base", "_bs_");
             sValue = sValue.Replace("BASE", "_bs_");
 
-            sValue = sValue.Replace("alert", "_al_");
+            sValue = ReplaceNoCase(sValue, "alert", "_al_");
 
-            sValue = sValue.Replace("frameset", "_fs_");
+            sValue = ReplaceNoCase(sValue, "frameset", "_fs_");
 
-            sValue = sValue.Replace("layer", "_ly_");
+            sValue = ReplaceNoCase(sValue, "layer", "_ly_");
 
-            sValue = sValue.Replace("ilayer", "_iy_");
+            sValue = ReplaceNoCase(sValue, "ilayer", "_iy_");
 
-            sValue = sValue.Replace("meta", "_mt_");
+            sValue = ReplaceNoCase(sValue, "meta", "_mt_");
             sValue = sValue.Replace("Meta", "_mt_");
             sValue = sValue.Replace("META", "_mt_");
 
-            sValue = sValue.Replace("body", "_bd_");
+            sValue = ReplaceNoCase(sValue, "body", "_bd_");
             sValue = sValue.Replace("Body", "_bd_");
             sValue = sValue.Replace("BODY", "_bd_");
 
-            sValue = sValue.Replace("html", "_hm_");
+            sValue = ReplaceNoCase(sValue, "html", "_hm_");
             sValue = sValue.Replace("Html", "_hm_");
             sValue = sValue.Replace("HTML", "_hm_");
+        }
+
+        private static string ReplaceNoCase(string sValue, string sOld, string sNew)
+        {
+            return Regex.Replace(sValue, Regex.Escape(sOld), sNew, RegexOptions.IgnoreCase);
         }
 
         /// <summary>
