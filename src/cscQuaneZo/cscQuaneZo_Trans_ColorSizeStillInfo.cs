@@ -475,8 +475,8 @@ namespace WelraLix.cscQuaneZo
                     if (bValid == false)
                     {
                         // A colour that is not yet in asColorDouble is emitted once. It is then
-                        // recorded at index j, which restarts at 0 on every call and can overwrite
-                        // entries from an earlier call. The array must have room for every new
+                        // recorded in the first empty slot, so entries from an earlier call are
+                        // kept. The array must have room for every new
                         // colour, or this throws and the method returns false.
                         sbColorInfo.Append(sColor + "~" + sCinc + "^" + sSizeList + "^");
                         sbColorInfo.Append(sZimage1 + "^" + sZimage2 + "^" + sZimage3 + "^" + sZimage4 + "^");
@@ -484,6 +484,10 @@ namespace WelraLix.cscQuaneZo
                         sbColorInfo.Append(sZimage9 + "^" + sZimage10 + "^" + sZimage11 + "^" + sZimage12 + "^");
                         sbColorInfo.Append(sBimage + "^" + sSimage + "!");
 
+                        while (asColorDouble[j] != null && asColorDouble[j].Length > 0)
+                        {
+                            j++;
+                        }
                         asColorDouble[j] = sColor;
 
                         j++;
@@ -538,9 +542,13 @@ namespace WelraLix.cscQuaneZo
             sSizeInfoPA = string.Empty;
             string sColorT = string.Empty;
             int i = 0;
-            // Unlike the other methods, the mall ID is resolved here even when mall-specific
-            // tables are off.
-            string sMallKindID = mallid.GetMallKindID(sMallKind, sMallID);
+            // As in the other methods, the mall ID is resolved only when mall-specific tables
+            // are on.
+            string sMallKindID = string.Empty;
+            if (settingquery.QueryMallYes() == true)
+            {
+                sMallKindID = mallid.GetMallKindID(sMallKind, sMallID);
+            }
 
             try
             {
@@ -734,10 +742,9 @@ namespace WelraLix.cscQuaneZo
 
                         string sSvalueP = sScode + "|L" + sLpriceV + "|S" + sSpriceV + "|LR" + sSizeSLPriceRvalue + "|SR" + sSizeSSPriceRvalue + "|SV:" + sSvalue;
 
-                        // iCnt counts rows that were read, not rows that were emitted. If the
-                        // first row's colour is filtered out, the first kept colour is appended to
-                        // an empty string with a leading "!".
-                        if (iCnt == 1)
+                        // The first emitted row opens the first colour block, even when earlier
+                        // rows were filtered out.
+                        if (sSizeInfo.Length == 0)
                         {
                             sSizeInfo = sCcode + "~";
                             sSizeInfoP = sCcode + "~";
