@@ -13,8 +13,8 @@ namespace WelraLix.cscQuaneZo
         public void GetQuaneZo_FervorMain(string sMallKind, string sMallID, string sProdInc
             , ref string sPname, ref string sBrand, ref string sStory)
         {
-            // Returns early with no change when the setting says yes.
-            if (quaneZo_Trans_Main_Fervor_Setting.QuaneZoFervorYes(sMallKind, sMallID))
+            // Returns early with no change when the setting says no.
+            if (!quaneZo_Trans_Main_Fervor_Setting.QuaneZoFervorYes(sMallKind, sMallID))
             {
                 return;
             }
