@@ -179,8 +179,7 @@ namespace WelraLix.cscQuaneZo
             out string sMsg)
         {
             // Every out value starts as "0". If no row matches, or the query throws, the caller
-            // receives "0" for all fields, including ProviderNo and CertKey. Those two are never
-            // read from the row below.
+            // receives "0" for all fields not yet read, including ProviderNo and CertKey.
             string sLogID = login.GetLoginID();
             sProviderNo = "0";
             sCertKey = "0";
@@ -192,7 +191,7 @@ namespace WelraLix.cscQuaneZo
             sProductDesc = "0"; sProdNoticeCode = "0"; sProdNoticeTitle = "0"; sProdNoticeList = "0";
             sShoppingGuide = "0"; sImageTxt1 = "0"; sISBN = "0"; sPublishDate = "0"; sExpirationDate = "0";
             sNaverPriceCompareID = "0"; sIsOverseas = "0";
-            // sMsg is never set after this line, so it always comes back empty, even on failure.
+            // sMsg stays empty unless the lookup throws, in which case it holds the error message.
             sMsg = string.Empty;
 
             string sSql = string.Empty;
@@ -236,6 +235,8 @@ namespace WelraLix.cscQuaneZo
 
                     // DBNull.ToString() gives "", so a NULL column becomes an empty string, not
                     // "0".
+                    sProviderNo = SqlDr["ProviderNo"].ToString().Trim();
+                    sCertKey = SqlDr["CertKey"].ToString().Trim();
                     sProductNo = SqlDr["ProductNo"].ToString().Trim();
                     sProviderForeignKey = SqlDr["ProviderForeignKey"].ToString().Trim();
                     sProductMappingCode = SqlDr["ProductMappingCode"].ToString().Trim();
@@ -281,12 +282,13 @@ namespace WelraLix.cscQuaneZo
                 SqlDr.Close();
                 db.Close(SqlCon);
 
-                // Every exception is swallowed. Fields already assigned from a partially read row
-                // stay as they are, and the rest stay "0".
+                // On an exception its message goes to sMsg. Fields already assigned from a partially
+                // read row stay as they are, and the rest stay "0".
                 sbErrMsg.ToString();
             }
-            catch (Exception)
+            catch (Exception ex)
             {
+                sMsg = ex.Message;
             }
         }
     }
