@@ -138,6 +138,7 @@ namespace WelraLix.cscQuaneZo
                 streamreader.Close();
                 HttpWResp.Close();
                 httpWebRequest.Abort();
+                bTransOK = true;
                 
             }
             catch (Exception e)
