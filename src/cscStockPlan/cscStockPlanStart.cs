@@ -4,6 +4,7 @@ using System.Data;
 using System.Windows.Forms;
 using System.Net.Mail;
 using System.Text;
+using System.Globalization;
 
 using WelraLix.cscDB;
 using WelraLix.cscCommon;
@@ -56,9 +57,9 @@ namespace WelraLix.cscStockPlan
                 dtSET = DateTime.Today.AddDays(1);
             }
 
-            // The date is rebuilt from MM/dd/yyyy text and parsed under the current culture, with
-            // any dashes from the date separator turned into slashes first.
-            DateTime dtSetTime = Convert.ToDateTime((dtSET.ToString("MM/dd/yyyy") + " " + sHHmm + ":" + "00" + "." + "00").Replace("-", "/"));
+            // The date is rebuilt from MM/dd/yyyy text and parsed under the invariant culture, with
+            // any dashes turned into slashes first.
+            DateTime dtSetTime = Convert.ToDateTime((dtSET.ToString("MM/dd/yyyy", CultureInfo.InvariantCulture) + " " + sHHmm + ":" + "00" + "." + "00").Replace("-", "/"), CultureInfo.InvariantCulture);
             dtpDay.Value = dtSetTime;
             dtpTime.Value = new DateTime(dtSetTime.Year, dtSetTime.Month, dtSetTime.Day, dtSetTime.Hour, dtSetTime.Minute, 0);
 
