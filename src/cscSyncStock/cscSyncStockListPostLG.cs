@@ -181,9 +181,9 @@ namespace WelraLix.cscSyncStock
 
 					// 상품정보 확인
 					bool bExist = true;
-					// Here a row is kept only when ExistResult is true, while the Storm and Lorsatix
-					// lists keep rows only when it is false.
-					if (rdoStockNo.Checked == true) bExist = sslist.ExistResult(sConn, sMallKind, sMallIDx, sPcodex);
+					// A row is kept only when ExistResult is false, as in the Storm and Lorsatix
+					// lists.
+					if (rdoStockNo.Checked == true) bExist = !sslist.ExistResult(sConn, sMallKind, sMallIDx, sPcodex);
 
 					if (bExist == true)
 					{
