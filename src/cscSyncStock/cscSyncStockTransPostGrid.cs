@@ -1081,7 +1081,7 @@ namespace WelraLix.cscSyncStock
             sSizeInfo = string.Empty;
             sSizeInfoP = string.Empty;
             // The callee declares its price parameters in a different order from this method, so
-            // arguments bind by position, not by name.
+            // the arguments are passed in the callee's order.
             return GetStockDataSizeCommon(sMallKind, sMallID,
                                     sPcode,
                                     sPname, sNation,
@@ -1089,18 +1089,18 @@ namespace WelraLix.cscSyncStock
                                     sLrprice, sSrprice, sLprice, sSprice,
                                     sShipping, sTrate,
                                     sExchangeRate,
-                                    sPrate,
-                                    sDeliveryFee,
-                                    sCustoms,
-                                    sAddTax,
-                                    sCrate, sCstdD, sCstdK, sCstdType,
-                                    sProfit,
-
-                                    sDrate, sDadd, sKrate, sKadd,
+                                    sPrate, sDrate, sDadd, sKrate, sKadd,
                                     sCDrateP, sCDrateM, sCDrateS, sCDrateF,
                                     sCDaddP, sCDaddM, sCDaddS, sCDaddF,
                                     sCKrateP, sCKrateM, sCKrateS, sCKrateF,
                                     sCKaddP, sCKaddM, sCKaddS, sCKaddF,
+
+                                    sDeliveryFee,
+                                    sCustoms,
+                                    sAddTax,
+                                    sCrate,
+                                    sCstdD, sCstdK, sCstdType,
+                                    sProfit,
 
                                     out sSizeInfo, out sSizeInfoP,
                                     ref iErrCnt);
