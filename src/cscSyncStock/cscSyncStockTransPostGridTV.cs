@@ -104,10 +104,9 @@ namespace WelraLix.cscSyncStock
             // that is sent.
             synccommonquto.GetArrangeResult(sMallKind, sMallID, ref sPname, ref sStory);
             synccommonclear.GetArrangeResult(sMallKind, sMallID, ref sBrand, ref sPname, ref sStory);
-            // This step receives sProdInc before the fallback to sPcode below. An empty or "0"
-            // ProdInc reaches it unchanged here, while ViewStock passes the value after the
-            // fallback.
-            doubletranscommon.GetDoubleMain(sMallKind, sMallID, sProdInc, sStock, sBrand, sSku, sColorInfo, sSizeInfo, ref sPname);
+            // This step receives sProdInc with the same fallback to sPcode that is applied below,
+            // so an empty or "0" ProdInc is seen as the product code, as in ViewStock.
+            doubletranscommon.GetDoubleMain(sMallKind, sMallID, (sProdInc.Length < 1 || sProdInc.Equals("0")) ? sPcode : sProdInc, sStock, sBrand, sSku, sColorInfo, sSizeInfo, ref sPname);
             WebClient clientp = new WebClient();
             // WebClient.Headers.Add appends to an existing header rather than replacing it. If
             // both this check and GetMallYes pass, Accept-Language carries both values.
