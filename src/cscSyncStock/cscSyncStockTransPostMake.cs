@@ -801,14 +801,16 @@ namespace WelraLix.cscSyncStock
                         );
                     sbMsg.AppendLine();
 
-                    // In the inner call of a retry, sList gets the tagged request/response text.
-                    // The outer call later pulls values out of it by those tags.
+                    // In the inner call of a retry, the tagged request/response text also goes
+                    // into the log, which ends up in sList. The outer call later pulls values out
+                    // of it by those tags.
                     if (pbImgSimple)
                     {
                         StringBuilder sbView = new StringBuilder();
                         sbView.Append("[ViewStock]" + sViewStock + "[/ViewStock]");
                         sbView.Append("[ResponseStock]" + sTrans + "[/ResponseStock]");
                         sList = sbView.ToString();
+                        sbMsg.Append(sbView.ToString());
                     }
 
                     // Retry rule: one retry per product, and only when the mall has simple images
@@ -1001,7 +1003,7 @@ namespace WelraLix.cscSyncStock
                         }
 
                         //X2
-                        if (addxsetting.AddX2Yes())
+                        if (addxsetting.AddX2Yes() && bAdd2Yes)
                         {
                             string sSizeInfoAuthYes = "1";
                             // sSizeInfoAuthYes is worked out again from the category depth for
@@ -1033,7 +1035,7 @@ namespace WelraLix.cscSyncStock
                         }
 
                         //X3
-                        if (addxsetting.AddX3Yes())
+                        if (addxsetting.AddX3Yes() && bAdd3Yes)
                         {
                             string sSizeInfoAuthYes = "1";
                             cate.GetDepth(sCcode1, sCcode2, sCcode3, sCcode4, out sSizeInfoAuthYes);
@@ -2047,10 +2049,11 @@ namespace WelraLix.cscSyncStock
                     string sSizeInfoP1 = sSizeTxt + "|L" + sLprice1 + "|S" + sSprice1 + "|R" + sAprice;
 
                     string sSizeInfoPA1 = sSizeInfoP1;
+                    string sApriceA = sAprice;
                     if (addsetting.AddYes(AddYes))
                     {
-                        addpricearrange.GetAddPriceResult(AddYes, sSprice, asAddPriceArrange, ref sAprice);
-                        sSizeInfoPA1 = sSizeTxt + "|L" + sLprice1 + "|S" + sSprice1 + "|R" + sAprice;
+                        addpricearrange.GetAddPriceResult(AddYes, sSprice, asAddPriceArrange, ref sApriceA);
+                        sSizeInfoPA1 = sSizeTxt + "|L" + sLprice1 + "|S" + sSprice1 + "|R" + sApriceA;
                     }
 
                     string PListGP1 = "0";
@@ -2129,6 +2132,10 @@ namespace WelraLix.cscSyncStock
                 if (!settingyes.NoErrMsgYes())
                 {
                     msgbox.Error("재고전송을 위한 Size가져오기:Query:" + sQuery, Exception, true);
+                }
+                else
+                {
+                    iErrCnt++;
                 }
 
                 return false;
