@@ -39,6 +39,10 @@ namespace WelraLix.cscSyncStock
             string ServiceID = this.login.GetServiceID();
             string MDID = this.login.GetMDID();
 
+            SqlConnection conn = null;
+            SqlConnection conn1 = null;
+            SqlDataReader reader = null;
+
             try
             {
                 string DBName = this.db.GetDBO(LoginID);
@@ -46,9 +50,9 @@ namespace WelraLix.cscSyncStock
                 // A second connection is opened because the reader on conn stays open while cmd1
                 // runs inside the loop. A plain SqlConnection allows only one open reader per
                 // connection.
-                SqlConnection conn = this.db.Open(LoginID);
+                conn = this.db.Open(LoginID);
 
-                SqlConnection conn1 = this.db.Open(LoginID);
+                conn1 = this.db.Open(LoginID);
 
                 // The product, price and story tables are inner-joined on Pcode, so a product
                 // missing any one of the three rows returns nothing and no listing row is saved.
@@ -62,7 +66,7 @@ namespace WelraLix.cscSyncStock
                 SqlCommand cmd = new SqlCommand { Connection = conn, CommandType = CommandType.Text, CommandText = Query };
                 cmd.Parameters.AddWithValue("@Pcode", sPcode);
 
-                SqlDataReader reader = cmd.ExecuteReader();
+                reader = cmd.ExecuteReader();
 
                 // Pcode is matched exactly, so normally this loop runs at most once. Each row it
                 // returns re-runs the upsert for the same Pcode.
@@ -478,8 +482,8 @@ namespace WelraLix.cscSyncStock
                     cmd1.ExecuteNonQuery();
                 }
 
-                // Only conn is closed here. The reader on it and conn1 are left for the garbage
-                // collector.
+                // Only conn is closed here. The reader on it and conn1 are closed in the finally
+                // block.
                 this.db.Close(conn);
             }
             catch (Exception ex)
@@ -487,6 +491,12 @@ namespace WelraLix.cscSyncStock
                 string errMsg = "Query:" + Query + "<br><br>오류내용:" + ex.ToString().Trim();
 
                 msgbox.Error("사방넷상품저장시 오류발행:" + Query, ex, true);
+            }
+            finally
+            {
+                if (reader != null) { reader.Close(); }
+                if (conn1 != null) { conn1.Close(); }
+                if (conn != null) { conn.Close(); }
             }
         }
         
@@ -513,8 +523,9 @@ namespace WelraLix.cscSyncStock
 
                 SqlConnection conn = this.db.Open(LoginID);
 
-                // A second connection replaces the first one, and only this second one is closed
-                // below.
+                // The first connection is closed before a second one replaces it, and the second
+                // one is closed below.
+                this.db.Close(conn);
                 conn = this.db.Open(LoginID);
 
                 Query = " select Zimg1 from [" + DBName + "].cgColorStock" + Suffix + " where Pcode = @Pcode";
@@ -568,6 +579,7 @@ namespace WelraLix.cscSyncStock
 
                 SqlConnection conn = this.db.Open(LoginID);
 
+                this.db.Close(conn);
                 conn = this.db.Open(LoginID);
 
                 Query = " select ColorTxt, SizeTxt from [" + DBName + "].cgSizeStock" + Suffix + " where Pcode = @Pcode";
@@ -621,6 +633,7 @@ namespace WelraLix.cscSyncStock
 
                 SqlConnection conn = this.db.Open(LoginID);
 
+                this.db.Close(conn);
                 conn = this.db.Open(LoginID);
 
                 Query = " select ColorTxt, Bimg, Zimg1, Zimg2, Zimg3,Zimg4,Zimg5,Zimg6,Zimg7,Zimg1,Zimg8,Zimg9,Zimg10,Zimg11,Zimg12";
@@ -831,6 +844,7 @@ namespace WelraLix.cscSyncStock
 
                 SqlConnection conn = this.db.Open(LoginID);
 
+                this.db.Close(conn);
                 conn = this.db.Open(LoginID);
 
                 Query = " select Still from [" + DBName + "].cgStillStock" + Suffix + " where Pcode = @Pcode";
