@@ -26,6 +26,8 @@ namespace WelraLix.cscSyncTrans
             // Built before the try, so the start message is returned even if the send fails.
             string sSource = sMallKind + ":" + sMallID + ":" + sProdInc + "-전송시작";
             string sMsg = string.Empty;
+            SqlConnection pConn = null;
+            SqlCommand pCmd = null;
 
             try
             {
@@ -33,7 +35,7 @@ namespace WelraLix.cscSyncTrans
                 string sServiceID = login.GetServiceID();
                 string sMDID = login.GetMDID();
 
-                SqlConnection pConn = db.Open(sCustID);
+                pConn = db.Open(sCustID);
                 // The procedure name is qualified with this customer-specific prefix, so each
                 // customer's database runs its own copy.
                 string sDBO = db.GetDBO(sCustID);
@@ -41,7 +43,7 @@ namespace WelraLix.cscSyncTrans
                 // sMsg holds the procedure name from here on, so the error box can show how far
                 // the call got.
                 sMsg = "cgcSyncTransBidbuypaypal_Update_Trans";
-                SqlCommand pCmd = new SqlCommand(sDBO + "." + sMsg, pConn);
+                pCmd = new SqlCommand(sDBO + "." + sMsg, pConn);
                 pCmd.CommandType = CommandType.StoredProcedure;
                 pCmd.Parameters.Add("@CustID", SqlDbType.VarChar, 30).Value = sCustID;
                 pCmd.Parameters.Add("@ServiceID", SqlDbType.VarChar, 10).Value = sServiceID;
@@ -51,7 +53,6 @@ namespace WelraLix.cscSyncTrans
                 // value fails there and is handled by the catch.
                 pCmd.Parameters.Add("@ProdInc", SqlDbType.Int).Value = sProdInc;
                 pCmd.ExecuteNonQuery();
-                db.Close(pConn);
             }
             catch (Exception ex)
             {
@@ -59,6 +60,13 @@ namespace WelraLix.cscSyncTrans
                              "MallID_MallKind:" + sMallID + "_" + sMallKind + "\n" +
                              "ProdInc:" + sProdInc + "\n" +
                              "ProdInc:" + sMsg, ex, true);
+            }
+            finally
+            {
+                if (pCmd != null)
+                    pCmd.Dispose();
+                if (pConn != null)
+                    db.Close(pConn);
             }
             // Set after the catch as well, so the completion text comes back even when the send
             // failed.
