@@ -91,10 +91,15 @@ namespace WelraLix.cscSyncTrans
             string sStoryS = string.Empty;
             string sSizeInfo = string.Empty;
 
-            // The boolean results of these loaders are ignored. On a failure or an empty result,
-            // the out values keep their defaults ("" or "0") and the request is still sent.
-            GetTransDataProd(sMallKind, sMallID, sProdInc,
-                             out sPname, out sBrand, out sSku, out sNation, out sMaker, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4, out sPurl, out sPimg, out sLogoImg);
+            // When the product row cannot be read, nothing is sent. The boolean results of the
+            // other loaders are ignored, so their out values keep their defaults ("" or "0").
+            if (!GetTransDataProd(sMallKind, sMallID, sProdInc,
+                             out sPname, out sBrand, out sSku, out sNation, out sMaker, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4, out sPurl, out sPimg, out sLogoImg))
+            {
+                iErrCnt++;
+                sList = "상품코드:" + sProdInc + ":" + "상품명:" + sPname + ":" + "결과:" + "상품:";
+                return sRes;
+            }
             GetTransDataStory(sMallKind, sMallID, sProdInc,
                              out sStory);
             GetTransDataColor(sMallKind, sMallID, sProdInc,
@@ -282,9 +287,9 @@ namespace WelraLix.cscSyncTrans
                 try
                 {
                     byte[] responseArray = wcli.UploadValues(sTransUrlProd, "POST", datatopost);
-                    // The reply bytes are decoded as ASCII, so any non-ASCII characters in the
-                    // reply come out as "?".
-                    sRes = Encoding.ASCII.GetString(responseArray);
+                    // The reply bytes are decoded with the charset the reply declares, or with
+                    // the client's encoding when it declares none.
+                    sRes = ReplyEncoding(wcli).GetString(responseArray);
                 }
                 catch (Exception exp)
                 {
@@ -295,6 +300,24 @@ namespace WelraLix.cscSyncTrans
             }
 
             return sRes;
+        }
+
+        private static Encoding ReplyEncoding(WebClient wcli)
+        {
+            string sType = wcli.ResponseHeaders?["Content-Type"] ?? string.Empty;
+            int iPos = sType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+            if (iPos > -1)
+            {
+                string sCharset = sType.Substring(iPos + 8).Split(';')[0].Trim().Trim('"');
+                try
+                {
+                    return Encoding.GetEncoding(sCharset);
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return wcli.Encoding;
         }
 
         /// <summary>
@@ -489,8 +512,7 @@ namespace WelraLix.cscSyncTrans
             }
             catch (Exception exp)
             {
-                // This shows an error box and returns false, but the caller continues with the
-                // empty defaults.
+                // This shows an error box and returns false, and the caller then sends nothing.
                 msgbox.Error("전송을 위한 상품가져오기", exp, true);
                 return false;
             }
