@@ -31,10 +31,11 @@ namespace WelraLix.cscSyncTrans
 
             cmdR = sMallKind + ":" + sMallID + ":" + sProdInc + "-전송시작";
 
+            SqlConnection conn = null;
             try
             {
                 //갯수만큼 돌리는 것보다 한번에 업데이트 쳐주면 된다.
-                SqlConnection conn = db.Open(sLogin);
+                conn = db.Open(sLogin);
 
                 String cmdText = "cgcSyncTransGBB_Update_Trans";
                 SqlCommand cmd = new SqlCommand(sDBO + "." + cmdText, conn) { CommandType = CommandType.StoredProcedure };
@@ -49,13 +50,16 @@ namespace WelraLix.cscSyncTrans
 
                 cmd.ExecuteNonQuery();
 
-                db.Close(conn);
-
 
             }
             catch (Exception er)
             {
                 msgbox.Error("GBB상품전송오류", er, true);
+            }
+            finally
+            {
+                if (conn != null)
+                    db.Close(conn);
             }
 
             // This line runs whether or not the call succeeded, so the trace always reads as
