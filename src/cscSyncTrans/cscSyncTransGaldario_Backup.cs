@@ -257,6 +257,10 @@ namespace WelraLix.cscSyncTrans
         private string ToNumber(string sValue)
         {
             decimal dValue;
+            if (sValue == null || sValue.Trim().Length < 1)
+            {
+                return "NULL";
+            }
             if (!decimal.TryParse(sValue, NumberStyles.Float, CultureInfo.InvariantCulture, out dValue))
             {
                 throw new FormatException("숫자 형식이 아닙니다: " + sValue);
