@@ -25,9 +25,10 @@ namespace WelraLix.cscSyncTrans
             String sServiceID = login.GetServiceID();
             String sDBO = db.GetDBO(sLogin);
 
+            SqlConnection conn = null;
             try
             {
-                SqlConnection conn = db.Open(sLogin);
+                conn = db.Open(sLogin);
 
                 String cmdText = "cgcSyncTransOrangewood_Update_Trans";
                 SqlCommand cmd = new SqlCommand(sDBO + "." + cmdText, conn) { CommandType = CommandType.StoredProcedure };
@@ -41,13 +42,16 @@ namespace WelraLix.cscSyncTrans
 
                 cmd.ExecuteNonQuery();
 
-                db.Close(conn);
-
 
             }
             catch (Exception er)
             {
                 msgbox.Error("상품전송오류", er, true);
+            }
+            finally
+            {
+                if (conn != null)
+                    db.Close(conn);
             }
 
             // Built whether or not the call succeeded. The replay follows with no separator.
