@@ -138,13 +138,18 @@ namespace WelraLix.cscSyncTrans
             string sCate1 = string.Empty;
             string sCate2 = string.Empty;
 
-            // The boolean result is ignored, so a missing product still proceeds with empty name
-            // and "0" prices.
-            GetTransDataProd(sMallKind, sMallID, sProdInc,
+            // When the product cannot be read, nothing is posted and only a summary is returned.
+            bool bProdYes = GetTransDataProd(sMallKind, sMallID, sProdInc,
                 out sPname, out sBrand, out sSku, out sNation, out sMaker, out sLprice, out sSprice,
                 out sCcode1, out sCcode2, out sCcode3, out sCcode4,
                 out sPurl, out sPimg, out sPimgP, out sPimgD, out sLogoImg,
                 out sStock, out sQueryO);
+            if (bProdYes == false)
+            {
+                iErrCnt++;
+                sList = "상품코드:" + sProdInc + ":상품정보없음";
+                return sMsg;
+            }
 
             // When price-per-mall is off, every price and rate value stays empty and is passed on
             // empty to the size pricing and the posts.
