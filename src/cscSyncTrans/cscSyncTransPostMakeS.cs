@@ -671,7 +671,7 @@ namespace WelraLix.cscSyncTrans
                         // The recursive call rebuilds everything with simple images. Its sList
                         // carries the tagged request and response, and StartEnd below pulls them
                         // back out.
-                        TransPostMakeS(
+                        string sPostInner = TransPostMakeS(
                            sAddNum,
                            sMallKind,
                            sMallID,
@@ -694,8 +694,9 @@ namespace WelraLix.cscSyncTrans
                         sPostView = tcommon.StartEnd(sList, "[ViewProd]", "[/ViewProd]");
                         sPostData = tcommon.StartEnd(sList, "[ResponseProd]", "[/ResponseProd]");
 
-                        sb.AppendLine("상품전송요청:" + sPostView + "\n상품전송응답:" + sPostData);
+                        sb.Append(sPostInner);
                         sList = "상품코드:" + sProdInc + ":상품명:" + sPname + "\n전송결과:" + sPostData;
+                        return sb.ToString();
                     }
                     else
                     {
@@ -1642,9 +1643,10 @@ namespace WelraLix.cscSyncTrans
                     string sSizeInfoPPA = sSizeInfoPP;
                     if (addsetting.AddYes(sAddNum))
                     {
-                        addpricearrange.GetAddPriceResult(sAddNum, sSprice, asAddPriceArrange, ref sSpriceSizeGod);
+                        string sSpriceSizeGodAdd = sSpriceSizeGod;
+                        addpricearrange.GetAddPriceResult(sAddNum, sSprice, asAddPriceArrange, ref sSpriceSizeGodAdd);
 
-                        sSizeInfoPPA = sSizeTxt + "|L" + sLpriceAdy + "|S" + sSpriceAdy + "|R" + sSpriceSizeGod;
+                        sSizeInfoPPA = sSizeTxt + "|L" + sLpriceAdy + "|S" + sSpriceAdy + "|R" + sSpriceSizeGodAdd;
                     }
 
                     string sCustPriceO = string.Empty;
