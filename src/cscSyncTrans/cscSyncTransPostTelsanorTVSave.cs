@@ -41,6 +41,7 @@ namespace WelraLix.cscSyncTrans
             var sLoginID = login.GetLoginID();
             var sServiceid = login.GetServiceID();
             var sMDID = login.GetMDID();
+            SqlConnection myConn2 = null;
             try
             {
                 var sdboName = db.GetDBO(sLoginID);
@@ -48,7 +49,7 @@ namespace WelraLix.cscSyncTrans
                 // writes; a plain SqlConnection allows only one active reader or command at a
                 // time.
                 SqlConnection myConn = db.Open(sLoginID);
-                SqlConnection myConn2 = db.Open(sLoginID);
+                myConn2 = db.Open(sLoginID);
                 strQuery = " select p.ProdInc,p.MallKind,p.MallID,p.PurlP,p.Brand,p.SkuP,p.SkuD,p.Maker,p.Nation,p.TransYes,p.PimgP,p.PimgD,p.CreateDate8,";
                 strQuery += " p.PnameP,p.PnameD,p.ProdKind,p.Ccode1,p.Ccode2,p.Ccode3,p.Ccode4,p.Stock, s.Story,";
                 strQuery += " r.Lprice,r.Sprice,r.Lsprice,r.Ssprice,r.Lrprice,r.Srprice,r.Shipping";
@@ -504,7 +505,7 @@ namespace WelraLix.cscSyncTrans
 
                     cmd2.ExecuteNonQuery();
                 }
-                // The reader and myConn2 are never closed here, and an exception skips
+                // The reader is never closed here, and an exception skips
                 // db.Close(myConn) as well.
                 db.Close(myConn);
             }
@@ -514,6 +515,13 @@ namespace WelraLix.cscSyncTrans
                 // instead.
                 string str = "Query:" + strQuery + "<br><br>오류내용:" + ex.ToString().Trim();
                 msgbox.Error("사방넷상품저장시 오류발행:" + strQuery, ex, true);
+            }
+            finally
+            {
+                if (myConn2 != null)
+                {
+                    db.Close(myConn2);
+                }
             }
         }
 
@@ -534,8 +542,8 @@ namespace WelraLix.cscSyncTrans
             {
                 var sdboName = db.GetDBO(sLoginID);
                 SqlConnection myConn = db.Open(sLoginID);
-                // Open is called a second time, and only the second connection is closed at the
-                // end.
+                // Open is called a second time, after the first connection is closed.
+                db.Close(myConn);
                 myConn = db.Open(sLoginID);
 
                 strQuery2 = " select Zimg1 from [" + sdboName + "].cgColorMain" + sLastChar + " where ProdInc = @ProdInc";
@@ -583,6 +591,7 @@ namespace WelraLix.cscSyncTrans
             {
                 var sdboName = db.GetDBO(sLoginID);
                 SqlConnection myConn = db.Open(sLoginID);
+                db.Close(myConn);
                 myConn = db.Open(sLoginID);
                 strQuery2 = " select ColorTxt, SizeTxt from [" + sdboName + "].cgSizeMain" + sLastChar + " where ProdInc = @ProdInc";
                 strQuery2 += " and DeleteYes = 0 ";
@@ -626,6 +635,7 @@ namespace WelraLix.cscSyncTrans
             {
                 var sdboName = db.GetDBO(sLoginID);
                 SqlConnection myConn = db.Open(sLoginID);
+                db.Close(myConn);
                 myConn = db.Open(sLoginID);
 
                 // Zimg1 is listed twice in the select; reading by column name returns the first
@@ -821,6 +831,7 @@ namespace WelraLix.cscSyncTrans
             {
                 var sdboName = db.GetDBO(sLoginID);
                 SqlConnection myConn = db.Open(sLoginID);
+                db.Close(myConn);
                 myConn = db.Open(sLoginID);
 
                 strQuery2 = " select Still from [" + sdboName + "].cgStillMain" + sLastChar + " where ProdInc = @ProdInc";
