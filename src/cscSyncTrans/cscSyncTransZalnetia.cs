@@ -69,6 +69,9 @@ namespace WelraLix.cscSyncTrans
             // Starts empty, so the caller sees "" when the reader returns no rows or an exception
             // is caught before the first row.
             sStockR = String.Empty;
+            SqlConnection cConn = null;
+            SqlConnection mConn = null;
+            SqlDataReader sdr = null;
 
             try
             {
@@ -78,11 +81,11 @@ namespace WelraLix.cscSyncTrans
 
                 // Two connections stay open at once: cConn reads the catalogue, and mConn writes
                 // to the mall. Both must stay open while the reader is being consumed.
-                SqlConnection cConn = db.Open(sLogin);
+                cConn = db.Open(sLogin);
                 String sDBO = db.GetDBO(sLogin);
 
                 // 몰과 웹서버 DB 확보
-                SqlConnection mConn = dbmssql.Open(sLogin);
+                mConn = dbmssql.Open(sLogin);
                 // The mall procedures are qualified with the mall-side owner from dbmssql, not the
                 // catalogue owner in sDBO.
                 String wDBO = dbmssql.GetDBO(sLogin);
@@ -98,7 +101,7 @@ namespace WelraLix.cscSyncTrans
 
                 // Rows are read one at a time while the update runs on the other connection. A
                 // single connection cannot run a second command while a reader is open on it.
-                SqlDataReader sdr = sCmd.ExecuteReader();
+                sdr = sCmd.ExecuteReader();
 
                 while (sdr.Read())
                 {
@@ -182,8 +185,8 @@ namespace WelraLix.cscSyncTrans
                     }
                 }
 
-                // Closing happens only on success. When something throws, the catch leaves the
-                // reader and both connections to the db and dbmssql helpers.
+                // Closing here happens only on success. When something throws, the catch closes
+                // the reader and both connections.
                 sdr.Close();
                 db.Close(cConn);
                 dbmssql.Close(mConn);
@@ -191,6 +194,9 @@ namespace WelraLix.cscSyncTrans
             }
             catch (Exception er)
             {
+                if (sdr != null) sdr.Close();
+                if (cConn != null) db.Close(cConn);
+                if (mConn != null) dbmssql.Close(mConn);
                 msgbox.Error("cgcSyncTransZalnetia_List_Detail", er, true);
             }
 
@@ -213,6 +219,9 @@ namespace WelraLix.cscSyncTrans
             // Replaces the product's option rows in the mall database. All existing options are
             // deleted first, then one row is inserted per catalogue option row.
             String cmdR = String.Empty;
+            SqlConnection cConn = null;
+            SqlConnection mConn = null;
+            SqlDataReader sdr = null;
 
             try
             {
@@ -220,11 +229,11 @@ namespace WelraLix.cscSyncTrans
                 String sServiceID = login.GetServiceID();
                 int iCnt = 0;
 
-                SqlConnection cConn = db.Open(sLogin);
+                cConn = db.Open(sLogin);
                 String sDBO = db.GetDBO(sLogin);
 
                 // 몰과 웹서버 DB 확보
-                SqlConnection mConn = dbmssql.Open(sLogin);
+                mConn = dbmssql.Open(sLogin);
                 String wDBO = dbmssql.GetDBO(sLogin);
 
 
@@ -255,7 +264,7 @@ namespace WelraLix.cscSyncTrans
 
                 // With no option rows, the product ends up with no options in the mall, because
                 // the delete has already run.
-                SqlDataReader sdr = sCmd.ExecuteReader();
+                sdr = sCmd.ExecuteReader();
 
                 while (sdr.Read())
                 {
@@ -386,6 +395,9 @@ namespace WelraLix.cscSyncTrans
             {
                 // The product code is added to the error title so the failing item can be
                 // identified.
+                if (sdr != null) sdr.Close();
+                if (cConn != null) db.Close(cConn);
+                if (mConn != null) dbmssql.Close(mConn);
                 msgbox.Error("cgcSyncTransZalnetia_List_Option(Fill)-ProdInc:" + sProdInc, er, true);
             }
 
