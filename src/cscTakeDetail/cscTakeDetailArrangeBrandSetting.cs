@@ -25,9 +25,9 @@ namespace WelraLix.cscTakeDetail
             {
                 bReplace1 = false;
             }
-            // The stripped copy is trimmed only on the JP branch; elsewhere the unmodified input
-            // is returned, trimmed.
+            // The stripped copy is returned, trimmed, on every branch.
             if (bReplace1) { sBrand = sBrand.Replace("'", string.Empty); }
+            sBrandResult = sBrand;
 
             if (sMallKind == "JP" && (sMallID.IndexOf("amazon") > -1 || sMallID.IndexOf("amj") > -1))
             {
