@@ -124,11 +124,11 @@ namespace WelraLix.cscTakeDetail
                 sStoryCoupang = tcommon.StartEnd(sStory, "<!--AmazonDescStd_STRAT-->■■", "<!--AmazonDescStd_END-->");
             }
 
-            // The ASIN cut reads from sStory, not the trimmed block, so it replaces the marker cut
-            // whenever "ASIN :" sits past position 10.
+            // The ASIN cut reads from the trimmed block and keeps only the text before "ASIN :"
+            // whenever it sits past position 10.
             if(sStoryCoupang.IndexOf("ASIN :") > 10)
             {
-                sStoryCoupang = tcommon.StartEnd(sStory, "(^^*)", "ASIN :");
+                sStoryCoupang = tcommon.StartEnd(sStoryCoupang, "(^^*)", "ASIN :");
             }           
 
 
