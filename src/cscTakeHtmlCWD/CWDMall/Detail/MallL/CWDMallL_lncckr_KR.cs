@@ -315,9 +315,10 @@ namespace WelraLix.cscTakeHtmlCWD.CWDMall.Detail.MallL
                             sbErrLog.AppendLine("-----TakeHtmlCWD오류_003");
                             sErrMsg = ex.ToString();
 
-                            // A cleanup failure only counts as an error when no HTML was captured,
-                            // so a page already read is still reported as a success.
-                            if (sHtml.Length < 1)
+                            // A cleanup failure only counts as an error when no HTML was captured
+                            // or an earlier step already failed, so a page already read is still
+                            // reported as a success.
+                            if (sHtml.Length < 1 || bErrYes == true)
                             {
                                 bErrYes = true;
                             }
