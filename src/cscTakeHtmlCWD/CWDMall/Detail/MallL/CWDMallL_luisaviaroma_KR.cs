@@ -290,8 +290,8 @@ namespace WelraLix.cscTakeHtmlCWD.CWDMall.Detail.MallL
                             sErrMsg = ex.ToString();
 
                             // A cleanup failure is not reported as an error when some HTML was
-                            // already captured.
-                            if (sHtmlFull.Length < 1)
+                            // already captured and no earlier step failed.
+                            if (sHtmlFull.Length < 1 || bErrYes == true)
                             {
                                 bErrYes = true;
                             }
