@@ -85,10 +85,11 @@ namespace WelraLix.cscTakeOption
             }
 
             int iDisplay = 0;
-            // saResult is sized before duplicates are removed, so unused null slots after the
-            // filled part are also added as rows.
+            // saResult is sized before duplicates are removed, so the loop stops at the first
+            // unused null slot after the filled part.
             foreach (string sImg in saResult)
             {
+                if (sImg == null) break;
                 iDisplay = iDisplay + 1;
                 lvwStill.Items.Add(iDisplay.ToString()).SubItems.Add(sImg);
             }
