@@ -123,6 +123,9 @@ namespace WelraLix.cscTakeSet
                     sPmakerE = "Victoria's Secret";
                     // These blocks show no SKU, so the name plus "_1" stands in.
                     sSKUD = sNameE + "_1";
+                    sStoryE = string.Empty;
+                    sOption = string.Empty;
+                    sSize = string.Empty;
                     string sFlag = tcommon.StartEnd(sx, "select a style </option>", "</select>");
                     tarray.GetArray(sFlag, "<option value", "</option>", ref asFlag1);
                     foreach (string sx1 in asFlag1)
