@@ -97,9 +97,9 @@ namespace WelraLix.cscVisionMain
                     sb.AppendLine(" on p.ProdInc = s.ProdInc");
                     if (sDoneYesS.Equals("all"))
                     {
-                        // In this branch "all" still uses an inner join, so only images that have
-                        // a done record are listed.
-                        sb.AppendLine(" inner join[" + sDBO + "].cgVisionDone" + sMallIDq + " d ");
+                        // In this branch "all" uses a left join, so images with and without a
+                        // done record are both listed.
+                        sb.AppendLine(" left outer join[" + sDBO + "].cgVisionDone" + sMallIDq + " d ");
                         sb.AppendLine(" on d.ProdInc = s.ProdInc");
                         sb.AppendLine(" and d.CSInc = s.Sinc");
                         sb.AppendLine(" and d.ImgKind = 's'");
