@@ -164,7 +164,7 @@ namespace WelraLix.cscVisionMain
 
                                     //임시로 넘어 가는 년도 있음 그 부분에 대한 오류 처리
                                     string sDetailArrage = sbTemp.ToString();
-                                    string sTopArrange = sField.Replace(" ", string.Empty);
+                                    string sTopArrange = sField.Replace(" ", string.Empty).Replace(":", string.Empty).Replace(",", string.Empty);
                                     sb1.AppendLine(sTopArrange + " : " + sDetailArrage);
 
                                     //바로가져오는 경우에는 STOP
@@ -314,7 +314,7 @@ namespace WelraLix.cscVisionMain
                             string sX = arrItem[5].Trim();
                             string sY = arrItem[9].Trim();
                             string sW = arrItem[7].Trim();
-                            string sH = arrItem[15].Trim();
+                            string sH = arrItem.Length > 15 ? arrItem[15].Trim() : string.Empty;
 
                             sDesc = sDesc.Replace("▥", string.Empty).Replace("^", string.Empty);
 
