@@ -237,9 +237,9 @@ namespace WelraLix.cscVisionMain
                 foreach (ListViewItem lvwitemM in lvwMain.Items)
                 {
                     string sSrc = lvwitemM.SubItems[1].Text.ToString();
-                    // Subitem 15 belongs to the second position block that VisionTrans_Display
+                    // Subitem 14 belongs to the second position block that VisionTrans_Display
                     // copies from the result list.
-                    string sPosX = lvwitemM.SubItems[15].Text.ToString();
+                    string sPosX = lvwitemM.SubItems[14].Text.ToString();
 
                     foreach (string sData in arlRst)
                     {
