@@ -61,6 +61,7 @@ namespace WelraLix.cscVisionMain
                     // GetPixel throws if the shifted point lies outside the image.
                     Bitmap bmp = new Bitmap(pbVision.Image);
                     Color clr = bmp.GetPixel(intX, intY);
+                    bmp.Dispose();
                     SolidBrush pen = new SolidBrush(clr);
                     g.FillRectangle(pen, intX, intY, intWidth, intHeight);
 
@@ -89,7 +90,7 @@ namespace WelraLix.cscVisionMain
                     int newX = intX;
                     int newY = intY;
 
-                    g.DrawString(original, newFont, drawBrush, x + newY, y + newX);
+                    g.DrawString(original, newFont, drawBrush, x, y);
                 }
             }
         }
