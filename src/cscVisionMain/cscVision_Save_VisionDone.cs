@@ -96,9 +96,9 @@ namespace WelraLix.cscVisionMain
             sImgPath_Save = "";
             try
             {
-                // Every dot in the path is replaced, not just the one before the extension; e.g.
-                // "a.b\c.png" becomes "a_vision.b\c_vision.png".
-                sImgPath_Save = sImgPath.Replace(".", "_vision.");
+                // Only the file name gets the suffix, before its extension; e.g.
+                // "a.b\c.png" becomes "a.b\c_vision.png".
+                sImgPath_Save = System.IO.Path.ChangeExtension(sImgPath, null) + "_vision" + System.IO.Path.GetExtension(sImgPath);
                 // Saved as JPEG whatever the extension is. Text drawn by PrintList is not in the
                 // Image, so it is not saved here.
                 pbVision.Image.Save(sImgPath_Save, System.Drawing.Imaging.ImageFormat.Jpeg);
