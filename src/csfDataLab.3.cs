@@ -570,10 +570,10 @@ namespace WelraLix
             if (this.cboImgReplaceStillCcode1.SelectedIndex > 0)
             {
                 string L1 = this.cboImgReplaceStillCcode1.SelectedValue.ToString();
-                // SelectedItems[0] assumes a row in lvwImgReplaceStillMall is still selected when
-                // the category changes.
-                string MallKind = this.lvwImgReplaceStillMall.SelectedItems[0].SubItems[1].Text.ToString().Trim();
-                string MallID = this.lvwImgReplaceStillMall.SelectedItems[0].SubItems[2].Text.ToString().Trim();
+                // Mall kind and ID come from the still-cut labels, so the mall row need not still
+                // be selected when the category changes.
+                string MallKind = this.lblImgReplaceStillMallKind.Text.ToString().Trim();
+                string MallID = this.lblImgReplaceStillMallID.Text.ToString().Trim();
 
                 // 쿼리실행여부
                 if (this.settingquery.QueryMallYes())
@@ -731,11 +731,10 @@ namespace WelraLix
         {
             if (this.cboImgReplaceColorMainCcode1.SelectedIndex > 0)
             {
-                // Level 1 on the colour list screen also needs a row selected in
-                // lvwImgReplaceColorMall.
+                // Level 1 on the colour list screen reads the mall from the colour mall labels.
                 string L1 = this.cboImgReplaceColorMainCcode1.SelectedValue.ToString();
-                string MallKind = this.lvwImgReplaceColorMall.SelectedItems[0].SubItems[1].Text.ToString().Trim();
-                string MallID = this.lvwImgReplaceColorMall.SelectedItems[0].SubItems[2].Text.ToString().Trim();
+                string MallKind = this.lblImgReplaceColorMallKind.Text.ToString().Trim();
+                string MallID = this.lblImgReplaceColorMallID.Text.ToString().Trim();
 
                 // 쿼리실행여부
                 if (this.settingquery.QueryMallYes())
@@ -822,8 +821,8 @@ namespace WelraLix
                 // The still-cut listing combos follow the same chain as the still-cut filter
                 // combos, but with their own controls, so each chain can be set on its own.
                 string L1 = this.cboImgReplaceStillMainCcode1.SelectedValue.ToString();
-                string MallKind = this.lvwImgReplaceStillMall.SelectedItems[0].SubItems[1].Text.ToString().Trim();
-                string MallID = this.lvwImgReplaceStillMall.SelectedItems[0].SubItems[2].Text.ToString().Trim();
+                string MallKind = this.lblImgReplaceStillMallKind.Text.ToString().Trim();
+                string MallID = this.lblImgReplaceStillMallID.Text.ToString().Trim();
 
                 // 쿼리실행여부
                 if (this.settingquery.QueryMallYes())
