@@ -261,8 +261,9 @@ namespace WelraLix
             tmrMain.Enabled = false;
             msgbox.Infomation("전송이 중단되었습니다.", "전송중단");
             // Resetting to 0 keeps the guard in the auto-repeat button from reporting a run in
-            // progress. It does not clear pbMallAutoRun.
+            // progress. It also clears pbMallAutoRun.
             piIndexMain = 0;
+            pbMallAutoRun = false;
         }
 
         /// <summary>
@@ -352,6 +353,7 @@ namespace WelraLix
                     // sends the first product of the new list. If the new list is empty, that tick
                     // moves straight on to the next mall.
                     tmrMain.Enabled = true;
+                    return;
                 }
             }
             else
@@ -374,10 +376,10 @@ namespace WelraLix
 
             string strListText = lstMainProd.Items[piIndexMain].ToString().Trim();
             string[] strArrList = strListText.Split('|');
-            // The guard only checks for more than 7 fields, yet index 8 is read below, so a line
+            // The guard checks for more than 8 fields, since index 8 is read below, so a line
             // must carry at least 9 '|'-separated fields for the price to be read. With fewer than
-            // 8 fields every value stays empty and the empty values are still sent.
-            if(strArrList.Length > 7)
+            // 9 fields every value stays empty and the empty values are still sent.
+            if(strArrList.Length > 8)
             {
                 strMallKind = strArrList[1].Trim();
                 strMallID = strArrList[2].Trim();
@@ -490,7 +492,7 @@ namespace WelraLix
             // calculation in the log. Selection changes made from code also fire this handler.
             string strListText = lstMainProd.SelectedItem.ToString().Trim();
             string[] strArrList = strListText.Split('|');
-            if (strArrList.Length > 7)
+            if (strArrList.Length > 8)
             {
                 strMallKind = strArrList[1].Trim();
                 strMallID = strArrList[2].Trim();
@@ -678,8 +680,8 @@ namespace WelraLix
                 pbMallAutoRun = true;
 
                 // The first mall is handled right here rather than by the timer, so
-                // piMallAutoIndex is left at 0. The first tick therefore finds the list not
-                // finished and sends products before the index is advanced.
+                // piMallAutoIndex is advanced past it below. The first tick therefore finds the
+                // list not finished and sends its products before moving to the next mall.
                 lvwMainMall.CheckedItems[piMallAutoIndex].BackColor = Color.LightSkyBlue;
 
                 string strMallKind = lvwMainMall.CheckedItems[piMallAutoIndex].SubItems[1].Text.ToString();
@@ -695,6 +697,8 @@ namespace WelraLix
 
                 lvwMainMall.CheckedItems[piMallAutoIndex].BackColor = Color.YellowGreen;
                 cbtdata_main_prod.DisplayProd(strMallKind, strMallID, txtMainProdKeyword, lstMainProd);
+
+                piMallAutoIndex++;
 
                 tmrMain.Enabled = true;
             }
