@@ -31,7 +31,7 @@ namespace WelraLix.garvanexArk
                 // Each pass sleeps 500 ms, so 20 passes is about 10 seconds, not 20.
                 int iBreakPlz = 20; // N초동안 응답이 없으면 종료 산출
                 int i = 0;
-                while (pbCompleteYes == false)
+                while (pbCompleteYes == false || webbMain.ReadyState != WebBrowserReadyState.Complete)
                 {
                     if (i > iBreakPlz) { break; }
 
@@ -46,7 +46,7 @@ namespace WelraLix.garvanexArk
 
                 // HTML is read only if the page arrived before the last two passes; a late arrival
                 // returns an empty string with no message.
-                if (pbCompleteYes == true && i < iBreakPlz - 1)
+                if (pbCompleteYes == true && webbMain.ReadyState == WebBrowserReadyState.Complete && i < iBreakPlz - 1)
                 {
                     if (webbMain.Document == null)
                     {
