@@ -61,8 +61,9 @@ namespace WelraLix.garvanexArk
                 string sDBO = db.GetDBO(sCenterID);
 
 
-                // This second connection is opened but never used or closed.
+                // This second connection is opened but never used; it is closed straight away.
                 SqlConnection dbConn2 = db.Open(sCenterID);
+                db.Close(dbConn2);
 
                 #region "tbProdCol파일 저장"
 
