@@ -1823,6 +1823,7 @@ namespace WelraLix.garvanexCommon
                             string sValue1 = arrData[1].ToString().Trim();
                             string sValue2 = arrData[2].ToString().Trim();
                             string sValue3 = arrData[3].ToString().Trim();
+                            arrData = arrData.Concat(Enumerable.Repeat(string.Empty, 8)).ToArray();
                             string sValue4 = arrData[4].ToString().Trim();
                             string sValue5 = arrData[5].ToString().Trim();
                             string sValue6 = arrData[6].ToString().Trim();
@@ -1834,18 +1835,19 @@ namespace WelraLix.garvanexCommon
                             string sRegDate = DateTime.Today.ToString("yyyyMMdd");
                             string sMallKind = sMallKindS;
                             string sMallID = sMallIDS;
-                            if (nCount > 4)
+                            if (nCount > 16)
                             {
                                 // The registration date, mall kind and mall ID are taken from
-                                // columns 16, 17 and 18. Each falls back to today or to the passed
-                                // values only through the empty checks below.
+                                // columns 16, 17 and 18. A missing column keeps today or the passed
+                                // values; an empty mall kind or mall ID falls back through the
+                                // checks below.
                                 sRegDate = arrData[16].ToString().Trim();
                             }
-                            if (nCount > 5)
+                            if (nCount > 17)
                             {
                                 sMallKind = arrData[17].ToString().Trim();
                             }
-                            if (nCount > 6)
+                            if (nCount > 18)
                             {
                                 sMallID = arrData[18].ToString().Trim();
                             }
@@ -1993,21 +1995,22 @@ namespace WelraLix.garvanexCommon
                             string sValue1 = arrData[1].ToString().Trim();
                             string sValue2 = arrData[2].ToString().Trim();
                             string sValue3 = arrData[3].ToString().Trim();
+                            arrData = arrData.Concat(Enumerable.Repeat(string.Empty, 2)).ToArray();
                             string sValue4 = arrData[4].ToString().Trim();
                             string sValue5 = arrData[5].ToString().Trim();
                             string sRegDate = DateTime.Today.ToString("yyyyMMdd");
                             string sMallKind = sMallKindS;
                             string sMallID = sMallIDS;
-                            if (nCount > 4)
+                            if (nCount > 9)
                             {
                                 // The date, mall kind and mall ID come from columns 9, 10 and 11.
                                 sRegDate = arrData[9].ToString().Trim();
                             }
-                            if (nCount > 5)
+                            if (nCount > 10)
                             {
                                 sMallKind = arrData[10].ToString().Trim();
                             }
-                            if (nCount > 6)
+                            if (nCount > 11)
                             {
                                 sMallID = arrData[11].ToString().Trim();
                             }
