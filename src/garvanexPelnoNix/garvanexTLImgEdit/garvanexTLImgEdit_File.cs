@@ -50,6 +50,10 @@ namespace WelraLix.garvanexPelnoNix.garvanexTLImgEdit
 
             tLImgEdit_File_Setting.GetUrl_ImgEdit_Main(out sUrl);
             bool bDone = ImgDownCommon(sUrl, sFilePath, out sMsg);
+            if (bDone == false)
+            {
+                gsFilePath_TreeLogoMain = string.Empty;
+            }
         }
 
         private bool ImgDownCommon(string sUrl, string sFilePath, out string sMsg)
