@@ -61,7 +61,8 @@ namespace WelraLix.garvanexPelnoNix.garvanexTLImgEdit
                 //이미지에 PackCnt 이미지를 추가하는데 
                 //pack이미지로 만들어주는 구간이 그 다음에 생기기 때문에 1 댑스를 떨어뜨림
                 sChangeSrc = tcommon.StartLEnd(sPathC, "/", "(^^*)");
-                sPathC_ImgEdit = sPathC.Replace(".", "_pack.");
+                int iDotPos = sPathC.LastIndexOf('.');
+                sPathC_ImgEdit = iDotPos < 0 ? sPathC : sPathC.Insert(iDotPos, "_pack");
                 sChangeResult = tcommon.StartLEnd(sPathC_ImgEdit, "/", "(^^*)");
                 sChangeResult = sChangeResult.Replace("_pack.jpg", "_pack_Logo.jpg");
             }
