@@ -195,8 +195,9 @@ namespace WelraLix.garvanexSyncCommon
             double dLpriceSize = double.Parse(sLpriceSize);
 
             double dShipping = double.Parse(sShipping);
-            // sTrate is parsed without an IsNumeric check, unlike every other value here. A
-            // non-numeric value throws instead of returning false.
+            // sTrate is checked with IsNumeric like every other value here, so a non-numeric
+            // value returns false.
+            if (!common.IsNumeric(sTrate)) { return false; }
             double dTrate = double.Parse(sTrate);
             double dExchangeRate = double.Parse(sExchangeRate);
             double dPrate = double.Parse(sPrate);
@@ -452,6 +453,7 @@ namespace WelraLix.garvanexSyncCommon
             double dLpriceSize = double.Parse(sLpriceSize);
 
             double dShipping = double.Parse(sShipping);
+            if (!common.IsNumeric(sTrate)) { return false; }
             double dTrate = double.Parse(sTrate);
             double dExchangeRate = double.Parse(sExchangeRate);
             double dPrate = double.Parse(sPrate);
