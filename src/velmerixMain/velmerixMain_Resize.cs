@@ -348,7 +348,7 @@ namespace WelraLix.velmerixMain
             // label are placed under the stock list with what is left.
             lvwStatisOperStock.Height = tbcStatisOper.Height - lvwStatisOperFill.Height - 215;
             lvwStatisOperFill.Top = lvwStatisOperStock.Top + lvwStatisOperStock.Height + 30;
-            lvwStatisOperFill.Height = tbcStatisOper.Height - lvwStatisOperStock.Height - 115;
+            lvwStatisOperFill.Height = tbcStatisOper.Height - lvwStatisOperStock.Height - 215;
             lblStatisOperFill.Top = lvwStatisOperStock.Top+lvwStatisOperStock.Height+10;
             
             lvwStatisPoldMonth.Height = tbcStatisOper.Height - 57;
