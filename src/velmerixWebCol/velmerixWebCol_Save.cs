@@ -46,6 +46,7 @@ namespace WelraLix.velmerixWebCol
                 string sDBO = db.GetDBO(sLoginID);
 
                 SqlConnection myConn_img = db.Open(sLoginID);
+                db.Close(myConn_img);
 
                 StringBuilder sbData = new StringBuilder();
 
