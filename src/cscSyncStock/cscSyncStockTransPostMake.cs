@@ -834,8 +834,7 @@ namespace WelraLix.cscSyncStock
 
                         // The retry reruns the whole pipeline: reading the product, prices, story,
                         // colours, stills, sizes and every send, including the partner sends.
-                        // Everything below this point in the outer call then runs again with the
-                        // outer call's own local values.
+                        // The outer call therefore returns right after it and sends nothing again.
                         StockTransPostMakeS(
                             sMallKind,
                             sMallID,
@@ -873,11 +872,12 @@ namespace WelraLix.cscSyncStock
                             + "\n상품전송응답:" + sTrans
                             );
 
-                        // Replaces whatever the inner call put in sList with a short
-                        // product/result line. sbMsg still holds only the retry header and these
-                        // request/response lines, because it was reset just before the recursive
-                        // call.
-                        sList = "상품코드:" + sProdInc + ":상품명:" + sPname + "\n전송결과:" + sTrans;
+                        // The inner call has already made the CBT and partner sends, so the
+                        // outer call returns its log here.
+                        StockTransPostMakeSResult = sbMsg.ToString();
+                        sList = StockTransPostMakeSResult;
+                        sTransResult = sList;
+                        return StockTransPostMakeSResult;
                     }
                     else
                     {
