@@ -35,10 +35,11 @@ namespace WelraLix.cscSyncTrans
             String sMDID = login.GetMDID();
 
             // One update marks the product as sent instead of a call per item.
+            SqlConnection conn = null;
             try
             {
                 //갯수만큼 돌리는 것보다 한번에 업데이트 쳐주면 된다.
-                SqlConnection conn = db.Open(sLogin);
+                conn = db.Open(sLogin);
                 cmdText = "cgcSyncTransJaldano_Update_Trans";
 
                 SqlCommand cmd = new SqlCommand(sDBO + "." + cmdText , conn) { CommandType = CommandType.StoredProcedure };
@@ -51,14 +52,17 @@ namespace WelraLix.cscSyncTrans
 
                 cmd.ExecuteNonQuery();
 
-                db.Close(conn);
-
 
             }
             catch (Exception er)
             {
                 // The message names the procedure that was being run.
                 msgbox.Error("상품전송처리:"+ cmdText + "\n", er, true);
+            }
+            finally
+            {
+                if (conn != null)
+                    db.Close(conn);
             }
 
             sList = "상품코드:" + sProdInc + ":" + sMallKind + ":" + sMallID + "-전송완료";
