@@ -26,13 +26,14 @@ namespace WelraLix.cscSyncTrans
             string sServiceID = login.GetServiceID();
             string sConnDB = db.GetDBO(sCustID);
             string sMDID = login.GetMDID();
+            SqlConnection conn = null;
             try
             {
 
                 // A failure anywhere in this block goes to the error box, but sList is still
                 // filled with the completion text below, so sList alone does not prove the update
                 // ran.
-                SqlConnection conn = db.Open(sCustID);
+                conn = db.Open(sCustID);
                 string sProcName = "cgcSyncTransStorm_Update_Trans";
                 SqlCommand cmd = new SqlCommand(sConnDB + "." + sProcName, conn);
                 cmd.Connection = conn;
@@ -46,12 +47,16 @@ namespace WelraLix.cscSyncTrans
                 cmd.Parameters.Add("@ProdInc", System.Data.SqlDbType.Int).Value = sProdInc;
                 cmd.Parameters.Add("@MDID", System.Data.SqlDbType.VarChar, 12).Value = sMDID;
                 cmd.ExecuteNonQuery();
-                db.Close(conn);
 
             }
             catch (Exception e)
             {
                 msgbox.Error("Jaldano상품전송오류", e, true);
+            }
+            finally
+            {
+                if (conn != null)
+                    db.Close(conn);
             }
 
             sList = "상품코드:" + sProdInc + ":" + sMallKind + ":" + sMallID + "-전송완료";
