@@ -28,10 +28,11 @@ namespace WelraLix.cscSyncTrans
             String sServiceID = login.GetServiceID();
             String sDBO = db.GetDBO(sLogin);
 
+            SqlConnection conn = null;
             try
             {
                 //갯수만큼 돌리는 것보다 한번에 업데이트 쳐주면 된다.
-                SqlConnection conn = db.Open(sLogin);
+                conn = db.Open(sLogin);
 
                 String cmdText = "cgcSyncTransWelronix_Update_Trans";
                 SqlCommand cmd = new SqlCommand(sDBO + "." + cmdText, conn) { CommandType = CommandType.StoredProcedure };
@@ -44,13 +45,16 @@ namespace WelraLix.cscSyncTrans
 
                 cmd.ExecuteNonQuery();
 
-                db.Close(conn);
-
 
             }
             catch (Exception er)
             {
                 msgbox.Error("상품전송오류", er, true);
+            }
+            finally
+            {
+                if (conn != null)
+                    db.Close(conn);
             }
 
             // This line runs even after a caught error, so it always reports completion.
