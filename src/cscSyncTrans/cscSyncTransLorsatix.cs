@@ -53,10 +53,14 @@ namespace WelraLix.cscSyncTrans
 
 
 
-            // The bool results of these loaders are ignored; on no rows or an error each out value
-            // keeps its default (empty text, prices "0"), and the posts still go out.
-            GetTransDataProd(sMallKind, sMallID, sProdInc, out sPname, out sBrand, out sSku, out sNation, out sMaker, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4,
-                                out sPurl, out sPimg, out sLogoImg, out sStock);
+            // When the product row cannot be read, nothing is sent. The bool results of the other
+            // loaders are ignored; on no rows or an error each out value keeps its default.
+            if (!GetTransDataProd(sMallKind, sMallID, sProdInc, out sPname, out sBrand, out sSku, out sNation, out sMaker, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4,
+                                out sPurl, out sPimg, out sLogoImg, out sStock))
+            {
+                sList = "전송정보(1):상품코드:" + sProdInc + ":상품명:" + sPname + ":결과:상품(1):";
+                return sResult;
+            }
 
             GetTransDataStory(sMallKind, sMallID, sProdInc, out sStory);
             GetTransDataColor(sMallKind, sMallID, sProdInc, out sColorInfo);
@@ -172,9 +176,9 @@ namespace WelraLix.cscSyncTrans
                 try
                 {
                     byte[] responseBytes = webClient.UploadValues(sTransUrlProd, "POST", nvc);
-                    // The reply is decoded as ASCII, so any byte outside ASCII comes back as '?'
-                    // in the returned text.
-                    sResponseFromServer = System.Text.Encoding.ASCII.GetString(responseBytes);
+                    // The reply bytes are decoded with the charset the reply declares, or with
+                    // the client's encoding when it declares none.
+                    sResponseFromServer = ReplyEncoding(webClient).GetString(responseBytes);
                 }
                 catch (Exception E)
                 {
@@ -183,6 +187,24 @@ namespace WelraLix.cscSyncTrans
             }
 
             return sResponseFromServer;
+        }
+
+        private static System.Text.Encoding ReplyEncoding(WebClient webClient)
+        {
+            string sType = webClient.ResponseHeaders?["Content-Type"] ?? string.Empty;
+            int iPos = sType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+            if (iPos > -1)
+            {
+                string sCharset = sType.Substring(iPos + 8).Split(';')[0].Trim().Trim('"');
+                try
+                {
+                    return System.Text.Encoding.GetEncoding(sCharset);
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return webClient.Encoding;
         }
 
 
