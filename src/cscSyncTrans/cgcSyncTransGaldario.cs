@@ -27,8 +27,8 @@ namespace WelraLix.cscSyncTrans {
 
 		/// <summary>
 		/// Returns the preview followed by the response. sList gets a one-line summary of code,
-		/// name and result. The gather calls' return values are not checked, so missing data is
-		/// posted as empty strings or "0".
+		/// name and result. Nothing is sent when the product row cannot be read; the other gather
+		/// calls' return values are not checked, so missing data is posted as empty strings or "0".
 		/// </summary>
 		public String TransMango(String sMallKind, String sMallID, String sProdInc, out String sList) {
 			string sCustID    = login.GetLoginID();
@@ -67,7 +67,10 @@ namespace WelraLix.cscSyncTrans {
 			bool   bVenValid   = true;
 
 			// Prod
-			GetTransDataProd(sMallKind, sMallID, sProdInc, out sPname, out sBrand, out sSku, out sNation, out sMaker, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4, out sPurl, out sPimg, out sPimgP, out sPimgD, out sLogoImg);
+			if(!GetTransDataProd(sMallKind, sMallID, sProdInc, out sPname, out sBrand, out sSku, out sNation, out sMaker, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4, out sPurl, out sPimg, out sPimgP, out sPimgD, out sLogoImg)) {
+				sList = "상품코드:" + sProdInc + ":상품명:" + sPname + ":결과:상품:";
+				return sRet;
+			}
 			// Story
 			GetTransDataStory(sMallKind, sMallID, sProdInc, out sStory);
 			// Color
@@ -162,8 +165,9 @@ namespace WelraLix.cscSyncTrans {
 			if(sTransUrlProd.IndexOf("http") > -1) {
 				try {
 					byte[] responsebytes = Web.UploadValues(sTransUrlProd, "POST", nvc);
-					// The response is decoded as ASCII, so any byte above 127 comes back as '?'.
-					s_response = System.Text.Encoding.ASCII.GetString(responsebytes);
+					// The response is decoded with the charset it declares, or with the client's
+					// encoding when it declares none.
+					s_response = ReplyEncoding(Web).GetString(responsebytes);
 				} catch(Exception Ex) {
 					// Failures are returned as prefixed text rather than thrown, so they end up in
 					// the caller's result and summary strings.
@@ -171,6 +175,19 @@ namespace WelraLix.cscSyncTrans {
 				}
 			}
 			return s_response;
+		}
+
+		private static System.Text.Encoding ReplyEncoding(System.Net.WebClient Web) {
+			string sType = Web.ResponseHeaders?["Content-Type"] ?? string.Empty;
+			int iPos = sType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+			if(iPos > -1) {
+				string sCharset = sType.Substring(iPos + 8).Split(';')[0].Trim().Trim('"');
+				try {
+					return System.Text.Encoding.GetEncoding(sCharset);
+				} catch(ArgumentException) {
+				}
+			}
+			return Web.Encoding;
 		}
 
 		public String ViewProd(String sCustID, String sMallKind, String sMallID, String sServiceID, String sProdInc, String sTransUrlProd, 
