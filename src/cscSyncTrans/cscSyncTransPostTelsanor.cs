@@ -135,14 +135,21 @@ namespace WelraLix.cscSyncTrans
             string sCKaddS = string.Empty;
             string sCKaddF = string.Empty;
 
-            // The boolean results of these readers are ignored. A missing product or price row
-            // still goes ahead with empty or zero values.
-            GetTransDataProd(sMallKind, sMallID, sProdInc, 
+            // When the product cannot be read, nothing is posted and only a summary is returned.
+            // The boolean result of the price reader is ignored, so a missing price row still goes
+            // ahead with empty or zero values.
+            bool bProdYes = GetTransDataProd(sMallKind, sMallID, sProdInc, 
                out sPnameP, out sBrand, out sSku, out sNation, out sMaker, 
                out sLpriceP, out sSpriceP, 
                out sCcode1, out sCcode2, out sCcode3, out sCcode4,
                out sPurlP, out sPimg, out sPimgP, out sPimgD, out sLogoImg, out sStock, 
                out sQueryO);
+            if (bProdYes == false)
+            {
+                iErrCnt++;
+                sList = "상품코드:" + sProdInc + ":상품정보없음";
+                return sReturnMsg;
+            }
 
             GetTransDataPrice(sLoginID, sMallKind, sMallID, sProdInc, bDataStockMallYes, 
                 out sLpricePrice, out sSpricePrice,
@@ -509,8 +516,8 @@ namespace WelraLix.cscSyncTrans
             }
             catch (Exception MyException)
             {
-                // Errors are reported in a dialog and return false. The out values then keep their
-                // defaults and TransPostTelsanor carries on with them.
+                // Errors are reported in a dialog and return false, and TransPostTelsanor then
+                // posts nothing.
                 msgbox.Error("전송을 위한 상품가져오기", MyException, true);
                 return false;
             }
