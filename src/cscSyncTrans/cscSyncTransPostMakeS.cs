@@ -174,7 +174,8 @@ namespace WelraLix.cscSyncTrans
             string sCateAdd = string.Empty;
             string sCateAddName = string.Empty;
 
-            GetTransDataProd(
+            // When the product cannot be read, nothing is posted and only a summary is returned.
+            bool bProdYes = GetTransDataProd(
                 sMallKind,
                 sMallID,
                 sProdInc,
@@ -196,6 +197,12 @@ namespace WelraLix.cscSyncTrans
                 out sLogoImg,
                 out sStock,
                 out sQueryO);
+            if (bProdYes == false)
+            {
+                iErrCnt++;
+                sList = "상품코드:" + sProdInc + ":상품정보없음";
+                return sPost;
+            }
 
             GetTransDataPrice(
                     sLoginID,
