@@ -1847,7 +1847,7 @@ namespace WelraLix.cscMyShop
                 int iStart = 0;
 
                 // iStart counts every row read, including rows whose colour is later skipped. A
-                // group header is written at iStart 1 or whenever the colour changes.
+                // group header is written for the first kept row or whenever the colour changes.
                 foreach (string sTmpSize in asSize)
                 {
                     if (sTmpSize == null || sTmpSize.Length <= 0 || sTmpSize.IndexOf("|") <= 0)
@@ -1977,7 +1977,7 @@ namespace WelraLix.cscMyShop
                         // Both strings are grouped by colour as Colour~size^size^!Colour~size^.
                         // This relies on the query's "order by ColorTxt,Sinc": a colour change
                         // starts a new '!' group. For example, "Red~S^M^!Blue~L^".
-                        if (iStart == 1)
+                        if (sSizeInfo.Length == 0)
                         {
                             sSizeInfo = sTmpColor + "~";
                             sSizeInfoP = sTmpColor + "~";
