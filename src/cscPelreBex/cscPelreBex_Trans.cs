@@ -1232,8 +1232,8 @@ namespace WelraLix.cscPelreBex
                         pricecorrect.GetSrprice(sAddNum, "F", sMallKind, sMallID, sProdInc, sCcode1, sCcode2, sCcode3, sCcode4, sPname, sNation, sColorTxt, sSizeTxt, "OpenName", ref sLrprice, ref sSrprice, sLprice, sSprice, ref sLpriceP, ref sSpriceP, sShipping, sTrate, sExchangeRate, ref sPrate, ref sDeliveryFee, ref sCustoms, ref sAddTax, sCrate, sCstdD, sCstdK, sCstdType, ref sProfit, sDrate, sDadd, sKrate, sKadd, sCDrateP, sCDrateM, sCDrateS, sCDrateF, sCDaddP, sCDaddM, sCDaddS, sCDaddF, sCKrateP, sCKrateM, sCKrateS, sCKrateF, sCKaddP, sCKaddM, sCKaddS, sCKaddF, ref iErrCnt, out sSprotPrice, out sSnotPrice, out sSizeResult, bPriceCalViewYes, ref sbPriceCorrect); string sSizePostPrice = sSizeTxt + "|L" + sLpriceP + "|S" + sSpriceP + "|LR" + sSprotPrice + "|SR" + sSnotPrice + "|SV:" + sSizeValue + "|SINC" + sSinc + "|DEL" + sSizeValue;
                         // iResultCount counts every row read back, including rows skipped because
                         // their colour was not kept. The header for the first colour is written
-                        // only when row 1 itself is kept.
-                        if (iResultCount == 1)
+                        // for the first kept row.
+                        if (sSizeInfo.Length == 0)
                         {//첫번째 에 색상 쓰기
                             sSizeInfo = sColorTxt + "■";
                             sSizeInfoP = sColorTxt + "■";
