@@ -15,7 +15,7 @@ namespace WelraLix.cscMyCafe2
 
         /// <summary>
         /// Returns the script tags plus the GTRANS format with "[Story]" replaced by the story.
-        /// When no format exists, it returns an empty string and no script.
+        /// When no format exists, it falls back to the built-in default layout.
         /// </summary>
         public string GetGoogleTrans(string sStoryX)
         {
@@ -23,12 +23,16 @@ namespace WelraLix.cscMyCafe2
 
             StringBuilder sb = new StringBuilder();
             string sFormat = GetGoogleTransFormat();
+            GetScriptGoogleTrans(ref sb);
             if(sFormat.Length > 0)
             {
-                GetScriptGoogleTrans(ref sb);
                 // The story is put in without encoding.
                 sFormat = sFormat.Replace("[Story]", sStoryX);
                 sb.Append(sFormat);
+            }
+            else
+            {
+                GetDefaultGoogleTrans(ref sb, sStoryX);
             }
             return sb.ToString().Trim();
         }
