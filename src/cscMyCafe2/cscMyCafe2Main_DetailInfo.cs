@@ -134,8 +134,8 @@ namespace WelraLix.cscMyCafe2
             //구글번역기2
             if (mycafe2main_detailinfo_setting.GoogleTransYes())
             {
-                // When translation is on but no GTRANS format row is found, GetGoogleTrans returns
-                // empty and the story is not shown at all.
+                // When translation is on but no GTRANS format row is found, GetGoogleTrans wraps
+                // the story in its default layout.
                 string sGoogleTrans
                    = mycafe2main_detailinfo_googletrans.GetGoogleTrans(sStoryX);
                 sb.Append(sGoogleTrans);
