@@ -23,9 +23,10 @@ namespace WelraLix.cscPelreBex
             string sServiceID = login.GetServiceID();
             string sMDID = login.GetMDID();
             string sQuery = string.Empty;
+            SqlConnection con = null;
             try
             {
-                SqlConnection con = db.Open(sLoginID);
+                con = db.Open(sLoginID);
                 string sDBO = db.GetDBO(sLoginID);
 
                 // Only ticked rows are saved; unticked rows are left out and nothing is deleted.
@@ -58,12 +59,15 @@ namespace WelraLix.cscPelreBex
                     // leaves the earlier rows saved.
                     cmd.ExecuteNonQuery();
                 }
-                db.Close(con);
             }
             catch (Exception e)
             {
                 // The message shows the last query built, which is the one for the failing row.
                 msgbox.Error("테이블생성오류:Query:" + sQuery + ":", e, true);
+            }
+            finally
+            {
+                db.Close(con);
             }
         }
     }
