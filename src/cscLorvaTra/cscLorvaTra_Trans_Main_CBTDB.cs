@@ -1575,16 +1575,16 @@ namespace WelraLix.cscLorvaTra
                     string sSizeInfoReal = sSizeTxt + "|L" + sLprice1 + "|S" + sSprice1 + "|R" + sSrpriceReal;
 
                     string sSizeInfoViewPA = sSizeInfoReal;
-                    // sSrpriceReal is adjusted in place here. When the SR setting is on, the SR
-                    // entry at 1442 is rebuilt from this adjusted value, not from the unadjusted
-                    // one.
+                    // The add price is worked out on a copy, so the SR entry below is built from
+                    // the unadjusted sSrpriceReal.
                     if (addsetting.AddYes(sAddNum))
                     {
+                        string sSrpriceRealAdd = sSrpriceReal;
                         addpricearrange.GetAddPriceResult(sAddNum, sSprice,
                                                           asAddPriceArrange,
-                                                          ref sSrpriceReal);
+                                                          ref sSrpriceRealAdd);
 
-                        sSizeInfoViewPA = sSizeTxt + "|L" + sLprice1 + "|S" + sSprice1 + "|R" + sSrpriceReal;
+                        sSizeInfoViewPA = sSizeTxt + "|L" + sLprice1 + "|S" + sSprice1 + "|R" + sSrpriceRealAdd;
                     }
 
                     //--SR가격 추가
