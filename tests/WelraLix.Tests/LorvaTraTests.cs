@@ -215,6 +215,27 @@ namespace WelraLix.Tests
         }
 
         [Fact]
+        public void AutoRepeatSendsEachProductOfTheFirstMallOnce()
+        {
+            Seed();
+            Download(MallA);
+            Download(MallB);
+            string sFile = StandIns.Start("LorvaTraShop", ShopPort);
+            using (DialogAnswer dlg = new DialogAnswer())
+            using (csfLorvaTra f = Open())
+            {
+                CheckMalls(f, MallA, MallB);
+                int iPosts = File.ReadAllLines(sFile).Length;
+
+                Invoke(f, "btnMainProd자동반복_Click");
+
+                Assert.True(PumpUntil(() => dlg.Texts.Any(s => s.Contains("2건의 쇼핑몰에 대한 상품 전송이 완료"))));
+                string[] asAdd1 = File.ReadAllLines(sFile).Skip(iPosts).Where(s => s.StartsWith("/add1/ProdMain.php\t")).ToArray();
+                Assert.Single(asAdd1.Select(Form), d => d["ProdInc"] == lShoe.ToString());
+            }
+        }
+
+        [Fact]
         public void StopRepeatEndsTheAutoRepeatInTheFirstMall()
         {
             Seed();
