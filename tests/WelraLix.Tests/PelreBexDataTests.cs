@@ -406,6 +406,7 @@ namespace WelraLix.Tests
         [InlineData("Red|230|161000,Red|240|176600", 12500, 1.12, "192820")]
         [InlineData("a|b|Red|230|20000,Blue|240|10000", 0, 1.0, "10000")]
         [InlineData("Red|230|50000,|240/0", 12500, 1.12, "68500")]
+        [InlineData("Red|230/0,Red|240/0", 12500, 1.12, "0")]
         public void NHPriceIsTheLowestOptionWithFeeRateAndDeliveryFee(string sOptItemName, int iDeliFee, double dFeeRate, string sPrice)
         {
             string sPriceMin;
