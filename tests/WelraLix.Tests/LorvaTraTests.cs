@@ -278,6 +278,9 @@ namespace WelraLix.Tests
                 Assert.Equal("100.00", post["Sprice"]);
                 Assert.Equal("Blue~~230^***Red~~230^240^", post["SizeInfo"]);
                 Assert.Matches("상품전송응답:(insert|update):" + lShoe + "\n", Field<RichTextBox>(f, "richMain").Text);
+                // The price row keeps the list price worked out (120 USD: 156000 + 31200 + 5000) beside the sale price.
+                Assert.Equal(new[] { 192200.0, double.Parse(ShoePrice) },
+                    new[] { "Lrprice", "Srprice" }.Select(c => Convert.ToDouble(Value("select " + c + " from [dbo].cgPriceMain_" + MallA + "_US where ProdInc = " + lShoe))));
             }
         }
 
