@@ -328,6 +328,22 @@ namespace WelraLix.Tests
         }
 
         [Fact]
+        public void StillListLevel1StillFillsLevel2OnceTheMallRowIsNoLongerSelected()
+        {
+            Get<TextBox>("txtImgReplaceStillMallKeyword").Text = "dlab1";
+            Click("btnImgReplaceStillMall쇼핑몰보기_Click");
+            ListView lvwMall = Get<ListView>("lvwImgReplaceStillMall");
+            lvwMall.Items[0].Selected = true;
+            Application.DoEvents();
+            lvwMall.Items[0].Selected = false;
+            Application.DoEvents();
+
+            Get<ComboBox>("cboImgReplaceStillMainCcode1").SelectedValue = "10";
+            Assert.Equal(new[] { "0" }, Values(Get<ComboBox>("cboImgReplaceStillMainCcode2")));
+            Assert.Empty(lstBox);
+        }
+
+        [Fact]
         public void ColourEditorShowsTheColourTabsMall()
         {
             Get<TextBox>("txtImgReplaceColorMallKeyword").Text = "dlab1";
