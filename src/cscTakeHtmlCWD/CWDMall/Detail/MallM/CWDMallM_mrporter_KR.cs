@@ -252,9 +252,9 @@ namespace WelraLix.cscTakeHtmlCWD.CWDMall.Detail.MallM
                         {
                             sb.AppendLine("-----TakeHtmlCWD오류_003");
                             sErrMsg = ex.ToString();
-                            // A cleanup error counts as a failure only when nothing was captured;
-                            // with saved text the earlier error flag is reset to false.
-                            if (sChrome_Save.Length < 1) { bErrYes = true; }
+                            // A cleanup error counts as a failure only when nothing was captured
+                            // or an earlier step already failed.
+                            if (sChrome_Save.Length < 1 || bErrYes == true) { bErrYes = true; }
                             else
                             {
                                 bErrYes = false;
