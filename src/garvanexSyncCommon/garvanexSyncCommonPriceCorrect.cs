@@ -618,16 +618,15 @@ namespace WelraLix.garvanexSyncCommon
                     double cdadd = dDadd;
                     if (dSpriceSize < dLpriceSize)
                     {
-                        // Add amounts are compared against 1.0 like the rates. An add pair of (1,
-                        // 1) therefore falls back to dDadd/dKadd.
-                        if (dCDaddS != 1.0 || dCDaddF != 1.0)
+                        // Add amounts apply when at least one of the pair differs from 0.
+                        if (dCDaddS != 0.0 || dCDaddF != 0.0)
                         {
                             cdadd = dCDaddS;
                         }
                     }
                     else if (dSpriceSize == dLpriceSize)
                     {
-                        if (dCDaddS != 1.0 || dCDaddF != 1.0)
+                        if (dCDaddS != 0.0 || dCDaddF != 0.0)
                         {
                             cdadd = dCDaddF;
                         }
@@ -650,14 +649,14 @@ namespace WelraLix.garvanexSyncCommon
                     double ckadd = dKadd;
                     if (dSpriceSize < dLpriceSize)
                     {
-                        if (dCKaddS != 1.0 || dCKaddF != 1.0)
+                        if (dCKaddS != 0.0 || dCKaddF != 0.0)
                         {
                             ckadd = dCKaddS;
                         }
                     }
                     else if (dSpriceSize == dLpriceSize)
                     {
-                        if (dCKaddS != 1.0 || dCKaddF != 1.0)
+                        if (dCKaddS != 0.0 || dCKaddF != 0.0)
                         {
                             ckadd = dCKaddF;
                         }
