@@ -60,9 +60,9 @@ namespace WelraLix.cscCommon
         /// <summary>
         /// The progress line after "전체": GetPercentWithCnt(3, 40) gives " : 3 / 40 (7.5%)".
         /// </summary>
-        public string GetPercentWithCnt(int p1, int iCnt)
+        public string GetPercentWithCnt(int iDone, int iCnt)
         {
-            return " : " + p1.ToString() + " / " + iCnt.ToString() + " (" + GetPersent(p1, iCnt) + ")";
+            return " : " + iDone.ToString() + " / " + iCnt.ToString() + " (" + GetPersent(iDone, iCnt) + ")";
         }
 
         /// <summary>

@@ -157,12 +157,12 @@ namespace WelraLix.cscDataLab
         }
 
         /// <summary>
-        /// Adds the colour rows of the mall's products made on mAXProdKeyword (a yyyymmdd date) to
+        /// Adds the colour rows of the mall's products made on sCreateDate8 (a yyyymmdd date) to
         /// the list, numbering on from rowCount: 순서, 코드 (Cinc), 국가, 쇼핑몰, 상품코드, 생성일자,
         /// 색상, 줌이미지1-12, 삭제 (images taken out), 수정일자 (last taken out or back). The keyword is
         /// looked for in the product name and SKU.
         /// </summary>
-        public void DisplayImgRemoveMain(string mallkind, string mallid, string mAXProdKeyword, ref int rowCount, TextBox txtImgRemoveKeyword, ListView lvwImgRemoveMain)
+        public void DisplayImgRemoveMain(string mallkind, string mallid, string sCreateDate8, ref int rowCount, TextBox txtImgRemoveKeyword, ListView lvwImgRemoveMain)
         {
             string sqlString = string.Empty;
             string sMallKindID = this.mallid.GetMallKindID(mallkind, mallid);
@@ -189,7 +189,7 @@ namespace WelraLix.cscDataLab
                 SqlCommand sCmd = new SqlCommand(sqlString, sconn);
                 sCmd.Parameters.AddWithValue("@MallKind", mallkind);
                 sCmd.Parameters.AddWithValue("@MallID", mallid);
-                sCmd.Parameters.AddWithValue("@CreateDate8", mAXProdKeyword);
+                sCmd.Parameters.AddWithValue("@CreateDate8", sCreateDate8);
                 sCmd.Parameters.AddWithValue("@Keyword", sKeyword);
                 SqlDataReader rdr = sCmd.ExecuteReader();
                 while (rdr.Read())
@@ -265,7 +265,7 @@ namespace WelraLix.cscDataLab
         /// puts those checked as CANCEL back. Returns how many images were taken out or put back
         /// (0 when none is checked, as when the browser shows no page).
         /// </summary>
-        public int SaveImgRemove(string p1, string mallkind, string mallid, WebBrowser webbImgRemove)
+        public int SaveImgRemove(string sMode, string mallkind, string mallid, WebBrowser webbImgRemove)
         {
             List<string> lstImg = new List<string>();
             if (webbImgRemove.Document != null)
@@ -273,13 +273,13 @@ namespace WelraLix.cscDataLab
                 foreach (HtmlElement he in webbImgRemove.Document.GetElementsByTagName("input"))
                 {
                     string sChecked = he.GetAttribute("checked") ?? string.Empty;
-                    if (he.GetAttribute("name") == p1 && (sChecked.Equals("true", StringComparison.OrdinalIgnoreCase) || sChecked.Equals("checked")))
+                    if (he.GetAttribute("name") == sMode && (sChecked.Equals("true", StringComparison.OrdinalIgnoreCase) || sChecked.Equals("checked")))
                     {
                         lstImg.Add(he.GetAttribute("value"));
                     }
                 }
             }
-            return SaveImgRemoveList(p1, mallkind, mallid, lstImg);
+            return SaveImgRemoveList(sMode, mallkind, mallid, lstImg);
         }
 
         /// <summary>
@@ -287,7 +287,7 @@ namespace WelraLix.cscDataLab
         /// keeps the address in cgImgRemove (DeleteYes 1) and empties ZimgN; putting back writes
         /// the kept address into ZimgN again and sets DeleteYes 0.
         /// </summary>
-        private int SaveImgRemoveList(string p1, string mallkind, string mallid, List<string> lstImg)
+        private int SaveImgRemoveList(string sMode, string mallkind, string mallid, List<string> lstImg)
         {
             int iCnt = 0;
             string sqlString = string.Empty;
@@ -318,7 +318,7 @@ namespace WelraLix.cscDataLab
                     sCmd.Parameters.AddWithValue("@ImgKind", asImg[1]);
 
                     // 지울 이미지 경로, 되살릴 이미지 경로
-                    if (p1.Equals("RUN"))
+                    if (sMode.Equals("RUN"))
                     {
                         sqlString = "select ProdInc, UrlTxt = " + sZimg + " from [" + sDBO + "]." + sColor + " where Cinc = @Cinc";
                     }
@@ -344,7 +344,7 @@ namespace WelraLix.cscDataLab
                     sCmd.Parameters.AddWithValue("@UrlTxt", sUrlTxt);
 
                     StringBuilder sb = new StringBuilder();
-                    if (p1.Equals("RUN"))
+                    if (sMode.Equals("RUN"))
                     {
                         sb.AppendLine("if not exists (select Rinc from [" + sDBO + "].cgImgRemove" + sWhere + ")");
                         sb.AppendLine(" begin");

@@ -148,10 +148,10 @@ namespace WelraLix.cscDataLab
         }
 
         /// <summary>
-        /// Sets DeleteYes of the checked size options to p2 ("1" deleted, "0" shown again) and
+        /// Sets DeleteYes of the checked size options to sDeleteYes ("1" deleted, "0" shown again) and
         /// shows the new state in their 구분 column.
         /// </summary>
-        public void DeleteDLOptionSizeNew(ListView lvwDLOptionSizeNew, string p2)
+        public void DeleteDLOptionSizeNew(ListView lvwDLOptionSizeNew, string sDeleteYes)
         {
             string sqlString = string.Empty;
             try
@@ -165,10 +165,10 @@ namespace WelraLix.cscDataLab
                     sqlString = "update [" + sDBO + "].cgSizeMain" + mallid.GetMallKindID(lvi.SubItems[3].Text.Trim(), lvi.SubItems[4].Text.Trim())
                         + " set DeleteYes = @DeleteYes where Sinc = @Sinc";
                     SqlCommand sCmd = new SqlCommand(sqlString, sconn);
-                    sCmd.Parameters.AddWithValue("@DeleteYes", p2);
+                    sCmd.Parameters.AddWithValue("@DeleteYes", sDeleteYes);
                     sCmd.Parameters.AddWithValue("@Sinc", lvi.SubItems[1].Text.Trim());
                     sCmd.ExecuteNonQuery();
-                    lvi.SubItems[2].Text = p2 == "1" ? "삭제" : "전시";
+                    lvi.SubItems[2].Text = sDeleteYes == "1" ? "삭제" : "전시";
                 }
                 db.Close(sconn);
             }

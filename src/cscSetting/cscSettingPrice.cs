@@ -8,9 +8,9 @@ namespace WelraLix.cscSetting
         /// <summary>
         /// 사이즈정보에 LR(실판매가) 추가: "A" LR,SR / "B" R,LR. 기본은 추가하지 않음(빈값).
         /// </summary>
-        public bool SizeLrpriceYes(out string pListGP1)
+        public bool SizeLrpriceYes(out string sLrpriceKind)
         {
-            pListGP1 = string.Empty;
+            sLrpriceKind = string.Empty;
             return false;
         }
 

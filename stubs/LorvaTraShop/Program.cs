@@ -88,8 +88,8 @@ namespace LorvaTraShop
             string path = request.Url.AbsolutePath;
             File.AppendAllText(file, path + "\t" + text + "\n", new UTF8Encoding(false));
 
-            string key2 = path + "|" + Get(fields, "CustID") + "|" + Get(fields, "MallKind") + "|" + Get(fields, "MallID") + "|" + fields["ProdInc"];
-            return (products.Add(key2) ? "insert:" : "update:") + fields["ProdInc"];
+            string productKey = path + "|" + Get(fields, "CustID") + "|" + Get(fields, "MallKind") + "|" + Get(fields, "MallID") + "|" + fields["ProdInc"];
+            return (products.Add(productKey) ? "insert:" : "update:") + fields["ProdInc"];
         }
 
         private static string Get(Dictionary<string, string> fields, string key)
