@@ -10,8 +10,7 @@ namespace WelraLix.cscCommon
         /// </summary>
         public string GetIEVersion(string sNMallKind, string sNMallID)
         {
-            string sIEVer = "11";
-            return sIEVer;
+            return "11";
         }
     }
 }
