@@ -6,7 +6,7 @@ using static WelraLix.Tests.TestDb;
 namespace WelraLix.Tests
 {
     /// <summary>
-    /// Core 2: the setting classes' computations, through their callers where the build holds them.
+    /// The setting classes' computations, through their callers where the build holds them.
     /// </summary>
     public class Core2Tests
     {

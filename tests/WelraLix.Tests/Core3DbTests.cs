@@ -14,7 +14,7 @@ using static WelraLix.Tests.TestDb;
 namespace WelraLix.Tests
 {
     /// <summary>
-    /// Core 3 lookups that read the database: they need the SQL Server stand-in. Each test makes
+    /// Lookups that read the database: they need the SQL Server stand-in. Each test makes
     /// the tables it reads through the program's makers, rows of the malls US/amazon, US/ebay and
     /// UK/asos and of the categories 1 and 2.
     /// </summary>

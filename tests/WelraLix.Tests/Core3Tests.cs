@@ -8,7 +8,7 @@ using Xunit;
 namespace WelraLix.Tests
 {
     /// <summary>
-    /// Core 3 rules that need no database: rounding, the result-price guard, the option-code
+    /// Rules that need no database: rounding, the result-price guard, the option-code
     /// display switch and the common replacements.
     /// </summary>
     public class Core3Tests

@@ -6,7 +6,7 @@ using static WelraLix.Tests.TestDb;
 namespace WelraLix.Tests
 {
     /// <summary>
-    /// Core 4 against the database (needs the SQL Server stand-in): the transfer values that the
+    /// Against the database (needs the SQL Server stand-in): the transfer values that the
     /// sync reads from the product tables and the account's settings row, each with and without
     /// its row. Every test makes its tables (through the program's makers) for a mall of its own.
     /// </summary>

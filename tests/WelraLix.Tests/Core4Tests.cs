@@ -9,7 +9,7 @@ using Xunit;
 namespace WelraLix.Tests
 {
     /// <summary>
-    /// Core 4 without the database: the text helpers the collectors rest on, the option-price and
+    /// Without the database: the text helpers the collectors rest on, the option-price and
     /// text steps of the sync.
     /// </summary>
     public class Core4Tests
