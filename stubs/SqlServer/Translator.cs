@@ -309,8 +309,8 @@ namespace SqlServerStandIn
                 // CREATE [UNIQUE] [CLUSTERED|NONCLUSTERED] INDEX ix ON t (cols) [WITH (...)] [ON [PRIMARY]]
                 r.ChangesSchema = true;
                 t.RemoveAll(k => k.Is("clustered") || k.Is("nonclustered"));
-                int close = FindTop(t, 0, k => k.IsOp("("));
-                if (close >= 0) t.RemoveRange(Match(t, close) + 1, t.Count - Match(t, close) - 1);
+                int open = FindTop(t, 0, k => k.IsOp("("));
+                if (open >= 0) t.RemoveRange(Match(t, open) + 1, t.Count - Match(t, open) - 1);
                 // SQL Server names an index within its table, SQLite within the database: table$index
                 int ix = FindTop(t, 0, k => k.Is("index"));
                 int on = FindTop(t, 0, k => k.Is("on"));
