@@ -8,9 +8,9 @@ namespace WelraLix.Tests
     /// <summary>
     /// The setting classes' computations, through their callers where the build holds them.
     /// </summary>
-    public class Core2Tests
+    public class SettingTests
     {
-        public Core2Tests()
+        public SettingTests()
         {
             Program.SignIn();
         }

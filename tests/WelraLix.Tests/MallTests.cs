@@ -9,7 +9,7 @@ using static WelraLix.Tests.FormCall;
 
 namespace WelraLix.Tests
 {
-    public class Core1Tests
+    public class MallTests
     {
         // ---- mall IDs ----
 
@@ -238,7 +238,7 @@ namespace WelraLix.Tests
         [Fact]
         public void ExcelSheetReadsBackWithItsHeaderAsColumns()
         {
-            string sPath = Path.Combine(Path.GetTempPath(), "core1_" + System.Guid.NewGuid().ToString("N") + ".xlsx");
+            string sPath = Path.Combine(Path.GetTempPath(), "malltests_" + System.Guid.NewGuid().ToString("N") + ".xlsx");
             using (XLWorkbook wb = new XLWorkbook())
             {
                 IXLWorksheet ws = wb.Worksheets.Add("lvwBestProd");

@@ -11,7 +11,7 @@ namespace WelraLix.Tests
     /// Rules that need no database: rounding, the result-price guard, the option-code
     /// display switch and the common replacements.
     /// </summary>
-    public class Core3Tests
+    public class PriceRuleTests
     {
         [Theory]
         [InlineData(12345.0, 12300.0)]

@@ -10,12 +10,12 @@ namespace WelraLix.Tests
     /// sync reads from the product tables and the account's settings row, each with and without
     /// its row. Every test makes its tables (through the program's makers) for a mall of its own.
     /// </summary>
-    public class Core4DbTests
+    public class SyncDbTests
     {
         private readonly cscSyncTransCommon synctranscommon = new cscSyncTransCommon();
         private readonly string sMallID = "c4" + Guid.NewGuid().ToString("N").Substring(0, 8);
 
-        public Core4DbTests()
+        public SyncDbTests()
         {
             TestDb.Start();
         }

@@ -18,9 +18,9 @@ namespace WelraLix.Tests
     /// the tables it reads through the program's makers, rows of the malls US/amazon, US/ebay and
     /// UK/asos and of the categories 1 and 2.
     /// </summary>
-    public class Core3DbTests
+    public class PriceDbTests
     {
-        public Core3DbTests()
+        public PriceDbTests()
         {
             TestDb.Start();
         }

@@ -12,7 +12,7 @@ namespace WelraLix.Tests
     /// Without the database: the text helpers the collectors rest on, the option-price and
     /// text steps of the sync.
     /// </summary>
-    public class Core4Tests
+    public class TakeTextTests
     {
         private readonly cscTakeCommon.cscTakeCommon tcommon = new cscTakeCommon.cscTakeCommon();
         private readonly cscSyncTransCommon synctranscommon = new cscSyncTransCommon();
