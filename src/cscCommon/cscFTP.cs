@@ -129,14 +129,9 @@ namespace WelraLix.cscCommon
 
                 FtpWebResponse ftpResp = (FtpWebResponse)ftpReq.GetResponse();
                 Stream ftpStream = ftpResp.GetResponseStream();
-                // Copies the file as raw bytes.
-
-                // Create truncates an existing file.
+                // Copies the file as raw bytes; Create truncates an existing file.
                 FileStream outputStream = new FileStream(sCpath, FileMode.Create);
-                byte[] buffer = new byte[8192];
-                int nRead;
-                while ((nRead = ftpStream.Read(buffer, 0, buffer.Length)) > 0)
-                    outputStream.Write(buffer, 0, nRead);
+                ftpStream.CopyTo(outputStream);
                 outputStream.Flush();
                 outputStream.Close();
 
