@@ -167,7 +167,7 @@ namespace WelraLix.cscSyncTrans {
 					byte[] responsebytes = Web.UploadValues(sTransUrlProd, "POST", nvc);
 					// The response is decoded with the charset it declares, or with the client's
 					// encoding when it declares none.
-					s_response = ReplyEncoding(Web).GetString(responsebytes);
+					s_response = cscSyncTransCommon.ReplyEncoding(Web).GetString(responsebytes);
 				} catch(Exception Ex) {
 					// Failures are returned as prefixed text rather than thrown, so they end up in
 					// the caller's result and summary strings.
@@ -175,19 +175,6 @@ namespace WelraLix.cscSyncTrans {
 				}
 			}
 			return s_response;
-		}
-
-		private static System.Text.Encoding ReplyEncoding(System.Net.WebClient Web) {
-			string sType = Web.ResponseHeaders?["Content-Type"] ?? string.Empty;
-			int iPos = sType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
-			if(iPos > -1) {
-				string sCharset = sType.Substring(iPos + 8).Split(';')[0].Trim().Trim('"');
-				try {
-					return System.Text.Encoding.GetEncoding(sCharset);
-				} catch(ArgumentException) {
-				}
-			}
-			return Web.Encoding;
 		}
 
 		public String ViewProd(String sCustID, String sMallKind, String sMallID, String sServiceID, String sProdInc, String sTransUrlProd, 

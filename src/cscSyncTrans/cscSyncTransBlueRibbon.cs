@@ -289,7 +289,7 @@ namespace WelraLix.cscSyncTrans
                     byte[] responseArray = wcli.UploadValues(sTransUrlProd, "POST", datatopost);
                     // The reply bytes are decoded with the charset the reply declares, or with
                     // the client's encoding when it declares none.
-                    sRes = ReplyEncoding(wcli).GetString(responseArray);
+                    sRes = cscSyncTransCommon.ReplyEncoding(wcli).GetString(responseArray);
                 }
                 catch (Exception exp)
                 {
@@ -300,24 +300,6 @@ namespace WelraLix.cscSyncTrans
             }
 
             return sRes;
-        }
-
-        private static Encoding ReplyEncoding(WebClient wcli)
-        {
-            string sType = wcli.ResponseHeaders?["Content-Type"] ?? string.Empty;
-            int iPos = sType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
-            if (iPos > -1)
-            {
-                string sCharset = sType.Substring(iPos + 8).Split(';')[0].Trim().Trim('"');
-                try
-                {
-                    return Encoding.GetEncoding(sCharset);
-                }
-                catch (ArgumentException)
-                {
-                }
-            }
-            return wcli.Encoding;
         }
 
         /// <summary>

@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Data.SqlClient;
 using System.Globalization;
+using System.Net;
 using System.Text;
 using System.Text.RegularExpressions;
 
@@ -376,5 +377,27 @@ namespace WelraLix.cscSyncTrans
         }
 
         #endregion
+
+        /// <summary>
+        /// The encoding of a WebClient reply: the charset its Content-Type declares, or the client's
+        /// own encoding when it declares none or one that is not known.
+        /// </summary>
+        public static Encoding ReplyEncoding(WebClient wcli)
+        {
+            string sType = wcli.ResponseHeaders?["Content-Type"] ?? string.Empty;
+            int iPos = sType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
+            if (iPos > -1)
+            {
+                string sCharset = sType.Substring(iPos + 8).Split(';')[0].Trim().Trim('"');
+                try
+                {
+                    return Encoding.GetEncoding(sCharset);
+                }
+                catch (ArgumentException)
+                {
+                }
+            }
+            return wcli.Encoding;
+        }
     }
 }

@@ -178,7 +178,7 @@ namespace WelraLix.cscSyncTrans
                     byte[] responseBytes = webClient.UploadValues(sTransUrlProd, "POST", nvc);
                     // The reply bytes are decoded with the charset the reply declares, or with
                     // the client's encoding when it declares none.
-                    sResponseFromServer = ReplyEncoding(webClient).GetString(responseBytes);
+                    sResponseFromServer = cscSyncTransCommon.ReplyEncoding(webClient).GetString(responseBytes);
                 }
                 catch (Exception E)
                 {
@@ -187,24 +187,6 @@ namespace WelraLix.cscSyncTrans
             }
 
             return sResponseFromServer;
-        }
-
-        private static System.Text.Encoding ReplyEncoding(WebClient webClient)
-        {
-            string sType = webClient.ResponseHeaders?["Content-Type"] ?? string.Empty;
-            int iPos = sType.IndexOf("charset=", StringComparison.OrdinalIgnoreCase);
-            if (iPos > -1)
-            {
-                string sCharset = sType.Substring(iPos + 8).Split(';')[0].Trim().Trim('"');
-                try
-                {
-                    return System.Text.Encoding.GetEncoding(sCharset);
-                }
-                catch (ArgumentException)
-                {
-                }
-            }
-            return webClient.Encoding;
         }
 
 
