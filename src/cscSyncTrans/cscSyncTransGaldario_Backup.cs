@@ -807,6 +807,9 @@ namespace WelraLix.cscSyncTrans
             NameValueCollection queryValue = new NameValueCollection();
 
             //{0}kind: {1}mallid: {2}prodinc
+            queryValue.Add("MallKind", sMallKind);
+            queryValue.Add("MallID", sMallID);
+            queryValue.Add("ProdInc", sProdInc);
             string dd = DateTime.Now.ToString("yyyyMMdd");
 
             string sUrl = "http://www.partner-mall.example/sync/prod_insert.jsp";

@@ -1,4 +1,9 @@
 using System;
+using System.IO;
+using System.Net;
+using System.Net.Sockets;
+using System.Text;
+using System.Threading;
 using WelraLix.cscSyncTrans;
 using Xunit;
 using static WelraLix.Tests.TestDb;
@@ -8,7 +13,8 @@ namespace WelraLix.Tests
     /// <summary>
     /// Against the database (needs the SQL Server stand-in): the transfer values that the
     /// sync reads from the product tables and the account's settings row, each with and without
-    /// its row. Every test makes its tables (through the program's makers) for a mall of its own.
+    /// its row; and what a transfer reports or posts. Every test makes its tables (through the
+    /// program's makers) for a mall of its own.
     /// </summary>
     public class SyncDbTests
     {
@@ -91,6 +97,48 @@ namespace WelraLix.Tests
             Assert.Equal("key1|cafe|auth|BlueRibbon", vari.GetCustSetMyShopKey() + "|" + vari.GetMyCafeSetCafeMallID()
                          + "|" + vari.GetMyCafeSetAuthCode() + "|" + vari.GetCustSetTransKind());
             Exec("delete from [dbo].csCustSet where CustID = 'welra'");
+        }
+
+        [Fact]
+        public void MangoTransferPostsTheMallKindMallIdAndProductNumber()
+        {
+            // A proxy on 127.0.0.1 takes the post and keeps its body.
+            TcpListener tcp = new TcpListener(IPAddress.Loopback, 0);
+            tcp.Start();
+            IWebProxy proxyOld = WebRequest.DefaultWebProxy;
+            WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)tcp.LocalEndpoint).Port);
+            string sBody = null;
+            Thread th = new Thread(() =>
+            {
+                using (TcpClient client = tcp.AcceptTcpClient())
+                using (NetworkStream ns = client.GetStream())
+                {
+                    StreamReader rdr = new StreamReader(ns, Encoding.ASCII);
+                    int iLen = 0;
+                    for (string s = rdr.ReadLine(); s.Length > 0; s = rdr.ReadLine())
+                    {
+                        if (s.StartsWith("Content-Length:", StringComparison.OrdinalIgnoreCase)) iLen = int.Parse(s.Substring(15).Trim());
+                    }
+                    char[] ac = new char[iLen];
+                    for (int i = 0; i < iLen; i += rdr.Read(ac, i, iLen - i)) { }
+                    sBody = new string(ac);
+                    byte[] ab = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: 2\r\nConnection: close\r\n\r\nOK");
+                    ns.Write(ab, 0, ab.Length);
+                }
+            }) { IsBackground = true };
+            th.Start();
+            try
+            {
+                string sList;
+                new cscSyncTransGaldario_Backup().TransExcuteMango("US", sMallID, "7", out sList);
+                th.Join(10000);
+            }
+            finally
+            {
+                WebRequest.DefaultWebProxy = proxyOld;
+                tcp.Stop();
+            }
+            Assert.Equal("MallKind=US&MallID=" + sMallID + "&ProdInc=7", sBody);
         }
     }
 }
