@@ -30,6 +30,7 @@ namespace WelraLix.cscSyncTrans
             String sMDID = login.GetMDID();
 
             cmdR = sMallKind + ":" + sMallID + ":" + sProdInc + "-전송시작";
+            String sDone = "-전송완료";
 
             SqlConnection conn = null;
             try
@@ -55,6 +56,7 @@ namespace WelraLix.cscSyncTrans
             catch (Exception er)
             {
                 msgbox.Error("GBB상품전송오류", er, true);
+                sDone = "-전송오류";
             }
             finally
             {
@@ -62,9 +64,9 @@ namespace WelraLix.cscSyncTrans
                     db.Close(conn);
             }
 
-            // This line runs whether or not the call succeeded, so the trace always reads as
-            // completed.
-            sList = "상품코드:" + sProdInc + ":" + sMallKind + ":" + sMallID  + "-전송완료";
+            // The trace reads as completed only when the call succeeded; after an error it reads
+            // "-전송오류".
+            sList = "상품코드:" + sProdInc + ":" + sMallKind + ":" + sMallID  + sDone;
             // Readable replay of the call with each value quoted. It is only logged and never
             // executed.
             sList = sList + "\n" + sDBO + ".cgcSyncTransGBB_Update_Trans '" + sLogin + "','" + sServiceID + "','" + sMallKind + "','" + sMallID + "','" + sProdInc + "','" + sMDID + "'";

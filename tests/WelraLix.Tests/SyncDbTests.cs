@@ -100,6 +100,16 @@ namespace WelraLix.Tests
         }
 
         [Fact]
+        public void GbbTransferThatFailsIsNotReportedAsCompleted()
+        {
+            // The database has no cgcSyncTransGBB_Update_Trans, so the update fails.
+            string sList = null;
+            string[] asBox = DialogAnswer.Said(() => new cscSyncTransGBB().TransGBB("US", sMallID, "7", out sList));
+            Assert.Single(asBox);
+            Assert.StartsWith("상품코드:7:US:" + sMallID + "-전송오류\n", sList);
+        }
+
+        [Fact]
         public void MangoTransferPostsTheMallKindMallIdAndProductNumber()
         {
             // A proxy on 127.0.0.1 takes the post and keeps its body.
