@@ -53,8 +53,9 @@ namespace WelraLix.cscMyCafe
         /// <summary>
         /// Gathers one product's stored data, derives the option and price strings, sends it to the
         /// shop unless bTransTest is set, then optionally to the add and melon channels. It returns
-        /// the trace text and also places it in sList. The return values of the GetTransData*
-        /// helpers are ignored, so a missing row simply leaves that helper's defaults in place.
+        /// the trace text and also places it in sList. When the price row cannot be read, nothing is
+        /// sent. The return values of the other GetTransData* helpers are ignored, so a missing
+        /// row simply leaves that helper's defaults in place.
         /// </summary>
         public string TransPostCafe(string sPkind, string sDriver, string sMallKind, string sMallID, string sProdInc, string sOpenName, string sOpenProdID, 
             string sStockMsg, string sOutMsg, string[] asCafeProtMall, bool bDataStockMallYes, bool bAddTransYes, bool bTransTest, 
@@ -156,10 +157,11 @@ namespace WelraLix.cscMyCafe
 
             // Without the price-mall setting, every price and rate field keeps its default. Those
             // defaults are "0" for the list and sale prices and an empty string for the rest. The
-            // empty values are what GetTransDataSize and TransMain receive.
+            // empty values are what GetTransDataSize and TransMain receive. With the setting, when
+            // the price row cannot be read, nothing is sent.
             if (settingyes.PriceMall() == true)
             {
-                GetTransDataPrice(sPkind, sCustID, sMallKind, sMallID, sProdInc, bDataStockMallYes,
+                if (!GetTransDataPrice(sPkind, sCustID, sMallKind, sMallID, sProdInc, bDataStockMallYes,
                     out sLpriceP, out sSpriceP, 
                     out sLrprice, out sSrprice, out sLsprice, out sSsprice,
                     out sExchangeRate, out sShipping, out sTrate, out sWeight,
@@ -169,7 +171,12 @@ namespace WelraLix.cscMyCafe
                     out sCKrateP, out sCKrateM, out sCKrateS, out sCKrateF,
                     out sCKaddP, out sCKaddM, out sCKaddS, out sCKaddF,
                     out sCrate, out sCstdD, out sCstdK, out sCstdType,
-                    out sCustoms, out sAddTax, out sPrate, out sProfit, ref iErrCnt);
+                    out sCustoms, out sAddTax, out sPrate, out sProfit, ref iErrCnt))
+                {
+                    iErrCnt++;
+                    sList = "상품코드:" + sProdInc + ":상품명:" + sPname + ":결과:가격:";
+                    return sList;
+                }
             }
             GetTransDataStory(sPkind, sMallKind, sMallID, sProdInc, out sStory);
 
