@@ -175,8 +175,8 @@ namespace WelraLix.cscSyncStock
             if (sStock == "All")
             {
                 // UI choices map to shortage_yn codes: 0 becomes 02, 1 becomes 01, 2 becomes 03, 3
-                // becomes 04. Any other value passes through unchanged. "All" is sent as is, and a
-                // row matches it only if shortage_yn literally holds "All".
+                // becomes 04. Any other value passes through unchanged. "All" is sent as is, and the
+                // query then matches every shortage_yn.
                 sStock = "All";
             }
             else if (sStock == "0")
@@ -251,10 +251,10 @@ namespace WelraLix.cscSyncStock
                                       "  AND vd_nm = ? " +
                                       "  AND assort_id >= ? " +
                                       "  AND assort_id <= ? " +
-                                      "   AND shortage_yn = ? " +
+                                      "   AND (shortage_yn = ? OR ? = 'All') " +
                                       "   AND purl like ?"; //mall별 조회 추가 
 
-                    // OleDb binds "?" markers by position, so the six values below must stay in
+                    // OleDb binds "?" markers by position, so the seven values below must stay in
                     // this exact order.
                     OleCmd.CommandText = sOleSql;
                     OleCmd.Parameters.Clear();
@@ -263,6 +263,7 @@ namespace WelraLix.cscSyncStock
                     OleCmd.Parameters.AddWithValue("PcodeS", sPcodeS_Ex);
                     OleCmd.Parameters.AddWithValue("PcodeE", sPcodeE_Ex);
                     OleCmd.Parameters.AddWithValue("shortage_yn", sStock);
+                    OleCmd.Parameters.AddWithValue("StockAll", sStock);
                     // Wrapping the id in "%" turns the filter into a contains-match. For example,
                     // "zappos" becomes "%zappos%".
                     OleCmd.Parameters.AddWithValue("purl", "%" + sMallID + "%");
