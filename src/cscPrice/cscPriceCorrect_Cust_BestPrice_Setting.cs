@@ -231,10 +231,10 @@ namespace WelraLix.cscPrice
                 sbView.AppendLine("한국상품최종판매가 = 한국판매가 X 환율 X 1.35");
                 sbView.AppendLine(dResult2.ToString() + " = " + dSpriceB.ToString() + " X " + dErate.ToString() + " X 1.35");
             }
-            // The domestic figure is compared against the incoming final sale price, not against
-            // dResult1. dResult1 appears only in the log text. When the domestic price wins, both
-            // list and sale prices become dResult2. A tie keeps the current prices.
-            if (dResult2 < dSrprice)
+            // The domestic figure is compared against the German comparison price dResult1. When
+            // the domestic price wins, both list and sale prices become dResult2. A tie keeps the
+            // current prices.
+            if (dResult2 < dResult1)
             {
                 sbView.AppendLine("---------");
                 sbView.AppendLine("★★ 한국 가격이 최저가 (한국:" + dResult2.ToString().Replace(".00", string.Empty) + " < 독일:" + dResult1.ToString().Replace(".00", string.Empty) + ") ▲▲▲변경됨");

@@ -59,6 +59,29 @@ namespace WelraLix.Tests
         }
 
         [Fact]
+        public void BestPriceTakesTheKoreanPriceWhenItIsBelowTheGermanComparisonPrice()
+        {
+            string sLrprice = "150000";
+            string sSrprice = "150000";
+            StringBuilder sb = new StringBuilder();
+            bool bCustSetYes = false;
+            cscCommon.cscLogin.gsLoginID = "caldemex";
+            try
+            {
+                // German: 100 X 1500 X 1.09 + 45000 = 208500; Korean: 100 X 1500 X 1.35 = 202500.
+                new cscPriceCorrect_Cust_BestPrice_Setting().GetPriceCorrect_Cust_BestPrice_Main("DE", "mytheresa", "1", "100", "100", "100", "100",
+                    "1500", "0", "1.0", "1.0", "BestPrice|FTAB:0^|FTA:0^|LpriceB:100^|SpriceB:100^", ref sLrprice, ref sSrprice, ref sb, ref bCustSetYes);
+            }
+            finally
+            {
+                Program.SignIn();
+            }
+
+            Assert.Equal("202500", sLrprice);
+            Assert.Equal("202500", sSrprice);
+        }
+
+        [Fact]
         public void ColorListKeepsItsTextsWhenOptionCodeDisplayIsOff()
         {
             Program.SignIn();
