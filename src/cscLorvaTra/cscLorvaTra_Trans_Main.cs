@@ -583,8 +583,8 @@ namespace WelraLix.cscLorvaTra
 
                 iArrangeCount = 0;
                 // This visits indexes 1 to 5 only, so index 0 (the main target) is never sent
-                // again here. The loop also rewrites sAddNum, which leaves it as "5" for the ADD2
-                // and ADD3 calls below.
+                // again here. The loop also rewrites sAddNum; the ADD2 and ADD3 calls below set it
+                // back to "1".
                 for (int kk = 0; kk < 5; kk++)
                 {
                     iArrangeCount++;
@@ -699,7 +699,8 @@ namespace WelraLix.cscLorvaTra
 
 
                 // The mapping is looked up again for add number "1", and the ADD2 and ADD3 sends
-                // below use this result.
+                // below use this result and go out as add number 1.
+                sAddNum = "1";
                 bAddCate = false;
                 if (bAddTransYes && addsetting.AddAllYes())
                 {

@@ -668,9 +668,8 @@ namespace WelraLix.cscLorvaTra
                 if (bAdd4) { bAllYesAdd[4] = true; }
                 if (bAdd5) { bAllYesAdd[5] = true; }
 
-                // The loop covers add numbers 1 to 5 only. It overwrites sAddNum on each pass, so
-                // after the loop sAddNum is "5", and the ADD2 and ADD3 sends below pass that
-                // value.
+                // The loop covers add numbers 1 to 5 only. It overwrites sAddNum on each pass; the
+                // ADD2 and ADD3 sends below set it back to "1".
                 iIndAddFirst = 0;
                 for (int i = 0; i < 5; i++)
                 {
@@ -818,10 +817,11 @@ namespace WelraLix.cscLorvaTra
                     }
                 }
 
+                sAddNum = "1";
                 bAddDataOk = false;
                 // The category mapping is looked up again with add number "1" and reused for both
-                // the ADD2 and ADD3 sends. When add sending is off, bAddDataOk stays false and
-                // both sends are skipped.
+                // the ADD2 and ADD3 sends, which go out as add number 1. When add sending is off,
+                // bAddDataOk stays false and both sends are skipped.
                 if (bAddTransYes && addsetting.AddAllYes())
                 {
                     bAddDataOk = addcommon.GetCcodeAdd("1", sCcode1,
@@ -841,7 +841,8 @@ namespace WelraLix.cscLorvaTra
                         string sAddMallSite = addxsettingcust.TransUrlProd2();
 
                         // ADD2 sends sSizeInfoP, the option list without add prices, but uses the
-                        // view prices left by the last add channel processed in the loop.
+                        // view prices left by the loop, which every channel there sets alike from
+                        // saAddPriceArrange, so they are channel 1's.
                         string sResultAdd = addtrans.TransPostProd(sAddNum, sLoginID,
                                                                 sMallKind, sMallID,
                                                                 sServiceID, sProdInc,
