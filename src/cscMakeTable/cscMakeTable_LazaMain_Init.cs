@@ -19,7 +19,7 @@ namespace WelraLix.cscMakeTable
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
 
         cscMakeCommon makecommon = new cscMakeCommon();
-        cscMakeTable_MyCafe maketable_mycafe = new cscMakeTable_MyCafe();
+        cscMakeTable_LazaMain maketable_lazamain = new cscMakeTable_LazaMain();
 
         public void MakeTableCommon(ListView lvwMall)
         {
@@ -43,7 +43,7 @@ namespace WelraLix.cscMakeTable
                     string sMallKind = lvw.SubItems[6].Text.ToString();
                     string sMallID = lvw.SubItems[1].Text.ToString();
 
-                    maketable_mycafe.MakeTable(sMallKind, sMallID);
+                    maketable_lazamain.MakeTable(sMallKind, sMallID);
                 }
             }
             catch (Exception e)

@@ -166,6 +166,23 @@ namespace WelraLix.Tests
         }
 
         /// <summary>
+        /// The product-detail initialiser makes cgLazaMain of each store of the list (mall ID in
+        /// column 1, mall kind in column 6).
+        /// </summary>
+        [Fact]
+        public void LazaMainInitMakesTheDetailTableOfEachListedStore()
+        {
+            SqlServerStandIn.EnsureStarted();
+            Program.SignIn();
+            ListView lvwMall = new ListView();
+            lvwMall.Items.Add(new ListViewItem(new[] { "", "lazashop", "", "", "", "", "US" }));
+
+            DialogAnswer.Quiet(() => new cscMakeTable_LazaMain_Init().MakeTableCommon(lvwMall));
+
+            Assert.True(TableExists("cgLazaMain" + new cscMallID().GetMallKindID("US", "lazashop")));
+        }
+
+        /// <summary>
         /// The start as Main runs it, until the window that follows csfInitEssay is shown; that
         /// window is closed and returned. A message box met on the way fails the test.
         /// </summary>
