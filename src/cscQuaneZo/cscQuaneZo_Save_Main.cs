@@ -40,8 +40,8 @@ namespace WelraLix.cscQuaneZo
         {
 
 
-            // Cut to column sizes before quoting; quoting may lengthen the text again, so the name
-            // is limited once more below.
+            // Cut to column sizes; the values are bound as parameters below, so they are stored as
+            // given, quotes included.
             if (sProductName.Length > 100) sProductName = sProductName.Substring(0, 100);
             if (sMadeCompany.Length > 45) sMadeCompany = sMadeCompany.Substring(0, 45);
             if (sBrandName.Length > 45) sBrandName = sBrandName.Substring(0, 45);
@@ -51,24 +51,7 @@ namespace WelraLix.cscQuaneZo
              // The suffix from sAddNum picks which cgLGMain table variant is used.
              string sTnameX = addcommon.GetAddTnameX(sAddNum);
 
-            quot.QuotArrange(ref sProductName);
-            quot.QuotArrange(ref sProductSummary);
-            quot.QuotArrange(ref sNotificationType);
-            quot.QuotArrange(ref sModelNo);
-            quot.QuotArrange(ref sBrandName);
-            quot.QuotArrange(ref sIsMDRecommend);
-            quot.QuotArrange(ref sIsPackageDelivery);
-
-            quot.QuotArrange(ref sIsSKUValue);
-            quot.QuotArrange(ref sSKUName);
-
-            quot.QuotArrange(ref sProductDesc);
-            quot.QuotArrange(ref sShoppingGuide);
-
-            quot.QuotArrange(ref sProdNoticeList);
-            quot.QuotArrange(ref sDescTxt);
-
-            // The word-boundary limit runs after quoting, so the stored name stays within 100.
+            // The name is already within 100 here, so the word-boundary limit only trims it.
             limit.LimitLenWithBlank(ref sProductName, 100);
 
             string sQuery = string.Empty;

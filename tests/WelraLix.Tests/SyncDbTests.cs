@@ -68,6 +68,29 @@ namespace WelraLix.Tests
             Assert.Equal("|Name|0||W:|", sBrand + "|" + sPname + "|" + sSizeLength + "|" + sNation + "|" + sDevInfo);
         }
 
+        /// <summary>
+        /// The LG product save binds its values as parameters: a name and a description with an
+        /// apostrophe are stored as given.
+        /// </summary>
+        [Fact]
+        public void LGSaveStoresAnApostropheAsGiven()
+        {
+            string sAddNum = new cscAdd.cscAddNum().GetAddNumPostLG();
+            string sTname = "cgLGMain" + new cscAdd.cscAddCommon().GetAddTnameX(sAddNum) + new cscCommon.cscMallID().GetMallKindID("US", sMallID);
+            TestDb.Make(() => new cscMakeTable.cscMakeTable_QuaneZoMain().MakeTable(sAddNum, "US", sMallID));
+            string sQuery;
+            DialogAnswer.Quiet(() => new cscQuaneZo.cscQuaneZo_Save_Main().SaveQueryProd(sAddNum, "US", sMallID, "7", "F",
+                "1", "0", "", "0", "", "", "", "Men's Shoe", "",
+                "", "", "", "", "",
+                "", "", "", "", "", "", "",
+                "", "0", "0", "0",
+                "", "", "", "", "", "0", "Tom's pick", "", "", "", "", "",
+                "",
+                "", "", "", "", "", "", "", "", false, out sQuery));
+            var row = Row("select ProductName, ProductDesc from [dbo].[" + sTname + "] where ProdInc = 7");
+            Assert.Equal("Men's Shoe|Tom's pick", row["ProductName"] + "|" + row["ProductDesc"]);
+        }
+
         [Fact]
         public void SendResultIsWrittenToTheProductRowOnly()
         {
