@@ -1970,6 +1970,11 @@ namespace WelraLix.cscGetWeb
 			{
 				sUrlX1 = tcommon.StartEnd(sPurl, "size=", "&");
 				sUrlX2 = tcommon.StartLEnd(sWurl, "size=", "&");
+				if (!sUrlX1.Equals(sUrlX2))
+				{
+					bDone = false;
+					return;
+				}
 			}
 			else
 			{

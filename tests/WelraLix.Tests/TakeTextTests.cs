@@ -194,6 +194,19 @@ namespace WelraLix.Tests
             Assert.Equal("<p>mail </p>", sStory);
         }
 
+        [Theory]
+        [InlineData("http://t.test/p/bag.html?size=M", true)]
+        [InlineData("http://t.test/p/shoe.html?size=S", false)]
+        public void ToryburchPageWithASizeIsDoneOnlyForTheRequestedProduct(string sWurl, bool bExpected)
+        {
+            bool bDone = false;
+            string sUrlX1 = "", sUrlX2 = "";
+            var sb = new System.Text.StringBuilder();
+            new cscGetWeb.cscGetWebDoneMain_Setting().GetWebDoneMain_Mall_toryburch_gw_US("US", "toryburch_gw", "http://t.test/p/bag.html?size=M", sWurl,
+                "PriceContainer product-detailsTitle Sign up for emails", "Complete", "완료", 1, false, ref bDone, ref sUrlX1, ref sUrlX2, ref sb);
+            Assert.Equal(bExpected, bDone);
+        }
+
         [Fact]
         public void FeeDaysCountToTheFeeDate()
         {
