@@ -505,8 +505,8 @@ namespace WelraLix
                     backColor = System.Drawing.Color.Lavender;
                 }
 
-                // -색상설정
-                lvwMain.CheckedItems[piWebColIndex].BackColor = backColor;
+                // -색상설정 : the row of the product just saved, opened by the previous tick
+                if (piWebColIndex > 0) lvwMain.CheckedItems[piWebColIndex - 1].BackColor = backColor;
                 // Column 5 is the 진행 column. The dot marks the row as visited in this run.
                 lvwMain.CheckedItems[piWebColIndex].SubItems[5].Text = "●";
 

@@ -165,6 +165,26 @@ namespace WelraLix.Tests
         }
 
         [Fact]
+        public void SaveErrorColoursTheRowOfTheProductSaved()
+        {
+            using (csfWebCol f = Open())
+            {
+                ListView lvwMain = Field<ListView>(f, "lvwMain");
+                ListProducts(f);
+                lvwMain.Items[0].Checked = true;
+                lvwMain.Items[3].Checked = true;
+                Call(f, "tmrWebCol_Tick");
+
+                // 101's table is gone, so saving 101 fails while 201 is opened.
+                TestDb.Exec("drop table [dbo].[cgWebCol_wcshopa_US]");
+                Field<RichTextBox>(f, "richMainHtml").Text = "<div>101</div>";
+                Assert.Single(Said(f, "tmrWebCol_Tick"));
+                Assert.Equal(System.Drawing.Color.Lavender, lvwMain.Items[0].BackColor);
+                Assert.NotEqual(System.Drawing.Color.Lavender, lvwMain.Items[3].BackColor);
+            }
+        }
+
+        [Fact]
         public void StopEndsTheRunAndTheSecondsCounterWraps()
         {
             using (csfWebCol f = Open())
