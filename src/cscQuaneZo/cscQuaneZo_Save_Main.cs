@@ -22,7 +22,6 @@ namespace WelraLix.cscQuaneZo
         cscCommon.cscLogin login = new cscCommon.cscLogin();
         cscCommon.cscMallID mallid = new cscCommon.cscMallID();
         cscCommon.cscMsgBox msgbox = new cscCommon.cscMsgBox();
-        cscCommon.cscQuot quot = new cscCommon.cscQuot();
         cscDB.cscDB db = new cscDB.cscDB();
         cscMyCommon_ImgYesByImgSrc mycommon_imgyesbyimgsrc = new cscMyCommon_ImgYesByImgSrc();
         cscMyCommon_PimgTypeSetting mycommon_pimgtypesetting = new cscMyCommon_PimgTypeSetting();
@@ -51,7 +50,7 @@ namespace WelraLix.cscQuaneZo
              // The suffix from sAddNum picks which cgLGMain table variant is used.
              string sTnameX = addcommon.GetAddTnameX(sAddNum);
 
-            // The name is already within 100 here, so the word-boundary limit only trims it.
+            // The name is already within 100 here, so the word-boundary limit only trims its outer blanks.
             limit.LimitLenWithBlank(ref sProductName, 100);
 
             string sQuery = string.Empty;
