@@ -117,7 +117,10 @@ namespace WelraLix.cscPelreBexData
         public void DisplayMall(ComboBox cboMallKind, TextBox txtKeyword, ListView lvwMall)
         {
             string queryY;
+            string[] asCntY = new string[1000];
             this.DisplayMall_Main(cboMallKind, txtKeyword, lvwMall, out queryY);
+            this.DisplayMall_CntY(queryY, ref asCntY);
+            this.DisplayMall_ListViewCntY(lvwMall, asCntY);
             this.DisplayMallColor(lvwMall);
         }
 
@@ -155,7 +158,8 @@ namespace WelraLix.cscPelreBexData
 
         /// <summary>
         /// Lists stores that have both a cgProdMain table with rows and a matching cgNHMain table;
-        /// CntP and CntN are the row counts taken from sysindexes.
+        /// CntP and CntN are the row counts taken from sysindexes. sQueryY gets the CntY query of
+        /// the listed stores.
         /// </summary>
         public void DisplayMall_Main(ComboBox cboMallKind, TextBox txtKeyword, ListView lvwMall, out string sQueryY)
         {
@@ -239,7 +243,7 @@ namespace WelraLix.cscPelreBexData
                     string cntP = reader["CntP"].ToString().Trim();
                     string cntN = reader["CntN"].ToString().Trim();
                     reader["TnameP"].ToString().Trim();
-                    reader["TnameN"].ToString().Trim();
+                    string tnameN = reader["TnameN"].ToString().Trim();
                     if (!cntP.Equals("0"))
                     {
                         // CH and CN stores are left out unless their ID begins with "aliweb".
@@ -257,6 +261,13 @@ namespace WelraLix.cscPelreBexData
                         // Sub-item 5 begins as the ready text and is later replaced by CntY, which
                         // DisplayMallColor compares with CntN.
                         item.SubItems.Add("준비");
+                        // One select per listed store, joined with union; ready means ImgYesP=1,
+                        // ImgYesC=1 and Stock=1.
+                        if (num > 1)
+                        {
+                            builder.AppendLine(" union");
+                        }
+                        builder.AppendLine("select MallKind='" + mallKind.Replace("'", "''") + "', MallID='" + mallID.Replace("'", "''") + "', CntY = count(*) from [" + dbo + "]." + tnameN + " where ImgYesP =1 and ImgYesC=1 and Stock=1");
                     }
                 }
                 reader.Close();

@@ -228,6 +228,21 @@ namespace WelraLix.Tests
             Assert.Equal(1, TestDb.Scalar("select count(*) from [dbo].cgNHMain_" + MallB + "_US"));
         }
 
+        /// <summary>완료수 is each listed mall's count of NH rows with ImgYesP, ImgYesC and Stock 1.</summary>
+        [Fact]
+        public void MallListCountsEachMallsReadyRows()
+        {
+            Seed();
+            Download(MallA);
+            Download(MallB);
+            TestDb.Exec("update [dbo].cgNHMain_" + MallA + "_US set ImgYesP = 1, ImgYesC = 1 where ProdInc = " + Shoe);
+            using (csfPelreBexData f = Open())
+            {
+                Call(f, "btnMainMall쇼핑몰보기_Click");
+                Assert.Equal(new[] { MallA + "|2|1", MallB + "|1|0", MallC + "|0|0" }, Rows(Field<ListView>(f, "lvwMainMall"), 2, 4, 5).Where(s => s.StartsWith("nhp")).ToArray());
+            }
+        }
+
         // ---------------------------------------------------------------- 정보확인 and 전송내역
 
         [Fact]
