@@ -98,7 +98,7 @@ namespace WelraLix.cscPelreBex
         /// <summary>
         /// Reads the product, its price and options, prepares the text and categories, and passes
         /// everything to TransMainNH. The report it returns is built as it goes. When bTransTest is
-        /// true nothing is passed on.
+        /// true, or the product cannot be read, nothing is passed on.
         /// </summary>
         public string TransProdPostNH_Main(string sAddNum, string sPkind, string sMallKind, string sMallID, string sProdInc, string sCcode1A, string sCcode2A, string sCcode3A, string sCcode4A, string sStockMsg, string sOutMsg, string sOpenName, string sOpenProdID, bool bDataStockMallYes, bool bAddTransYes, bool bTransTest, bool bProtNoApply, bool bPriceCalViewYes, out string sList, out string sQueryO, ref int iErrCnt)
         {//NH전송의 내역부분이다.▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒
@@ -186,7 +186,12 @@ namespace WelraLix.cscPelreBex
             StringBuilder sbResult = new StringBuilder();
             StringBuilder sbPriceCorrect = new StringBuilder();
 
-            GetTransDataProd(sPkind, sMallKind, sMallID, sProdInc, out sPname, out sBrand, out sPcode, out sNation, out sMDName, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4, out sCname1, out sCname2, out sCname3, out sCname4, out sURL, out sImgMain, out sImgMainU, out sImgMainO, out sLogoImg, out sStock, out sQueryO);
+            if (GetTransDataProd(sPkind, sMallKind, sMallID, sProdInc, out sPname, out sBrand, out sPcode, out sNation, out sMDName, out sLprice, out sSprice, out sCcode1, out sCcode2, out sCcode3, out sCcode4, out sCname1, out sCname2, out sCname3, out sCname4, out sURL, out sImgMain, out sImgMainU, out sImgMainO, out sLogoImg, out sStock, out sQueryO) == false)
+            {
+                iErrCnt++;
+                sList = "상품코드:" + sProdInc + ":상품정보없음";
+                return sResultText;
+            }
 
             if (addcommon.AddNumIsAddYes(sAddNum) == true)
             {

@@ -112,6 +112,27 @@ namespace WelraLix.Tests
         }
 
         /// <summary>
+        /// A product whose row cannot be read is not passed on: nothing is posted to NH, its NH row
+        /// keeps its name, and the error is counted.
+        /// </summary>
+        [Theory]
+        [InlineData("cgProdMain")]
+        public void ProductThatCannotBeReadIsNotSent(string sTable)
+        {
+            Seed();
+            Download(MallA);
+            string sMarketLog = StandIns.Start("NHMarket", new Uri(ConfigurationManager.AppSettings["NHProdMainUrl"]).Port);
+            int iMarketLines = File.ReadAllLines(sMarketLog).Length;
+            TestDb.Exec("delete from [dbo]." + sTable + "_" + MallA + "_US where ProdInc = " + Shoe);
+            int iErrCnt = 0;
+            string sList = null, sQuery = null;
+            DialogAnswer.Quiet(() => new cscPelreBex_Trans().TransProdPostNH("0", "F", "US", MallA, Shoe.ToString(), "", "", "", "", "", "", "", "", true, false, false, false, true, out sList, out sQuery, ref iErrCnt));
+            Assert.Equal(iMarketLines, File.ReadAllLines(sMarketLog).Length);
+            Assert.Equal("Alpha Shoe", TestDb.Value("select ProdName from [dbo].cgNHMain_" + MallA + "_US where ProdInc = " + Shoe));
+            Assert.Equal(1, iErrCnt);
+        }
+
+        /// <summary>
         /// 전송대기확인 lists the files that NH에전송 would send: the account's non-empty mall files,
         /// with no gap for an empty one, and neither another account's file nor the merged file.
         /// </summary>
