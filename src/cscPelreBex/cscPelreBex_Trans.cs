@@ -98,7 +98,8 @@ namespace WelraLix.cscPelreBex
         /// <summary>
         /// Reads the product, its price and options, prepares the text and categories, and passes
         /// everything to TransMainNH. The report it returns is built as it goes. When bTransTest is
-        /// true, or the product cannot be read, nothing is passed on.
+        /// true, or the product (or with price mall on, its price) cannot be read, nothing is passed
+        /// on.
         /// </summary>
         public string TransProdPostNH_Main(string sAddNum, string sPkind, string sMallKind, string sMallID, string sProdInc, string sCcode1A, string sCcode2A, string sCcode3A, string sCcode4A, string sStockMsg, string sOutMsg, string sOpenName, string sOpenProdID, bool bDataStockMallYes, bool bAddTransYes, bool bTransTest, bool bProtNoApply, bool bPriceCalViewYes, out string sList, out string sQueryO, ref int iErrCnt)
         {//NH전송의 내역부분이다.▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒▒
@@ -231,7 +232,12 @@ namespace WelraLix.cscPelreBex
 
             if (settingyes.PriceMall() == true)
             {
-                GetTransDataPrice(sPkind, sCustID, sMallKind, sMallID, sProdInc, bDataStockMallYes, out sLpriceP, out sSpriceP, out sLrprice, out sSrprice, out sLsprice, out sSsprice, out sExchangeRate, out sShipping, out sTrate, out sWeight, out sDeliveryFee, out sDrate, out sDadd, out sKrate, out sKadd, out sCDrateP, out sCDrateM, out sCDrateS, out sCDrateF, out sCDaddP, out sCDaddM, out sCDaddS, out sCDaddF, out sCKrateP, out sCKrateM, out sCKrateS, out sCKrateF, out sCKaddP, out sCKaddM, out sCKaddS, out sCKaddF, out sCrate, out sCstdD, out sCstdK, out sCstdType, out sCustoms, out sAddTax, out sPrate, out sProfit, ref iErrCnt);
+                if (GetTransDataPrice(sPkind, sCustID, sMallKind, sMallID, sProdInc, bDataStockMallYes, out sLpriceP, out sSpriceP, out sLrprice, out sSrprice, out sLsprice, out sSsprice, out sExchangeRate, out sShipping, out sTrate, out sWeight, out sDeliveryFee, out sDrate, out sDadd, out sKrate, out sKadd, out sCDrateP, out sCDrateM, out sCDrateS, out sCDrateF, out sCDaddP, out sCDaddM, out sCDaddS, out sCDaddF, out sCKrateP, out sCKrateM, out sCKrateS, out sCKrateF, out sCKaddP, out sCKaddM, out sCKaddS, out sCKaddF, out sCrate, out sCstdD, out sCstdK, out sCstdType, out sCustoms, out sAddTax, out sPrate, out sProfit, ref iErrCnt) == false)
+                {
+                    iErrCnt++;
+                    sList = "상품코드:" + sProdInc + ":상품명:" + sPname + ":결과:가격:";
+                    return sResultText;
+                }
 
                 string sSizeProtPriceYes = "0";
                 string sSizeNotPriceYes = "0";
@@ -686,8 +692,8 @@ namespace WelraLix.cscPelreBex
             }
 
 
-            // Every output defaults to "0", so a missing price row still gives numeric strings to
-            // the price correction.
+            // Every output defaults to "0". On a missing price row or an error the caller passes
+            // nothing on.
             sLpriceP = "0";
             sSpriceP = "0";
             sLrprice = "0";

@@ -112,11 +112,12 @@ namespace WelraLix.Tests
         }
 
         /// <summary>
-        /// A product whose row cannot be read is not passed on: nothing is posted to NH, its NH row
-        /// keeps its name, and the error is counted.
+        /// A product whose row or price row cannot be read is not passed on: nothing is posted to
+        /// NH, its NH row keeps its name, and the error is counted.
         /// </summary>
         [Theory]
         [InlineData("cgProdMain")]
+        [InlineData("cgPriceMain")]
         public void ProductThatCannotBeReadIsNotSent(string sTable)
         {
             Seed();
