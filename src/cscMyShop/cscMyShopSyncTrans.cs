@@ -194,8 +194,8 @@ namespace WelraLix.cscMyShop
             StringBuilder sbTrans = new StringBuilder();
             StringBuilder sbPriceCorrect = new StringBuilder();
 
-            // sStock defaults to "1" and prices default to "0" when no row is found.
-            GetTransDataProd(sPkind
+            // When the product row cannot be read, an error is counted and nothing is sent.
+            if (!GetTransDataProd(sPkind
                 , sMallKind
                 , sMallID
                 , sProdInc
@@ -220,7 +220,12 @@ namespace WelraLix.cscMyShop
                 , out sPimgD
                 , out sLogoImg
                 , out sStock
-                , out sQueryO);
+                , out sQueryO))
+            {
+                iErrCnt++;
+                sList = "상품코드:" + sProdInc + ":상품명:" + sGetPname + ":결과:상품:";
+                return sReturn;
+            }
 
             // In add mode, the category codes passed in replace those read from the product. "0"
             // means no code, the same rule GetTransDataProd applies.
