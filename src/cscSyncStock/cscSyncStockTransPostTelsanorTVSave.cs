@@ -501,8 +501,8 @@ namespace WelraLix.cscSyncStock
         }
         
         /// <summary>
-        /// Joins the Zimg1 value of every color row that is not deleted, with no separator. The
-        /// result is used as a single img src, so more than one color row gives a joined URL.
+        /// Joins the Zimg1 value of every color row that is not deleted. The result is placed in
+        /// the src of one img tag, so each further image closes that tag and opens its own.
         /// </summary>
         public string GetZimg1(string sMallKind, string sMallID, string sPcode)
         {
@@ -539,6 +539,11 @@ namespace WelraLix.cscSyncStock
                 while (reader.Read())
                 {
                     string Zimg1 = reader["Zimg1"].ToString().Trim();
+
+                    if (ColorTxt.Length > 0 && Zimg1.Length > 0)
+                    {
+                        ColorTxt += "' width ='500' align = 'center'><br><img src = '";
+                    }
 
                     ColorTxt += Zimg1;
                 }
