@@ -526,8 +526,8 @@ namespace WelraLix.cscSyncTrans
         }
 
         /// <summary>
-        /// Joins Zimg1 from every active colour row with no separator, so more than one colour row
-        /// gives a single src value made of several joined URLs.
+        /// Joins Zimg1 from every active colour row. The result is placed in the src of one img
+        /// tag, so each further image closes that tag and opens its own.
         /// </summary>
         public string GetZimg1(string sMallKind, string sMallID, string sProdInc)
         {
@@ -561,6 +561,10 @@ namespace WelraLix.cscSyncTrans
                 {
                     string sImgZum1 = sqlread["Zimg1"].ToString().Trim();
 
+                    if (strImgZum1.Length > 0 && sImgZum1.Length > 0)
+                    {
+                        strImgZum1 += "' width ='500' align = 'center'><br><img src = '";
+                    }
                     strImgZum1 += sImgZum1;
                 }
                 sqlread.Close();

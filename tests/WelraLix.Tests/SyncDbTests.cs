@@ -132,6 +132,28 @@ namespace WelraLix.Tests
             Assert.StartsWith("상품코드:7:US:" + sMallID + "-전송오류\n", sList);
         }
 
+        /// <summary>
+        /// The detail page puts the zoom images of the colours in one img src: each colour's image
+        /// gets a tag of its own, in both the product and the stock copy.
+        /// </summary>
+        [Fact]
+        public void DetailPageShowsEveryColourZoomImageInATagOfItsOwn()
+        {
+            TestDb.Make(() =>
+            {
+                new cscMakeTable.cscMakeTable_Color().MakeTable("F", "US", sMallID);
+                new cscMakeTable.cscMakeTable_Color().MakeTable("S", "US", sMallID);
+            });
+            foreach (string sT in new[] { "cgColorMain_" + sMallID + "_US (ProdInc", "cgColorStock_" + sMallID + "_US (Pcode" })
+            {
+                Exec("insert [dbo]." + sT + ", ColorTxt, Zimg1, DeleteYes) values (7, 'Red', 'http://img/r.jpg', 0)");
+                Exec("insert [dbo]." + sT + ", ColorTxt, Zimg1, DeleteYes) values (7, 'Blue', 'http://img/b.jpg', 0)");
+            }
+            string sTags = "<img src = 'http://img/r.jpg' width ='500' align = 'center'><br><img src = 'http://img/b.jpg' width ='500' align = 'center'>";
+            Assert.Equal(sTags, "<img src = '" + new cscSyncTransPostTelsanorTVSave().GetZimg1("US", sMallID, "7") + "' width ='500' align = 'center'>");
+            Assert.Equal(sTags, "<img src = '" + new cscSyncStock.cscSyncStockTransPostTelsanorTVSave().GetZimg1("US", sMallID, "7") + "' width ='500' align = 'center'>");
+        }
+
         [Fact]
         public void MangoTransferPostsTheMallKindMallIdAndProductNumber()
         {
