@@ -137,7 +137,7 @@ namespace WelraLix.cscAPI
                         iCate_SEQ++;
                         // Fields are read after the quotes become ^, so "id": 12, is matched as
                         // ^id^:12 up to the next comma; the name is read between its quote marks,
-                        // and a value holding a comma or quote is cut short.
+                        // and a value holding a comma or double quote is cut short.
                         string sCateNo = tcommon.StartEnd(rec, "^id^:", ",");
                         string sCateName = tcommon.StartEnd(rec, "^name^:^", "^");
                         string sParent = tcommon.StartEnd(rec, "^parent^:", ",");
@@ -259,15 +259,12 @@ namespace WelraLix.cscAPI
         private void ArrangeHtmlResult(ref string sHtml)
         {
             // html공백을 한줄로...
-            sHtml = tcommon.ClearCommonMax(sHtml, true);
+            sHtml = tcommon.ClearCommonMax(sHtml, false);
 
             // 쿼테이션을 ^으로 바꾼다...
             tcommon.MutlBlankToOneBlank(ref sHtml);
             sHtml = sHtml.Replace("\"", "^");
             sHtml = sHtml.Replace(@"\", "");
-            // Single quotes also become ^, so a category name with an apostrophe ends early at
-            // that point.
-            sHtml = sHtml.Replace("'", "^");
             sHtml = sHtml.Replace(" : ", ":");
         }
     }

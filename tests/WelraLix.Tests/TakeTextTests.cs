@@ -93,6 +93,16 @@ namespace WelraLix.Tests
         }
 
         [Fact]
+        public void BrandsgatewayCategoryNameKeepsItsApostrophe()
+        {
+            object[] aoArg = { "[{\"id\":12,\"name\":\"Men's Shoes\",\"parent\":3,\"count\":5}]" };
+            typeof(cscAPI.cscAPIMall_brandsgateway_api_IT_CateList).GetMethod("ArrangeHtmlResult", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                .Invoke(new cscAPI.cscAPIMall_brandsgateway_api_IT_CateList(), aoArg);
+            string sRec = (string)aoArg[0];
+            Assert.Equal("12|Men's Shoes|3", tcommon.StartEnd(sRec, "^id^:", ",") + "|" + tcommon.StartEnd(sRec, "^name^:^", "^") + "|" + tcommon.StartEnd(sRec, "^parent^:", ","));
+        }
+
+        [Fact]
         public void ClearTagTakesOutLineAndStyleTagsButKeepsTheOthers()
         {
             Assert.Equal("$10*<span class=m>off</span>*", tcommon.ClearTag("<b>$10</b>*<br /><span class=m>off</span>*<BR>", true, true));
