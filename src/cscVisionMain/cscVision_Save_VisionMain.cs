@@ -371,8 +371,7 @@ namespace WelraLix.cscVisionMain
                         stb.AppendLine(" else");
                         stb.AppendLine(" begin");
                         stb.AppendLine(" update  [" + dbo + "].cgVisionMain");
-                        // The update leaves TransSrc, PosW, PosH, FontSizeV and the PosV columns
-                        // unchanged, even though PosW and PosH are passed.
+                        // The update leaves TransSrc, FontSizeV and the PosV columns unchanged.
                         stb.AppendLine(" set TransTxt = @TransTxt, TransResult = @TransResult,");
                         stb.AppendLine(" FontFamilyTxt = @FontFamily,");
                         stb.AppendLine(" FontSize = @FontSize,");
@@ -381,6 +380,8 @@ namespace WelraLix.cscVisionMain
                         stb.AppendLine(" FontUnder = @FontUnder,");
                         stb.AppendLine(" PosX = @PosX,");
                         stb.AppendLine(" PosY = @PosY,");
+                        stb.AppendLine(" PosW = @PosW,");
+                        stb.AppendLine(" PosH = @PosH,");
                         stb.AppendLine(" ModifyDate=getdate(),ModifyDate8=convert(varchar,getdate(),112), ModifyOper='" + reg_oper + "'");
                         stb.AppendLine(" where ProdInc = @ProdInc");
                         stb.AppendLine(" and CSInc = @CSInc and ImgKind = @ImgKind");

@@ -297,6 +297,24 @@ namespace WelraLix.Tests
             }
         }
 
+        [Fact]
+        public void VisionMainDetailSaveOfAnExistingBoxKeepsItsNewSize()
+        {
+            TestDb.Exec("if exists (select name from sysobjects where xtype = 'U' and name = 'cgVisionMain') drop table [dbo].[cgVisionMain]");
+            TestDb.Exec("create table [dbo].[cgVisionMain] ([Cinc] [int] IDENTITY(1,1) NOT NULL, [CustID] [varchar](30), [MallKind] [varchar](10), [MallID] [varchar](30),"
+                + " [ProdInc] [bigint], [CSInc] [int], [ImgKind] [varchar](10), [TransSrc] [nvarchar](500), [TransTxt] [nvarchar](500), [TransResult] [nvarchar](500),"
+                + " [FontFamilyTxt] [varchar](50), [FontSize] [varchar](10), [FontSizeV] [varchar](10), [FontBold] [varchar](1), [FontItalic] [varchar](1), [FontUnder] [varchar](1),"
+                + " [PosX] [int], [PosY] [int], [PosW] [int], [PosH] [int], [PosVX] [int], [PosVY] [int], [PosVW] [int], [PosVH] [int], [SaveDone] [varchar](1),"
+                + " [CreateDate8] [varchar](8), [CreateDate] [datetime], [CreateOper] [varchar](30), [ModifyDate8] [varchar](8), [ModifyDate] [datetime], [ModifyOper] [varchar](30))");
+            var save = new cscVisionMain.cscVision_Save_VisionMain();
+            DialogAnswer.Quiet(() =>
+            {
+                save.SaveVisionMain_Detail("KR", sMallID, "41", "1", "z1", "Sale", "세일", "OK", "Arial", "12", "0", "0", "0", "5", "6", "100", "20");
+                save.SaveVisionMain_Detail("KR", sMallID, "41", "1", "z1", "Sale", "세일", "OK", "Arial", "12", "0", "0", "0", "5", "6", "140", "30");
+            });
+            Assert.Equal(new[] { "140|30" }, TestDb.Rows("select PosW, PosH from [dbo].cgVisionMain").Select(r => r["PosW"] + "|" + r["PosH"]));
+        }
+
         // ---- rows ----
 
         /// <summary>The mall's product table, as the start makes it.</summary>
