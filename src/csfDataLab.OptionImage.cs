@@ -339,6 +339,11 @@ namespace WelraLix
 
         private void lvwImgRemoveMall_Click(object sender, EventArgs e)
         {
+            if (lvwImgRemoveMall.SelectedItems.Count < 1)
+            {
+                return;
+            }
+
             string MallKind = lvwImgRemoveMall.SelectedItems[0].SubItems[1].Text.ToString().Trim();
             string MallID = lvwImgRemoveMall.SelectedItems[0].SubItems[2].Text.ToString().Trim();
 

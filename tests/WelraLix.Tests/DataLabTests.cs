@@ -201,6 +201,19 @@ namespace WelraLix.Tests
         }
 
         [Fact]
+        public void ImageRemovalMallListClickedWithNoRowSelectedKeepsTheMallPicked()
+        {
+            Get<TextBox>("txtImgRemoveMallKeyword").Text = "dlab1";
+            Click("btnImgRemoveMall쇼핑몰보기_Click");
+            ListView lvwMall = Get<ListView>("lvwImgRemoveMall");
+            lvwMall.Items[0].Selected = true;
+            Click("lvwImgRemoveMall_Click");
+            lvwMall.Items[0].Selected = false;
+            Click("lvwImgRemoveMall_Click");
+            Assert.Equal("dlab1", Get<Label>("lblImgRemoveDateMallID").Text);
+        }
+
+        [Fact]
         public void NewOptionSizesAreListedDeletedRestoredDeletedForGoodAndSavedToExcel()
         {
             Get<TextBox>("txtDLOptionSizeNewMallKeyword").Text = "dlab";
